@@ -8,7 +8,7 @@ namespace Galtarix.Security {
     /// Sizes are given in bytes and in 32-bit words; the word counts divide by 4, so 32 bytes give
     /// 8 words and 64 bytes give 16 words.
     /// </summary>
-    internal static class Constants {
+    public static class Constants {
         public const int TCLIB_CAUTH_KEY_BYTES = 32;
         public const int TCLIB_CAUTH_KEY_SIZE4 = TCLIB_CAUTH_KEY_BYTES / 4;
         public const int TCLIB_CAUTH_BLK_BYTES = 64;
@@ -21,7 +21,7 @@ namespace Galtarix.Security {
     }
 
     // tclib32.dll exports
-    internal static class Tclib32 {
+    public static class Tclib32 {
         /// <summary>
         /// The entry points are bound by ordinal-style export names, so the managed names here are
         /// only local aliases. The signatures must match the native exports exactly.
@@ -74,7 +74,7 @@ namespace Galtarix.Security {
     /// Holds one process-wide authentication block shared by all calls. None of this state is
     /// synchronised.
     /// </summary>
-    internal class Encryption {
+    public class Encryption {
 
         // keep Capture's client authentication block alive for all conversion API's (if existent)
         static UInt32[] M_cauth_blk = new UInt32[Constants.TCLIB_CAUTH_BLK_SIZE4];
