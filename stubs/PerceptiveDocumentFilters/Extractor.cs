@@ -49,7 +49,7 @@ namespace Perceptive.DocumentFilters {
             else if (Extension == ".htm" || Extension == ".html" || mediaType == "text/html")
                 text = StripHtml(Decode(data, null));
             else if (Array.IndexOf(data, (byte) 0, 0, Math.Min(data.Length, 8192)) >= 0)
-                text = string.Format("{0} ({1}, {2} bytes)", name, mediaType, data.Length);
+                text = string.Format("{0} ({1} bytes)", name.Length > 0 ? name : mediaType, data.Length);
             else
                 text = Decode(data, null);
 
