@@ -68,10 +68,11 @@ namespace PeltaTra.Tests
         }
 
         [Fact]
-        public void CopyToLocalFile_DownloadsContent()
+        public void CopyToLocalFile_ReplacesLocalFileWithDownload()
         {
             File.WriteAllText(Path.Combine(_share, "in", "a.txt"), "content of a");
             string local = Path.Combine(_share, "local.txt");
+            File.WriteAllText(local, "older and longer local content");
             _files.CopyToLocalFile(_root + "in/a.txt", local);
             Assert.Equal("content of a", File.ReadAllText(local));
         }

@@ -53,10 +53,9 @@ namespace PeltaTra.Services
         public void CopyToLocalFile(string filePath, string localPathName)
         {
             Trace.WriteStr(Trace.TraceIds.General_60, string.Format("CopyToLocalFile:: filePath='{0}', localPathName='{1}'.", filePath, localPathName));
-            // The download is streamed into the local file; OpenWrite does not truncate, so an
-            // existing longer file keeps its old tail bytes.
+            // The download is streamed into the local file, replacing an existing one.
             Response<ShareFileDownloadInfo> response = GetFileClient(filePath).Download();
-            using (var fileStream = System.IO.File.OpenWrite(localPathName))
+            using (var fileStream = System.IO.File.Create(localPathName))
             {
                 response.Value.Content.CopyTo(fileStream);
             }
