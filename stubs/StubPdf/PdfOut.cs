@@ -1,0 +1,198 @@
+// Shared by the stand-ins of Aspose, Datalogics and Pdftools (stubs/): writes laid-out pages into a
+// PDF with the built-in Type1 fonts, adds content to existing pages, marks PDF/A. Not a library part.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.Advanced;
+using PdfSharp.Pdf.IO;
+
+namespace StubPdf
+{
+    public static class PdfOut
+    {
+        static readonly Encoding WinAnsi = GetWinAnsi();
+
+        static Encoding GetWinAnsi()
+        {
+            try { return Encoding.GetEncoding(1252); } catch { return Encoding.GetEncoding("iso-8859-1"); }
+        }
+
+        public static string Num(double v) { return v.ToString("0.###", CultureInfo.InvariantCulture); }
+
+        /// <summary>A PDF string literal of the text in WinAnsi encoding.</summary>
+        public static string Literal(string text)
+        {
+            var sb = new StringBuilder("(");
+            foreach (byte b in WinAnsi.GetBytes(text ?? ""))
+            {
+                if (b == '(' || b == ')' || b == '\\') sb.Append('\\').Append((char)b);
+                else if (b < 32 || b > 126) sb.Append('\\').Append(Convert.ToString(b, 8).PadLeft(3, '0'));
+                else sb.Append((char)b);
+            }
+            return sb.Append(')').ToString();
+        }
+
+        public static string FontName(bool bold, bool italic, bool mono)
+        {
+            if (mono) return bold ? "Courier-Bold" : "Courier";
+            if (bold && italic) return "Helvetica-BoldOblique";
+            if (bold) return "Helvetica-Bold";
+            if (italic) return "Helvetica-Oblique";
+            return "Helvetica";
+        }
+
+        /// <summary>Resource name of a built-in font on the page, added when missing.</summary>
+        public static string Font(PdfDocument doc, PdfPage page, string baseFont)
+        {
+            var resources = page.Elements.GetDictionary("/Resources");
+            if (resources == null)
+            {
+                resources = new PdfDictionary(doc);
+                page.Elements["/Resources"] = resources;
+            }
+            var fonts = resources.Elements.GetDictionary("/Font");
+            if (fonts == null)
+            {
+                fonts = new PdfDictionary(doc);
+                resources.Elements["/Font"] = fonts;
+            }
+            string key = "/SF" + baseFont.Replace("-", "");
+            if (!fonts.Elements.ContainsKey(key))
+            {
+                var font = new PdfDictionary(doc);
+                font.Elements["/Type"] = new PdfName("/Font");
+                font.Elements["/Subtype"] = new PdfName("/Type1");
+                font.Elements["/BaseFont"] = new PdfName("/" + baseFont);
+                font.Elements["/Encoding"] = new PdfName("/WinAnsiEncoding");
+                doc.Internals.AddObject(font);
+                fonts.Elements[key] = font.Reference;
+            }
+            return key;
+        }
+
+        /// <summary>Adds drawing operators after the page's own content, which is kept in q/Q.</summary>
+        public static void Append(PdfPage page, string operators, bool wrapExisting = true)
+        {
+            if (wrapExisting && page.Contents.Elements.Count > 0)
+            {
+                page.Contents.PrependContent().CreateStream(Encoding.ASCII.GetBytes("q\n"));
+                operators = "Q\n" + operators;
+            }
+            page.Contents.AppendContent().CreateStream(WinAnsi.GetBytes(operators));
+        }
+
+        /// <summary>Text operators for one line at (x, y) in a built-in font.</summary>
+        public static string TextOps(PdfDocument doc, PdfPage page, Glyphs g)
+        {
+            string font = Font(doc, page, FontName(g.Bold, g.Italic, g.Mono));
+            return "BT " + font + " " + Num(g.Size) + " Tf 1 0 0 1 " + Num(g.X) + " " + Num(g.Y) + " Tm " + Literal(g.Text) + " Tj ET\n";
+        }
+
+        /// <summary>Writes the laid-out pages into doc, filling the given pages first, then new ones.</summary>
+        public static void Write(PdfDocument doc, IList<LaidPage> laid, IList<PdfPage> use = null, int insertAt = -1)
+        {
+            for (int i = 0; i < laid.Count; i++)
+            {
+                var lp = laid[i];
+                PdfPage page;
+                if (use != null && i < use.Count) page = use[i];
+                else if (insertAt >= 0) page = doc.InsertPage(insertAt + i);
+                else page = doc.AddPage();
+                page.Width = XUnit.FromPoint(lp.Width);
+                page.Height = XUnit.FromPoint(lp.Height);
+                if (lp.Pictures.Count > 0)
+                {
+                    using (var gfx = XGraphics.FromPdfPage(page))
+                    {
+                        foreach (var pic in lp.Pictures)
+                        {
+                            var data = Images.ForPdf(pic.Data);
+                            if (data == null) continue;
+                            using (var img = XImage.FromStream(new MemoryStream(data)))
+                            {
+                                gfx.DrawImage(img, pic.X, lp.Height - pic.Y - pic.H, pic.W, pic.H);
+                            }
+                        }
+                    }
+                }
+                if (lp.Text.Count > 0)
+                {
+                    var sb = new StringBuilder();
+                    foreach (var g in lp.Text) sb.Append(TextOps(doc, page, g));
+                    Append(page, sb.ToString(), false);
+                }
+            }
+        }
+
+        /// <summary>A new PDF of the laid-out pages (one blank page when there are none).</summary>
+        public static byte[] ToBytes(IList<LaidPage> laid)
+        {
+            using (var doc = new PdfDocument())
+            {
+                if (laid.Count == 0) laid = new List<LaidPage> { new LaidPage { Width = 595, Height = 842 } };
+                Write(doc, laid);
+                return Save(doc);
+            }
+        }
+
+        public static byte[] Save(PdfDocument doc)
+        {
+            var ms = new MemoryStream();
+            doc.Save(ms, false);
+            return ms.ToArray();
+        }
+
+        public static void Save(IList<LaidPage> laid, string path)
+        {
+            File.WriteAllBytes(path, ToBytes(laid));
+        }
+
+        public static PdfDocument Open(string path, string password = null, PdfDocumentOpenMode mode = PdfDocumentOpenMode.Modify)
+        {
+            return Open(File.ReadAllBytes(path), password, mode);
+        }
+
+        public static PdfDocument Open(byte[] data, string password = null, PdfDocumentOpenMode mode = PdfDocumentOpenMode.Modify)
+        {
+            var ms = new MemoryStream(data);
+            return string.IsNullOrEmpty(password) ? PdfReader.Open(ms, mode) : PdfReader.Open(ms, password, mode);
+        }
+
+        /// <summary>Marks the document as PDF/A of the given part ("1", "2", "3") and conformance ("A", "B", "U")
+        /// with an XMP packet in the catalog; for PDF/A-3 the file may be attached.</summary>
+        public static void MarkPdfA(PdfDocument doc, int part, string conformance)
+        {
+            doc.Version = part == 1 ? 14 : 17;
+            string title = doc.Info.Title ?? "";
+            string now = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz", CultureInfo.InvariantCulture);
+            string xmp = "<?xpacket begin=\"\uFEFF\" id=\"W5M0MpCehiHzreSzNTczkc9d\"?>\n"
+                + "<x:xmpmeta xmlns:x=\"adobe:ns:meta/\"><rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\">"
+                + "<rdf:Description rdf:about=\"\" xmlns:pdfaid=\"http://www.aiim.org/pdfa/ns/id/\" xmlns:xmp=\"http://ns.adobe.com/xap/1.0/\""
+                + " xmlns:pdf=\"http://ns.adobe.com/pdf/1.3/\" xmlns:dc=\"http://purl.org/dc/elements/1.1/\">"
+                + "<pdfaid:part>" + part + "</pdfaid:part><pdfaid:conformance>" + conformance.ToUpperInvariant() + "</pdfaid:conformance>"
+                + "<xmp:CreateDate>" + now + "</xmp:CreateDate><xmp:ModifyDate>" + now + "</xmp:ModifyDate>"
+                + "<pdf:Producer>" + System.Security.SecurityElement.Escape(doc.Info.Producer ?? "") + "</pdf:Producer>"
+                + "<dc:title><rdf:Alt><rdf:li xml:lang=\"x-default\">" + System.Security.SecurityElement.Escape(title) + "</rdf:li></rdf:Alt></dc:title>"
+                + "</rdf:Description></rdf:RDF></x:xmpmeta>\n<?xpacket end=\"w\"?>";
+            var meta = new PdfDictionary(doc);
+            meta.Elements["/Type"] = new PdfName("/Metadata");
+            meta.Elements["/Subtype"] = new PdfName("/XML");
+            meta.CreateStream(Encoding.UTF8.GetBytes(xmp));
+            doc.Internals.AddObject(meta);
+            doc.Internals.Catalog.Elements["/Metadata"] = meta.Reference;
+        }
+
+        /// <summary>XMP packet of the catalog, or null.</summary>
+        public static string Xmp(PdfDocument doc)
+        {
+            var meta = doc.Internals.Catalog.Elements.GetDictionary("/Metadata");
+            if (meta == null || meta.Stream == null) return null;
+            return Encoding.UTF8.GetString(meta.Stream.UnfilteredValue);
+        }
+    }
+}
