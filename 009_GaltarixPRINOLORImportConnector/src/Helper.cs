@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Galtarix.PRINOLOR.ImportConnector.Messages;
-using LOGGER = Galtarix.PRINOLOR.ImportConnector.Common.Logger;
-using Galtarix.PRINOLOR.ImportConnector.Configurator;
 
 namespace Galtarix.PRINOLOR.ImportConnector
 {

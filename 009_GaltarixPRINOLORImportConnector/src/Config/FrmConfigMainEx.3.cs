@@ -5,14 +5,12 @@ using System.Windows.Forms;
 using Galtarix.PRINOLOR.ImportConnector.Config.Properties;
 using Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
-using MyDragDropRearrangeRowsBackEmpty.Controls;
-using Utilities.Log4Net;
 using log4net;
 using DevExpress.XtraGrid.Views.Grid;
 using System.IO;
 using Galtarix.PRINOLOR.ImportConnector.Config.Logging;
 using DevExpress.XtraGrid.Views.Base;
-using Util=Galtarix.PRINOLOR.ImportConnector.Config.Brand.Util;
+using Util=Galtarix.PRINOLOR.ImportConnector.Config.Util;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Config
 {

@@ -1,4 +1,3 @@
-using Galtarix.PRINOLOR.Security;
 using System.Windows.Forms;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Config

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
-using Galtarix.PRINOLOR.ImportConnector.Config.Localization;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Config
 {

@@ -1,6 +1,5 @@
 using System;
 using Galtarix.AscentCaptureAdminMod;
-using Galtarix.PRINOLOR.ImportConnector.Config.Logging.Appenders;
 using Galtarix.PRINOLOR.ImportConnector.Config.Logging;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Config

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Globalization;
-using Galtarix.PRINOLOR.Diagnostics;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Config
 {

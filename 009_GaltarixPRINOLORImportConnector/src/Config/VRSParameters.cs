@@ -1,7 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using Galtarix.CaptureSS.Configuration.DevExpress_EditorsFactory;
-using Galtarix.CaptureSS.Configuration.Actions;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Config
 {

@@ -17,15 +17,9 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraNavBar;
 
-using Galtarix.PRINOLOR.ImportConnector.Config.ACLicClnt;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
-using Galtarix.PRINOLOR.ImportConnector.Config.Classes;
-using Galtarix.PRINOLOR.ImportConnector.Config.Classes.Messages;
-using Galtarix.PRINOLOR.ImportConnector.Config.Format;
-using Galtarix.PRINOLOR.ImportConnector.Config.Globalization;
 using Galtarix.PRINOLOR.ImportConnector.Config.Logging;
 using Galtarix.PRINOLOR.ImportConnector.Config.Properties;
-using Galtarix.PRINOLOR.ImportConnector.Config.Security;
 using Galtarix.PRINOLOR.ImportConnector.Config.ServiceControl;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Config

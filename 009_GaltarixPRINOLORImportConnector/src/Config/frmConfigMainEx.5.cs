@@ -9,17 +9,9 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraNavBar;
 using System.ServiceProcess;
-using Galtarix.PRINOLOR.ImportConnector.BusinessObjectsLayer;
-using Galtarix.PRINOLOR.ImportConnector.DataAccessLayer;
-using Galtarix.PRINOLOR.Utilities.Diagnostic;
 using Galtarix.PRINOLOR.ImportConnector.Config.Properties;
-using Galtarix.PRINOLOR.Util.Converter;
 using log4net.Core;
 using DevExpress.XtraEditors;
-using Galtarix.ICA.LicSrv.ACLic;
-using Galtarix.PRINOLOR.ImportConnector.Utils;
-using DevExpress.XtraSplashScreen;
-using Galtarix.PRINOLOR.ImportConnector.Config.Components;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Config
 {

@@ -1,14 +1,7 @@
 using System.Windows.Forms;
 using System.Resources;
 using Galtarix.PRINOLOR.ImportConnector.Config;
-using TCOSS_ImportConnector_Configurator;
-using Galtarix.PRINOLOR.ImportConnector.Common;
-using Galtarix.PRINOLOR.ImportConnector.Configurator.LeftNavIcons;
 using Galtarix.PRINOLOR.ImportConnector.Config.ServiceControl;
-using Galtarix.PRINOLOR.ImportConnector.Configurator;
-using Galtarix.PRINOLOR.ImportConnector.Configurator.Log4Net;
-using tcosslib;
-using Galtarix.PRINOLOR.ImportConnector.Security;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Config
 {

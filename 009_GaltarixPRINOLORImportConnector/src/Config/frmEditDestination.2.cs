@@ -4,16 +4,10 @@ using System.Web.Services.Protocols;
 using System.Windows.Forms;
 using System.Xml.Schema;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
-using Galtarix.Capture.AdminModule.InteropDLL;
-using Galtarix.KCDirectoryExport;
-using Galtarix.PRINOLOR.ExportConnector.Config.WebService;
 using Galtarix.PRINOLOR.ImportConnector.Config.Properties;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Galtarix.Prinolor.Metadata;
-using Galtarix.Prinolor.Metadata.VRS;
 using log4net;
-using PrinolorMetadata = Galtarix.Prinolor.Metadata.PrinolorMetadata;
 using DevExpress.XtraNavBar;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Config {

@@ -2,18 +2,11 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 
-using Galtarix.PRINOLOR.ImportConnector.Config.Controls.Infoprovider;
 using Galtarix.PRINOLOR.ImportConnector.Config.Properties;
 using Galtarix.PRINOLOR.ImportConnector.Config.Logging;
-using Galtarix.Prinolor.ReroutingConnector.Config.XmlMapping;
-using Galtarix.PRINOLOR.ImportConnector.Config.Utils;
-using Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping.XmlTypes;
+using static Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping.XmlTypes;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
-using Galtarix.PRINOLOR.ImportConnector.Config.Brand.BrandProvider;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand.ConfigValidation;
-using Galtarix.PRINOLOR.ImportConnector.Config.Email;
-using Galtarix.PRINOLOR.ImportConnector.Config.Errors;
-using Galtarix.PRINOLOR.ImportConnector.Config.Search;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Config
 {

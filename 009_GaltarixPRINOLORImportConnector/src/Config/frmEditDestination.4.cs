@@ -16,7 +16,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
 using Galtarix.PRINOLOR.ImportConnector.Config.tws;
 using Galtarix.PRINOLOR.ImportConnector.Config.docconv;
-using Galtarix.PRINOLOR.ImportConnector.Config.VRS2;
 using Galtarix.PRINOLOR.ImportConnector.Config.Properties;
 using Galtarix.PRINOLOR.ImportConnector.Config.tcoss.Licensing;
 using Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping;
@@ -186,7 +185,6 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             txtCurrent.ScrollToCaret();
         }
 
-        private enum eNotifEditState { EmailOk, EmailPartial, EmailError, FolderOk, FolderPartial, FolderError, Undefined }
         private void NotifConfigSwitchGui(eNotifEditState state)
         {
             grpEmail.Visible = false;

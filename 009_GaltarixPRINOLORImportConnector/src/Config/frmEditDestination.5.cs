@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
-using Galtarix.PRINOLOR.ImportConnector.Config.LicensingPublic;
 using Galtarix.PRINOLOR.ImportConnector.Config.Properties;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Config

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using Galtarix.AscentCapture.DefaultTransport.ConfigurationEngine;
-using Galtarix.PRINOLOR.ImportConnector.Config.Forms;
 using log4net;
 using DevExpress.Utils;
 

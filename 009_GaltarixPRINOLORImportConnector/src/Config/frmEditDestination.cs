@@ -11,8 +11,6 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config {
     using Galtarix.PRINOLOR.ImportConnector.Config.Properties;
     using log4net;
     using Microsoft.Win32;
-    using Galtarix.PRINOLOR.ImportConnector.DestinationConfigurations;
-    using Galtarix.PRINOLOR.ImportConnector.Storage;
 
     public partial class frmEditDestination : Form {
         /// <summary>
@@ -261,8 +259,6 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config {
         private Label lblConcatenatePDF;
         private ComboBox cboConcatenatePDF;
         private ComboBox cboBodyWithMessageHeader;
-
-        private TextBox txtCurrent;
 
         /// <summary>
         /// Runs only InitializeComponent. The destination, configuration and XML types stay null,

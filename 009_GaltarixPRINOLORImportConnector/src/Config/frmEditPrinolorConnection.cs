@@ -7,7 +7,6 @@ using Galtarix.PRINOLOR.ImportConnector.Config.tws_fax;
 using Galtarix.PRINOLOR.ImportConnector.Config.tcoss;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
 using Galtarix.PRINOLOR.ImportConnector.Config.Properties;
-using Galtarix.PRINOLOR.ImportConnector.Config.Tools;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Config
 {
@@ -216,10 +215,10 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         /// For the two queue errors, moves the user to the Source tab and the Add button. Other
         /// results are left to the base form.
         /// </summary>
-        protected override bool ChildIsValidForm(ConfigValidation.eConnectionConfigValidationResult result)
+        protected override bool ChildIsValidForm(Brand.ConfigValidation.eConnectionConfigValidationResult result)
         {
-            if (result == ConfigValidation.eConnectionConfigValidationResult.NoPrinolorQueueDefined ||
-                result == ConfigValidation.eConnectionConfigValidationResult.InvalidPrinolorUsersInDefinedQueues)
+            if (result == Brand.ConfigValidation.eConnectionConfigValidationResult.NoPrinolorQueueDefined ||
+                result == Brand.ConfigValidation.eConnectionConfigValidationResult.InvalidPrinolorUsersInDefinedQueues)
             {
                 tabMessageSource.SelectedTab = tabSrc;
                 btnAddQueue.Focus();

@@ -14,6 +14,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Events;
 using DevExpress.XtraVerticalGrid.Rows;
+using NewFileFormat = Galtarix.PRINOLOR.ImportConnector.Config.VRSFileFormat;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Config
 {

@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.IO;
 using Galtarix.PRINOLOR.ImportConnector.Config.Properties;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
-using Galtarix.PRINOLOR.ImportConnector.Config.Helper;
 using Galtarix.PRINOLOR.ImportConnector.Config.Logging;
 using Galtarix.PRINOLOR.ImportConnector.Config.tcoss.Licensing;
 using Galtarix.PRINOLOR.ImportConnector.Config.docconv;

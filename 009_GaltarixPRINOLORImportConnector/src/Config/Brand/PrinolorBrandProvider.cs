@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Schema;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand.ConfigValidation;
-using Galtarix.PRINOLOR.ImportConnector.Config.Helpers;
 using Galtarix.PRINOLOR.ImportConnector.Config.Properties;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Config.Brand

@@ -6,7 +6,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.tws {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.obdera.com/2005/MicroWorkflows")]
-    public class AttachmentType {
+    public partial class AttachmentType {
         
         private ConversionOptionsType conversionOptionsField;
         

@@ -1,7 +1,5 @@
 using log4net;
 using log4net.Config;
-using Galtarix.Cadpt.PrinolorTransfer;
-using ImportConnector;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Messages.Locking
 {

@@ -1,6 +1,4 @@
-using Galtarix.PRINOLOR.ImportConnector.Config.Config_1;
 using Galtarix.PRINOLOR.ImportConnector.Config.Properties;
-using Galtarix.PRINOLOR.ImportConnector.Config.TIBCO;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Config.Brand.ConfigValidation
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Security.Cryptography;
-using LOGGER = Galtarix.PRINOLOR.ImportConnector.Common.Logger;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Config.tcoss.Licensing
 {
