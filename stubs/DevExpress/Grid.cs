@@ -488,10 +488,6 @@ namespace DevExpress.XtraGrid
             {
                 view.ToggleCell(row, view.FocusedColumn);
             }
-            else if (e.KeyCode == Keys.Enter)
-            {
-                view.RaiseDoubleClick();
-            }
             view.MakeRowVisible(view.FocusedRowHandle, false);
             Invalidate();
         }
@@ -865,6 +861,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridView : ColumnView
     {
         private int _focusedRow;
+        private GridColumn _focusedColumn;
         private GridView _template;
         private object _sourceRow;
         private readonly Dictionary<object, GridView> _details = new Dictionary<object, GridView>();
@@ -878,7 +875,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsNavigation OptionsNavigation { get; private set; } = new GridOptionsNavigation();
         public GridOptionsSelection OptionsSelection { get; private set; } = new GridOptionsSelection();
         public GridOptionsView OptionsView { get; private set; } = new GridOptionsView();
-        public GridColumn FocusedColumn { get; set; }
+        /// <summary>The column last clicked; the first visible column until then.</summary>
+        public GridColumn FocusedColumn
+        {
+            get
+            {
+                List<GridColumn> visible = VisibleColumns();
+                return _focusedColumn ?? (visible.Count > 0 ? visible[0] : null);
+            }
+            set { _focusedColumn = value; }
+        }
         public int LevelIndent { get; set; }
 
         public event RowStyleEventHandler RowStyle;
