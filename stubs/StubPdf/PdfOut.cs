@@ -101,7 +101,7 @@ namespace StubPdf
                 var lp = laid[i];
                 PdfPage page;
                 if (use != null && i < use.Count) page = use[i];
-                else if (insertAt >= 0) page = doc.InsertPage(insertAt + i);
+                else if (insertAt >= 0) page = doc.InsertPage(insertAt + i - (use == null ? 0 : use.Count));
                 else page = doc.AddPage();
                 page.Width = XUnit.FromPoint(lp.Width);
                 page.Height = XUnit.FromPoint(lp.Height);
