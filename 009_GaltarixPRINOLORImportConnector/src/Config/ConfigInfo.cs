@@ -634,7 +634,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             _logger.Info("Lock store path is empty. Reading server path from Capture registry.");
             try
             {
-                string serverPath = ACMetadataWrapper.ReadACRegValue("ServerPath");
+                string serverPath = ACMetadataWrapper.ReadACRegValue("ServerPath", null);
                 string lockStorePath = Path.Combine(serverPath, "ImportConnectorLockStore");
 
                 _logger.Info("Lock store path:" + lockStorePath);

@@ -198,7 +198,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 
 
 
-            Galtarix.Common.DORVOLINLog.Logger.SetLogConfigaration(BrandProviderRegistry.Instance().GetLoggerFilePath());
+            Galtarix.Common.DORVOLINLog.Logger.SetLogConfigaration(BrandProviderRegistry.Instance().GetLog4NetFilePath());
             Galtarix.Common.DORVOLINLog.Logger logger = Galtarix.Common.DORVOLINLog.Logger.GetLoggerInstance(typeof(KicPluginModify));
             logger.sLogFile = strLogFilePath.ToString();
             logger.sListenerName = "PRINOLORImportConnectorConfig";

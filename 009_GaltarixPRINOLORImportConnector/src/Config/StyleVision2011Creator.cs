@@ -36,7 +36,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             source.workingxmlfile = SourceXml;
             // The getters create the empty sections a design file holds.
             object[] sections = { design.parameters, design.modules, design.flags, design.scripts,
-                                  design.globalstyles, design.mainparts, design.pagelayouts };
+                                  design.globalstyles, design.mainparts };
 
             XmlSerializer serializer = new XmlSerializer(design.GetType());
             using (XmlTextWriter tw = new XmlTextWriter(filePath, Encoding.UTF8))

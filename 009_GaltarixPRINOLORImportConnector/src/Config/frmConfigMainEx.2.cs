@@ -151,7 +151,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 					this._configuration.Connections.Add(conncection);
 					//save the fields to the configuration
 					this._configuration.SaveConfig();
-					this._logger.Info(string.Format("Connection Name={0}, id={1} created",
+					_logger.Info(string.Format("Connection Name={0}, id={1} created",
 								conncection.ConnectionName, conncection.Id));
 					this.gridConfigMainExConnections.RefreshDataSource();
 					this.gridViewConnections.RefreshData();
@@ -162,7 +162,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 				}
 				catch (Exception x)
 				{
-					this._logger.Error(string.Format("Error creating configuration Name={0}",
+					_logger.Error(string.Format("Error creating configuration Name={0}",
 								conncection.ConnectionName), x);
 					MessageBox.Show(Properties.Resources.MessageErrorCreatingConfiguration,
 						Brand.BrandProviderRegistry.Instance().MESSAGEBOX_TITLE,
@@ -210,13 +210,13 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 					this.gridConfigMainExConnections.RefreshDataSource();
 					this.gridViewConnections.RefreshData();
 
-					this._logger.Info(string.Format(
+					_logger.Info(string.Format(
 						"Configuration Name={0}, id={1} edited and saved.",
 						connection.ConnectionName, connection.Id));
 				}
 				catch (Exception e)
 				{
-					this._logger.Error(string.Format(
+					_logger.Error(string.Format(
 						"Error saving configuration Name={0}", connection.ConnectionName), e);
 					MessageBox.Show(Properties.Resources.MessageErrorSavingConfiguration,
 						Brand.BrandProviderRegistry.Instance().MESSAGEBOX_TITLE,
@@ -278,13 +278,13 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 					this.nbItConfigMainExConnectionRemove.Enabled =
 						(this.gridViewConnections.RowCount > 0);
 					this.gridConfigMainExConnections.Select();
-					this._logger.Info(string.Format(
+					_logger.Info(string.Format(
 						"Connection Name={0}, id={1} deleted",
 						connection.ConnectionName, connection.Id));
 				}
 				catch (Exception e)
 				{
-					this._logger.Error(string.Format(
+					_logger.Error(string.Format(
 						"Error removing configuration Name={0}", connection.ConnectionName), e);
 					MessageBox.Show(Properties.Resources.MessageErrorSavingConfiguration,
 						Brand.BrandProviderRegistry.Instance().MESSAGEBOX_TITLE,
@@ -305,12 +305,12 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 
 			LogRegistry.GetLoggerInstance().DebugEntry(GetType(), "");
 
-			this.WaitForm.ShowMessage(this, Properties.Resources.MessageLoadingConfiguration);
+			WaitForm.ShowMessage(this, Properties.Resources.MessageLoadingConfiguration);
             // The wait message stays up only while the default destination is prepared, and it is
             // hidden before the name is proposed and the dialog opens.
             DestinationConfig destination = new DestinationConfig();               
 			destination.Default();
-			this.WaitForm.HideMessage();
+			WaitForm.HideMessage();
 			
 			// The proposed name is built from the existing destination names, like connection
 			// names.
@@ -327,7 +327,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                     this._configuration.Destinations.Add(destination);
                     //save the fields to the configuration
                     this._configuration.SaveConfig();                                  
-                    this._logger.Info(
+                    _logger.Info(
                         string.Format("Destination Name={0}, id={1} created",
                                     destination.DestinationName, destination.Id));                 
                     // The grid is bound to _configuration.Destinations, which now contains the new
@@ -339,7 +339,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                 }
                 catch (Exception e)
                 {
-                    this._logger.Error(string.Format("Error creating configuration Name={0}",
+                    _logger.Error(string.Format("Error creating configuration Name={0}",
                                 destination.DestinationName), e);
                     MessageBox.Show(Properties.Resources.MessageErrorSavingConfiguration,
                         Brand.BrandProviderRegistry.Instance().MESSAGEBOX_TITLE,
@@ -390,7 +390,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 					}
 					//save the fields to the configuration
 					this._configuration.SaveConfig();
-					this._logger.Info(
+					_logger.Info(
 						string.Format("Destination Name={0}, id={1} changed",
 									destination.DestinationName, destination.Id));
 					
@@ -413,7 +413,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 				}
 				catch (Exception e)
 				{
-					this._logger.Error(string.Format("Error creating configuration Name={0}",
+					_logger.Error(string.Format("Error creating configuration Name={0}",
 								destination.DestinationName), e);
 					MessageBox.Show(Properties.Resources.MessageErrorSavingConfiguration,
 						Brand.BrandProviderRegistry.Instance().MESSAGEBOX_TITLE,

@@ -9,7 +9,6 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 
-using DevExpress.Data.Filtering;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;

@@ -29,7 +29,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
   /// </summary>
     public partial class frmConfigMainEx : Form
     {
-        private static readonly log4net.ILog _logger = log4net.LogManager.GetLogger(typeof(frmConfigMain));
+        private static readonly log4net.ILog _logger = log4net.LogManager.GetLogger(typeof(frmConfigMainEx));
 
         private const string GRID_DESTINATIONMAPPING = "gridViewDestinationMappings";
         private const string GRID_CONNECTIONS = "gridViewConnections";
@@ -203,7 +203,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             catch (Exception ex)
             {
                 string errMsg = string.Format(Resources.MessageErrorLoadingConfiguration, ex.Message);
-                MessageBox.Show(errMsg, Brand.Instance().MESSAGEBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(errMsg, Brand.BrandProviderRegistry.Instance().MESSAGEBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 _logger.Error(string.Format("{0}", errMsg));
                 // If the configuration cannot be loaded, the form closes inside Load and returns.
                 // Without a configuration, none of the grids can be bound.
@@ -233,7 +233,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                 if (countMissingTypes > 0)
                 {
                     string errMsg = string.Format(Resources.MessageErrorXmlTypesMissingTypes, countMissingTypes);
-                    MessageBox.Show(errMsg, Brand.Instance().MESSAGEBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(errMsg, Brand.BrandProviderRegistry.Instance().MESSAGEBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     _logger.Error(string.Format("{0}", errMsg));
                 }
 
@@ -271,7 +271,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                     catch (Exception ex)
                     {
                         string errMsg = string.Format(Resources.MessageErrorLoadingXmlTypes, ex.Message);
-                        MessageBox.Show(errMsg, Brand.Instance().MESSAGEBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(errMsg, Brand.BrandProviderRegistry.Instance().MESSAGEBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         _logger.Error(string.Format("{0}", errMsg));
                     }
                 }
@@ -280,7 +280,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             catch (Exception ex)
             {
                 string errMsg = String.Format(Resources.MessageErrorLoadingXmlTypes, ex.Message);
-                MessageBox.Show(errMsg, Brand.Instance().MESSAGEBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(errMsg, Brand.BrandProviderRegistry.Instance().MESSAGEBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 _logger.Error(string.Format("{0}", errMsg));
                 // A failure while loading the XML types is treated like a configuration failure
                 // and also closes the form. A failure only while adding the auto-import type
@@ -289,7 +289,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                 return;
             }
 
-            _logger.Debug(Brand.Instance().GetConfigFilePath());
+            _logger.Debug(Brand.BrandProviderRegistry.Instance().GetConfigFilePath());
 
             this.gridConfigMainExConnections.DataSource = this._configuration.Connections;
             // The detail level is registered under the relation name "DesinationMappings", spelled

@@ -276,7 +276,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             // processing, whatever the number of destinations.
             foreach (DestinationConfig config2 in this._configuration.Destinations)
             {
-                if (config2.VrsProcessing != DestinationConfig.eVrsProcessing.None)
+                if (config2.VrsProcessing != eVRSProcessing.None)
                 {
                     ListViewItem item2 = this.listView1.Items[eKICEDFeatures.VRS.ToString()];
                     ListViewItem.ListViewSubItem item3 = item2.SubItems[eKICEDFeatures.VRS.ToString() + eColumnHeader.Needed.ToString()];

@@ -4,7 +4,6 @@ using System.CodeDom.Compiler;
 using System.IO;
 using Microsoft.CSharp;
 using Galtarix.PRINOLOR.ImportConnector;
-using System.Windows.Forms;
 using Galtarix.PRINOLOR.ImportConnector.Messages;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
 using log4net;

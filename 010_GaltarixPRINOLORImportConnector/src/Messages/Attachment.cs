@@ -305,6 +305,39 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages
 
         #region static funcs
 
+        /// <summary>
+        /// Reference folder of this instance, shared by all queues.
+        /// </summary>
+        public static string GetReferencefolder()
+        {
+            return GetInstanceFolder();
+        }
+
+        /// <summary>
+        /// A new GUID folder under the instance folder, holding a file of this name (created by the caller).
+        /// </summary>
+        public static string GetTempFile(string filename)
+        {
+            string baseTempFile = string.Format(@"{0}\{1}", GetReferencefolder(), Guid.NewGuid());
+            if (!Directory.Exists(baseTempFile))
+            {
+                Directory.CreateDirectory(baseTempFile);
+            }
+            return string.Format(@"{0}\{1}", baseTempFile, filename);
+        }
+
+        /// <summary>
+        /// As GetTempFile(filename), with the extension added when the name has none.
+        /// </summary>
+        public static string GetTempFile(string filename, string ext)
+        {
+            if (string.IsNullOrEmpty(Path.GetExtension(filename)) && !string.IsNullOrEmpty(ext))
+            {
+                filename += ext.StartsWith(".") ? ext : "." + ext;
+            }
+            return GetTempFile(filename);
+        }
+
         public static string GetTempFile(string filename, int queueid)
         {
             // A new GUID folder on each call keeps two attachments with the same file name in one
