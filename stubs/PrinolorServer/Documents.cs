@@ -44,7 +44,7 @@ namespace PrinolorServer
         /// <summary>The text of an RTF document (control words and destinations dropped), or the bytes as text.</summary>
         static string ToText(byte[] data)
         {
-            string s = Encoding.GetEncoding("iso-8859-1").GetString(data);
+            string s = Encoding.GetEncoding("iso-8859-1").GetString(data).TrimStart('\u00EF', '\u00BB', '\u00BF');
             if (!s.StartsWith("{\\rtf"))
                 return Encoding.UTF8.GetString(data);
             var text = new StringBuilder();
