@@ -111,6 +111,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                         CmdLineExeHost cmdLineExe = new CmdLineExeHost(mappingXmlExe);
                         int code2 = cmdLineExe.Execute(out string _errorMsg);
                         xmlfile = xml;
+                        AddXmlDocument(xml);
                         isConverted = true;
                         Config.Logging.LogRegistry.GetLoggerInstance().LogInfo(GetType(), "Edi file: {0} converted to xml {1}", msg.FilePath, xml);
                         // Only the first matching entry is used.
@@ -145,6 +146,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                         CmdLineExeHost cmdLineExe = new CmdLineExeHost(mappingXmlExe);
                         int code2 = cmdLineExe.Execute(out string _errorMsg);
                         xmlfile = xml;
+                        AddXmlDocument(xml);
                         Config.Logging.LogRegistry.GetLoggerInstance().LogInfo(GetType(), "Edi file: {0} converted to xml {1}", msg.FilePath, xml);
                         isConverted = true;
                         break;
@@ -163,6 +165,26 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 
             return isConverted;
 
+        }
+
+        /// <summary>
+        /// The XML documents convertToXML produced, one per split part of the message.
+        /// </summary>
+        private List<XmlDocument> _xmlDocuments = new List<XmlDocument>();
+
+        public void GetXMLDocuments(out List<XmlDocument> documents)
+        {
+            documents = _xmlDocuments;
+        }
+
+        private void AddXmlDocument(string xmlFile)
+        {
+            if (System.IO.File.Exists(xmlFile))
+            {
+                XmlDocument document = new XmlDocument();
+                document.Load(xmlFile);
+                _xmlDocuments.Add(document);
+            }
         }
 
         protected void ChangeDestination(PRINOLOR.ImportConnector.Messages.Message message, string destinationName)

@@ -68,6 +68,11 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages
 	    ForShutdown = 1,
 	    ForConfigError = 3,
 	    ForViewMessageException = 5,
+	    // Names the connector service uses; the values go to the server as break codes.
+	    ENGINE_SHUTDOWN = ForShutdown,
+	    ENGINE_BUSY = 2,
+	    ERROR_GLOBAL = ForConfigError,
+	    E_ImportFailed = 4,
     }
 
     /// <summary>
@@ -81,6 +86,14 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages
         ReSelectDestinationWithRefetch = 4, // Reselect the Destination with refetch
         SplitDocs = 5,
         Other = 6,
+        // Names the connector service uses for the same codes; compiled scripts keep the names above.
+        SUCCESS = Continue,
+        REFETCH = ContinueWithRefetch,
+        DESTINATIONCHANGE = ReSelectDestinationWORefetch,
+        REFETCH_ON_DESTINATIONCHANGE = ReSelectDestinationWithRefetch,
+        SPLIT_MESSAGE = SplitDocs,
+        SKIP = Other,
+        SPLIT_MESSAGE_EX = 7,
     }
 
     public enum eMessageStatus
@@ -144,6 +157,29 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages
         /// Fills the gap after DoRetry among the node states; renumbering would change stored
         /// status values.
         /// </summary>
-        DoIgnore = 8
+        DoIgnore = 8,
+        // Statuses the connector service sets while it imports and confirms a message.
+        CONFIRMED = Confirmed,
+        DELAYED = Delayed,
+        REJECTED = Rejected,
+        RETRIEVE = 200,
+        CONFIRMED_SPLIT = 201,
+        RETREIVAL_INIT_FAILED = 202,
+        SEND_TO_DAPI_CANCELLED = 203,
+        Retry = 204,
+        Valid = 205,
+        Invalid = 206,
+        NoActionNecessary = 207,
+        Canceled = 208,
+        Confirmed_Ok = 209,
+        Confirmed_ProcessedWithErrors = 210,
+        Confirmed_RejectedToSender = 211,
+        Failed = 212,
+        FaultMessageRejected = 213,
+        rejected = 214,
+        no_answer = 215,
+        Imported = 216,
+        E_MsgVRSFailed = 217,
+        SuccessfulImportProcessMessageFailed = 218
     }
 }

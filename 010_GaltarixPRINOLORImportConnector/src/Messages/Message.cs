@@ -146,6 +146,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages
     {
       ConfirmStatus = eMessageStatus.DoReject;
       ConfirmStatusDescription = message;
+      // The text also goes to the reception error field, so it reaches the archived fields.
+      Fields[Config.Brand.BrandProviderRegistry.Instance().MESSAGE_MESSAGE_FIELD_RECEPTION_ERRORIMPORTING] = message;
     }
 
     /// <summary>
