@@ -145,9 +145,9 @@ namespace PrinolorServer
                 case "set_open_read":
                     return OpenRecipient(call);
 
-                // fax GetUserList, albin GetFaxUserList (it carries a faxserver element), albin GetFaxServerProperties
+                // fax GetUserList, albin GetFaxUserList (no namespace, a faxserver element), albin GetFaxServerProperties
                 case "GetUserList":
-                    bool albin = Child(call, "faxserver") != null;
+                    bool albin = ns == XNamespace.None || Child(call, "faxserver") != null;
                     return new XElement(ns + "UserList", Store.Queues().Select(q => new XElement(ns + "User",
                         new XElement(ns + "UserId", q),
                         albin ? new XElement(ns + "ExtensionList", Store.Addresses(q).Where(a => a.Key.Equals("FAX", StringComparison.OrdinalIgnoreCase))
