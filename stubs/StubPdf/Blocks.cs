@@ -88,12 +88,12 @@ namespace StubPdf
         class Token { public string Text; public TextRun Style; public bool Break; }
 
         /// <summary>Lays out each (format, blocks) section from a new page.</summary>
-        public static List<LaidPage> Run(IEnumerable<KeyValuePair<PageFormat, List<Block>>> sections)
+        public static List<LaidPage> Run(IEnumerable<KeyValuePair<PageFormat, List<Block>>> sections, Dictionary<Block, int> placed = null)
         {
             var pages = new List<LaidPage>();
             foreach (var section in sections)
             {
-                var state = new State { Format = section.Key, Pages = pages };
+                var state = new State { Format = section.Key, Pages = pages, Placed = placed };
                 state.NewPage();
                 foreach (var block in section.Value)
                 {
@@ -112,7 +112,13 @@ namespace StubPdf
         {
             public PageFormat Format;
             public List<LaidPage> Pages;
+            public Dictionary<Block, int> Placed;
             LaidPage page;
+
+            void Mark(Block block)
+            {
+                if (Placed != null && block != null && !Placed.ContainsKey(block)) Placed[block] = Pages.Count;
+            }
             double y;
             bool empty;
 
@@ -149,6 +155,7 @@ namespace StubPdf
                     {
                         var line = new Para();
                         var pictures = new List<Block>();
+                        var cellParas = new List<Block>();
                         foreach (var cell in row)
                         {
                             if (line.Runs.Count > 0) line.Runs.Add(new TextRun { Text = "    " });
@@ -158,11 +165,13 @@ namespace StubPdf
                                 {
                                     if (line.Runs.Count > 0 && !(line.Runs.Last().Text.EndsWith(" "))) line.Runs.Add(new TextRun { Text = " " });
                                     line.Runs.AddRange(((Para)b).Runs);
+                                    cellParas.Add(b);
                                 }
                                 else pictures.Add(b);
                             }
                         }
                         PlacePara(line);
+                        foreach (var p in cellParas) Mark(p);
                         foreach (var p in pictures) Place(p);
                     }
                 }
@@ -191,6 +200,7 @@ namespace StubPdf
                 double scale = Math.Min(1, Math.Min(Avail / w, maxH / h));
                 w *= scale; h *= scale;
                 if (y - h < Format.Bottom && !empty) NewPage();
+                Mark(pic);
                 y -= h;
                 page.Pictures.Add(new PlacedPicture { X = Format.Left, Y = y, W = w, H = h, Data = pic.Data });
                 empty = false;
@@ -259,6 +269,7 @@ namespace StubPdf
                 double size = line.Count > 0 ? line.Max(t => t.Style.Size) : defaultSize;
                 double height = size * 1.2 * (para.LineSpacing > 0 ? para.LineSpacing : 1);
                 if (y - height < Format.Bottom && !empty) NewPage();
+                Mark(para);
                 y -= height;
                 double width = line.Sum(t => Measure(t.Text, t.Style.Size, t.Style.Bold, t.Style.Mono));
                 double x = para.Center ? Format.Left + Math.Max(0, (Avail - width) / 2) : Format.Left;
