@@ -80,17 +80,14 @@ namespace PrinolorServer
 
         public static byte[] Correlation(string key) { return Encoding.UTF8.GetBytes(key); }
 
-        /// <summary>The message folder of a correlation handed out by Receive or by a split.</summary>
+        /// <summary>The message folder of a correlation (a message still in its queue).</summary>
         public string MessageFolder(byte[] correlation)
         {
             string key = correlation == null ? "" : Encoding.UTF8.GetString(correlation);
-            lock (this)
-            {
-                string folder = Path.Combine(QueuesFolder, key);
-                if (!_received.Contains(key) || key.Contains("..") || !Directory.Exists(folder))
-                    throw new SoapFaultException("Unknown message correlation: " + Convert.ToBase64String(correlation ?? new byte[0]));
-                return folder;
-            }
+            string folder = Path.Combine(QueuesFolder, key);
+            if (key.Split('/').Length != 2 || key.Contains("..") || !Directory.Exists(folder))
+                throw new SoapFaultException("Unknown message correlation: " + Convert.ToBase64String(correlation ?? new byte[0]));
+            return folder;
         }
 
         public static string[] Attachments(string messageFolder)
