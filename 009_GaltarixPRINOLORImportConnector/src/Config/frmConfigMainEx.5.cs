@@ -1038,7 +1038,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
      // 
      // imgListConfigMainEx
      // 
-     this.imgListConfigMainEx.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imgListConfigMainEx.ImageStream")));
+     for (int i = 0; i < 28; i++) this.imgListConfigMainEx.Images.Add(new System.Drawing.Bitmap(16, 16)); // blank placeholders of the images
      this.imgListConfigMainEx.TransparentColor = System.Drawing.Color.Transparent;
      this.imgListConfigMainEx.Images.SetKeyName(0, "connectionEdit.png");
      this.imgListConfigMainEx.Images.SetKeyName(1, "connectionAdd.png");

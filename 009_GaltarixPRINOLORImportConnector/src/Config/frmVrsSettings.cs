@@ -1800,7 +1800,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             //
             // imageList1
             //
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            for (int i = 0; i < 19; i++) this.imageList1.Images.Add(new System.Drawing.Bitmap(16, 16)); // blank placeholders of the images
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "Defaults.png");
             this.imageList1.Images.SetKeyName(1, "saveFile.png");

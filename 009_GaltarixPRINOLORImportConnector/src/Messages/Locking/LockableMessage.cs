@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using log4net;
@@ -85,6 +86,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages.Locking
         /// <returns>bool</returns>
         public bool FreeMessage()
         {
+            Release();
             _lockedFile.Close();
             _lockedFile.Dispose();
             _logger.Info("Message lock released : " + _transferID);
@@ -97,6 +99,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages.Locking
         /// <returns>bool</returns>
         public bool DeleteLock()
         {
+            Release();
             //reset to safety anyway
             _lockedFile.SetLength(0);
             //delete
@@ -134,6 +137,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages.Locking
             _lockedFile = File.Open(GetLockFilePath(), FileMode.Open, 
                             FileAccess.ReadWrite, FileShare.Read | FileShare.Delete);
 
+            HoldExclusively();
             _lockedFile.Flush(true);
 
             ReadMessageInfo();
@@ -172,6 +176,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages.Locking
             _lockedFile = File.Open(GetLockFilePath(), FileMode.CreateNew,
                                     FileAccess.ReadWrite, FileShare.Read | FileShare.Delete);
             
+            HoldExclusively();
             _lockedFile.Flush(true);
 
             // A new file is empty, so this fills in default info from the message and writes it,
@@ -181,6 +186,43 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages.Locking
             _logger.Info("Lock created successfully : " + _transferID);
 
             return true;
+        }
+
+        /// <summary>
+        /// Paths of the lock files this process holds. Where the file system does not enforce the
+        /// FileShare of File.Open (Mono), this set keeps other stores of the process out, and a
+        /// record lock keeps other processes out.
+        /// </summary>
+        private static readonly HashSet<string> _heldLockFiles = new HashSet<string>();
+
+        private void HoldExclusively()
+        {
+            lock (_heldLockFiles)
+            {
+                if (!_heldLockFiles.Add(_lockFilePath))
+                {
+                    _lockedFile.Dispose();
+                    throw new IOException("The lock file is in use: " + _lockFilePath);
+                }
+            }
+            try
+            {
+                _lockedFile.Lock(0, long.MaxValue);
+            }
+            catch (IOException)
+            {
+                Release();
+                _lockedFile.Dispose();
+                throw;
+            }
+        }
+
+        private void Release()
+        {
+            lock (_heldLockFiles)
+            {
+                _heldLockFiles.Remove(_lockFilePath);
+            }
         }
 
         #endregion
