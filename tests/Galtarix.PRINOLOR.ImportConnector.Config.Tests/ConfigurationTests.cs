@@ -37,11 +37,16 @@ public class ConfigurationTests
 		File.Delete(File_ + ".bkp");
 		File.WriteAllText(File_, "<PRINOLOR Version=\"2.0\"><DestinationConfigurations><DestinationConfig><Id>1</Id>" +
 			"<DestinationName>Fax</DestinationName><DocumentImportMessageHeader>true</DocumentImportMessageHeader>" +
+			// Names the connector service writes for the shared enums.
+			"<XmlMappingMode>generic</XmlMappingMode><MsgImportMode>SEND_TO_QC</MsgImportMode><VrsProcessing>none</VrsProcessing>" +
 			"</DestinationConfig></DestinationConfigurations></PRINOLOR>");
 
 		ConfigInfo config = ConfigInfo.Load();
 
 		Assert.Equal(ConfigInfo.EMAIL_HEADER_INLCUDE, config.Destinations[0].DocumentImportMessageHeader);
+		Assert.Equal(eXmlMappingMode.Generic, config.Destinations[0].XmlMappingMode);
+		Assert.Equal(eMsgImportMode.ContinueImportAndSendToQC, config.Destinations[0].MsgImportMode);
+		Assert.Equal(eVRSProcessing.None, config.Destinations[0].VrsProcessing);
 		Assert.Contains("Version=\"2.5\"", File.ReadAllText(File_));
 
 		config.Connections.Add(NewConnection("Main"));
@@ -52,6 +57,7 @@ public class ConfigurationTests
 		ConfigInfo reloaded = ConfigInfo.Load();
 		Assert.Equal("Main", reloaded.Connections[0].ConnectionName);
 		Assert.Equal("Fax", reloaded.Destinations[0].DestinationName);
+		Assert.Contains("<XmlMappingMode>Generic</XmlMappingMode>", File.ReadAllText(File_));
 	}
 
 	[Fact]
