@@ -4,7 +4,7 @@ namespace Galtarix.PRINOLOR.ImportConnector
     using System.Collections.Generic;
     using System.ServiceModel;
     using Galtarix.PRINOLOR.ImportConnector.Config;
-    using Galtarix.PRINOLOR.ImportConnector.tws;
+    using Galtarix.PRINOLOR.ImportConnector.Config.tws;
     using Galtarix.PRINOLOR.ImportConnector.Licensing;
     using Galtarix.PRINOLOR.ImportConnector.MessageSource.MC;
     using Galtarix.ACFaxShare.AscentCaptureData;

@@ -7,11 +7,7 @@ using Galtarix.PRINOLOR.ImportConnector.Config.Logging;
 using Galtarix.PRINOLOR.ImportConnector.Licensing;
 using Galtarix.PRINOLOR.ImportConnector.Messages;
 using Galtarix.PRINOLOR.ImportConnector.Messages.Locking;
-using Galtarix.PRINOLOR.ImportConnector.MessageSource.FS;
 using Galtarix.PRINOLOR.ImportConnector.MessageSource.MC;
-using Galtarix.PRINOLOR.ImportConnector.MessageSource.TWS;
-using Galtarix.PRINOLOR.ImportConnector.OperatingTime;
-using Galtarix.PRINOLOR.ImportConnector.Providers.FS;
 using log4net;
 
 namespace Galtarix.PRINOLOR.ImportConnector

@@ -16,6 +16,7 @@ namespace Galtarix.PRINOLOR.ImportConnector
     using Galtarix.PRINOLOR.ImportConnector.Scripting;
     using Galtarix.PRINOLOR.ImportConnector.Startup.Commands;
     using log4net;
+    using eMessageStatus = Galtarix.PRINOLOR.ImportConnector.Messages.eMessageStatus;
 
     internal class MessageMonitor : MonitorBase
     {

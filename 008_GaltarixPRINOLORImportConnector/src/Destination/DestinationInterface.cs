@@ -3,9 +3,8 @@ using System.Text.RegularExpressions;
 using Galtarix.PRINOLOR.ImportConnector.Config;
 using Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture;
 using Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands;
-using Galtarix.PRINOLOR.ImportConnector.docconv;
+using Galtarix.PRINOLOR.ImportConnector.Config.docconv;
 using Galtarix.PRINOLOR.ImportConnector.Messages;
-using Galtarix.PRINOLOR.ImportConnector.Messages.TCI;
 
 #pragma warning disable 0108
 

@@ -3,18 +3,14 @@ using Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands;
 using Galtarix.AscentCaptureModule; 
 using Galtarix.PRINOLOR.ImportConnector.Config;
 using Galtarix.PRINOLOR.ImportConnector.Destination.DestinationLookup;
-using Galtarix.PRINOLOR.ImportConnector.Messages.Attachments;
-using Galtarix.PRINOLOR.ImportConnector.Destination.UserManagement;
 using Galtarix.PRINOLOR.ImportConnector.Messages;
 using Galtarix.PRINOLOR.ImportConnector.Config.Exceptions;
-using Galtarix.PRINOLOR.ImportConnector.Scripting.Events;
 using System.IO;
 using log4net;
 using Galtarix.ACFaxShare.AscentCaptureData;
 using Galtarix.PRINOLOR.ImportConnector.Scripting;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
 using Galtarix.PRINOLOR.ImportConnector.Config.Logging;
-using DocumentClass = Galtarix.AscentCaptureModule.DocumentClass;
 
 
 namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture

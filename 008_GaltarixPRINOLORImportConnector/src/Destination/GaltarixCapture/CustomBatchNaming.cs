@@ -5,9 +5,7 @@ using log4net;
 using Galtarix.PRINOLOR.ImportConnector.Config;
 using Galtarix.PRINOLOR.ImportConnector.Config.Logging;
 using Galtarix.PRINOLOR.ImportConnector.Messages;
-using Galtarix.PRINOLOR.ImportConnector.Registry;
 using Galtarix.PRINOLOR.ImportConnector.Scripting;
-using Galtarix.AscentCapture.ACisObjLib.ACisObjLib;
 
 
 namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Galtarix.AscentCaptureModule;
-using Galtarix.PRINOLOR.ImportConnector.Errors;
 using Galtarix.PRINOLOR.ImportConnector.Messages.Locking;
 using Galtarix.PRINOLOR.ImportConnector.Properties;
 using Galtarix.PRINOLOR.ImportConnector.Config.Logging;
@@ -204,8 +203,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture
       {
         // The COM objects are released even when Logout threw, and the fields are nulled so later
         // calls can't touch released objects.
-        Marshal.ReleaseComObject(_application);
-        Marshal.ReleaseComObject(_importLogin);
+        ReleaseComObject(_application);
+        ReleaseComObject(_importLogin);
         _application = null;
         _importLogin = null;
         _document = null;
@@ -315,17 +314,17 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture
           _application.RejectBatch(errorMessage);
           if (_document != null)
           {
-            Marshal.ReleaseComObject(_document);
+            ReleaseComObject(_document);
           }
 
           if (_folder != null)
           {
-            Marshal.ReleaseComObject(_folder);
+            ReleaseComObject(_folder);
           }  // release reference counts
 
           if (_batch != null)
           {
-            Marshal.ReleaseComObject(_batch);
+            ReleaseComObject(_batch);
           }
 
           return true;
@@ -373,7 +372,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture
 
         if (_batch != null)
         {
-          Marshal.ReleaseComObject(_batch);
+          ReleaseComObject(_batch);
         }  // release reference counts
 
         return true;
@@ -410,17 +409,17 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture
         }
         if (_document != null)
         {
-          Marshal.ReleaseComObject(_document);
+          ReleaseComObject(_document);
         }
 
         if (_folder != null)
         {
-          Marshal.ReleaseComObject(_folder);
+          ReleaseComObject(_folder);
         }
 
         if (_batch != null)
         {
-          Marshal.ReleaseComObject(_batch);
+          ReleaseComObject(_batch);
         }  // release reference counts
       }
       catch (Exception ex)
@@ -450,7 +449,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture
         }
         if (doc != null)
         {
-          Marshal.ReleaseComObject(doc);
+          ReleaseComObject(doc);
         }
       }
       catch (Exception ex)
@@ -472,7 +471,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture
 
         if (folder != null)
         {
-          Marshal.ReleaseComObject(folder);
+          ReleaseComObject(folder);
         }
 
       }
@@ -549,7 +548,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture
             }
           }
 
-          Marshal.ReleaseComObject(fields);
+          ReleaseComObject(fields);
           return batchFieldInfo;
         }
         else
@@ -796,7 +795,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture
             page.MoveToDocument(ref _document, ref pageAfter);
             if (pageAfter != null)
             {
-              Marshal.ReleaseComObject(pageAfter);
+              ReleaseComObject(pageAfter);
             }
           }
         }
@@ -841,7 +840,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture
       {
         if (pages != null)
         {
-          Marshal.ReleaseComObject(pages);
+          ReleaseComObject(pages);
         }
 
       }
@@ -910,7 +909,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture
             page.MoveToDocument(ref destinationDocument, ref pageAfter);
             if (pageAfter != null)
             {
-              Marshal.ReleaseComObject(pageAfter);
+              ReleaseComObject(pageAfter);
             }
           }
         }
@@ -951,7 +950,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture
       {
         if (pages != null)
         {
-          Marshal.ReleaseComObject(pages);
+          ReleaseComObject(pages);
         }
 
       }
@@ -1131,7 +1130,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture
           _batchClassesList.Add(_kcBatchClass.Name);
         }
 
-        Marshal.ReleaseComObject( _kcBatchClasses );
+        ReleaseComObject( _kcBatchClasses );
       }
       catch (Exception e)
       {

@@ -1,17 +1,14 @@
 using System;
 using System.Collections.Generic;
-using Galtarix.CaptureSE.Interop;
 using Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture;
 using Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands;
 using Galtarix.PRINOLOR.ImportConnector.Messages;
 using Galtarix.PRINOLOR.ImportConnector.Messages.Locking;
-using Galtarix.PRINOLOR.ImportConnector.Registry;
-using Galtarix.PRINOLOR.ImportConnector.Engine;
 using Galtarix.PRINOLOR.ImportConnector.Config;
 using Galtarix.PRINOLOR.ImportConnector.Config.Logging;
 using log4net;
 using Galtarix.PRINOLOR.ImportConnector.Scripting;
-using Galtarix.AscentCapture.ACisObjLib.ACisObjLib;
+using eMessageStatus = Galtarix.PRINOLOR.ImportConnector.Messages.eMessageStatus;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture
 {
@@ -33,7 +30,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture
         public object GetScript(scriptType type)
         {
             object result = null;
-            if (type == scriptType.reRouteScript)
+            if (type == scriptType.RerouteScript)
             {
                 result = _reRouteScript;
             }

@@ -13,20 +13,20 @@ namespace Galtarix.PRINOLOR.ImportConnector.MessageSource.MC
         /// The overload without credentials leaves the user name and password choice to
         /// GetLicenseElement(function).
         /// </summary>
-        internal static docconv.base64Binary GetDocconvLicenseElement(string function)
+        internal static Config.docconv.base64Binary GetDocconvLicenseElement(string function)
         {
-            byte[] license = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.GetLicenseElement(function);
-            docconv.base64Binary base64Binary = new docconv.base64Binary();
+            char[] license = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.GetLicenseElement(function);
+            Config.docconv.base64Binary base64Binary = new Config.docconv.base64Binary();
             // The serialized text is set through ToStringArray, so each proxy receives the same
             // textual form of the license bytes.
             base64Binary.Text = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.ToStringArray(license);
             return base64Binary;
         }
 
-        internal static docconv.base64Binary GetDocconvLicenseElement(string function, String userName, String password)
+        internal static Config.docconv.base64Binary GetDocconvLicenseElement(string function, String userName, String password)
         {
-            byte[] license = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.GetLicenseElement(function, userName, password);
-            docconv.base64Binary base64Binary = new docconv.base64Binary();
+            char[] license = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.GetLicenseElement(function, userName, password);
+            Config.docconv.base64Binary base64Binary = new Config.docconv.base64Binary();
             base64Binary.Text = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.ToStringArray(license);
             return base64Binary;
         }
@@ -35,34 +35,34 @@ namespace Galtarix.PRINOLOR.ImportConnector.MessageSource.MC
         /// Same element as the Docconv methods, but for the tws proxy; the types share a name but
         /// are not interchangeable.
         /// </summary>
-        internal static tws.base64Binary GetLicenseElement(string function)
+        internal static Config.tws.base64Binary GetLicenseElement(string function)
         {
-            byte[] license = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.GetLicenseElement(function);
-            tws.base64Binary base64Binary = new tws.base64Binary();
+            char[] license = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.GetLicenseElement(function);
+            Config.tws.base64Binary base64Binary = new Config.tws.base64Binary();
             base64Binary.Text = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.ToStringArray(license);
             return base64Binary;
         }
 
-        internal static tws.base64Binary GetLicenseElement(string function, String userName, String password)
+        internal static Config.tws.base64Binary GetLicenseElement(string function, String userName, String password)
         {
-            byte[] license = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.GetLicenseElement(function, userName, password);
-            tws.base64Binary base64Binary = new tws.base64Binary();
+            char[] license = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.GetLicenseElement(function, userName, password);
+            Config.tws.base64Binary base64Binary = new Config.tws.base64Binary();
             base64Binary.Text = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.ToStringArray(license);
             return base64Binary;
         }
 
-        internal static albin.base64Binary GetAlbinLicenseElement(string function, String userName, String password)
+        internal static Config.albin.base64Binary GetAlbinLicenseElement(string function, String userName, String password)
         {
-            byte[] license = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.GetLicenseElement(function, userName, password);
-            albin.base64Binary base64Binary = new albin.base64Binary();
+            char[] license = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.GetLicenseElement(function, userName, password);
+            Config.albin.base64Binary base64Binary = new Config.albin.base64Binary();
             base64Binary.Text = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.ToStringArray(license);
             return base64Binary;
         }
 
-        internal static albin.base64Binary GetAlbinLicenseElement(string function)
+        internal static Config.albin.base64Binary GetAlbinLicenseElement(string function)
         {
-            byte[] license = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.GetLicenseElement(function);
-            albin.base64Binary base64Binary = new albin.base64Binary();
+            char[] license = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.GetLicenseElement(function);
+            Config.albin.base64Binary base64Binary = new Config.albin.base64Binary();
             base64Binary.Text = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.ToStringArray(license);
             return base64Binary;
         }
@@ -73,7 +73,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.MessageSource.MC
         /// </summary>
         internal static mcconfig.base64Binary GetConfigLicenseElement(string function, String userName, String password, int licenseBits)
         {
-            byte[] license = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.GetLicenseElement(function, userName, password, licenseBits);
+            char[] license = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.GetLicenseElement(function, userName, password, licenseBits);
             mcconfig.base64Binary base64Binary = new mcconfig.base64Binary();
             base64Binary.Text = PRINOLOR.ImportConnector.Config.tcoss.Licensing.License.ToStringArray(license);
             return base64Binary;

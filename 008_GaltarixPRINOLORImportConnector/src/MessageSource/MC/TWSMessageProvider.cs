@@ -7,14 +7,10 @@ using Galtarix.PRINOLOR.ImportConnector;
 using Galtarix.PRINOLOR.ImportConnector.Config;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
 using Galtarix.PRINOLOR.ImportConnector.Config.Logging;
-using Galtarix.PRINOLOR.ImportConnector.exceptions;
 using Galtarix.PRINOLOR.ImportConnector.Licensing;
 using Galtarix.PRINOLOR.ImportConnector.Messages;
 using Galtarix.PRINOLOR.ImportConnector.Startup.Commands;
-using Galtarix.PRINOLOR.ImportConnector.MessageSource.Tws;
-using Galtarix.PRINOLOR.ImportConnector.tws;
-using Galtarix.PRINOLOR.ImportConnector.Tracing;
-using Galtarix.PRINOLOR.ImportConnector.Utils;
+using Galtarix.PRINOLOR.ImportConnector.Config.tws;
 
 namespace Galtarix.PRINOLOR.ImportConnector.MessageSource.MC
 {

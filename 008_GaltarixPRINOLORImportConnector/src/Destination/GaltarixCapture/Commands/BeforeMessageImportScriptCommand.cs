@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Galtarix.PRINOLOR.ImportConnector.Config;
-using Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Objects;
 using Galtarix.PRINOLOR.ImportConnector.Messages;
 using Galtarix.PRINOLOR.ImportConnector.Config.Logging;
 using Galtarix.PRINOLOR.ImportConnector.Scripting;
-using Galtarix.PRINOLOR.ImportConnector.XML.FdxXml;
-using Galtarix.AscentCapture;
-using Galtarix.Runtime;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
 {

@@ -6,6 +6,7 @@ using System;
 using Galtarix.PRINOLOR.ImportConnector.Messages.Locking;
 using System.Text;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
+using eMessageStatus = Galtarix.PRINOLOR.ImportConnector.Messages.eMessageStatus;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using Galtarix.PRINOLOR.ImportConnector.Messages;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
 using Galtarix.PRINOLOR.ImportConnector.Scripting;
-using Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands.Enums;
 using Galtarix.PRINOLOR.ImportConnector.Config;
 using Galtarix.PRINOLOR.ImportConnector.Config.Logging;
 using Galtarix.PRINOLOR.ImportConnector.Properties;

@@ -1,10 +1,7 @@
 using log4net;
 using Galtarix.PRINOLOR.ImportConnector.Config;
-using Galtarix.AscentCapture.ActiveDocs;
-using Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Scripting;
 using Galtarix.PRINOLOR.ImportConnector.Scripting;
 using Galtarix.PRINOLOR.ImportConnector.Messages;
-using Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.MessageAdapter;
 
 
 namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands

@@ -3,7 +3,6 @@ using Galtarix.PRINOLOR.ImportConnector.Config;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
 using Galtarix.PRINOLOR.ImportConnector.Config.Exceptions;
 using Galtarix.PRINOLOR.ImportConnector.Config.Logging;
-using Galtarix.PRINOLOR.ImportConnector.DorvolinExportingClient;
 using Galtarix.PRINOLOR.ImportConnector.Messages;
 using Galtarix.PRINOLOR.ImportConnector.Scripting;
 using log4net;
@@ -39,7 +38,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
             {
                 if (!_importer.Login())
                 {
-                    OnGlobalError(GlobalErrorCode.LogonFailed);
+                    OnGlobalError((int)GlobalErrorCode.LogonFailed);
                     return false;
                 }
                 else

@@ -10,7 +10,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
 	/// that rejected or delayed messages carry. Codes below 100 are global failures and codes from
 	/// 100 up belong to a single message.
 	/// </summary>
-	public class GaltarixCaptureCommandBase
+	public partial class GaltarixCaptureCommandBase
 	{
 		// OK
 

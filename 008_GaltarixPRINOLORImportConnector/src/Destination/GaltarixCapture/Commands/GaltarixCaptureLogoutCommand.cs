@@ -4,8 +4,6 @@ using Galtarix.PRINOLOR.ImportConnector.Config;
 using Galtarix.PRINOLOR.ImportConnector.Config.Logging;
 using Galtarix.AscentCaptureModule;
 using log4net;
-using Galtarix.PRINOLOR.ImportConnector.Exceptions;
-using Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands.Enums;
 
 namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
 {

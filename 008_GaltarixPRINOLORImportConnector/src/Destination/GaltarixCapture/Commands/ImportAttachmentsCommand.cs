@@ -5,7 +5,6 @@ using System.IO;
 namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands {
 	using Config;
 	using Config.Logging;
-	using Messages.EmailMessage;
 	using log4net;
 
 	/// <summary>

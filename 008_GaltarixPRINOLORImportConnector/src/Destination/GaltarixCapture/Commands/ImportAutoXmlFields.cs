@@ -555,7 +555,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
                     if(matchedAtt.pageInfo == null || !matchedAtt.pageInfo.IsDeleted)
                     {
                         bool isXMLRatIncludedInXml = false;
-                        bool bIsRootXML = BatchCommandFactory.CheckImportRootXml(_config, matchedAtt, out isXMLRatIncludedInXml);
+                        bool bIsRootXML = BatchCommandFactory.CheckImportRootXml(_config, matchedAtt, ref isXMLRatIncludedInXml);
                 
 
                         bool bSkipOriginal = BatchCommandFactory.SkipOriginal(_config, matchedAtt);

@@ -4,15 +4,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
-using CaptureImporter;
-using Galtarix.AscentCapture;
 using Galtarix.PRINOLOR.ImportConnector.Config;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
 using Galtarix.PRINOLOR.ImportConnector.Config.Logging;
 using Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture;
 using Galtarix.PRINOLOR.ImportConnector.Messages;
 using Stream = System.IO.Stream;
-using Galtarix.PRINOLOR.Contract;
 using Galtarix.PRINOLOR.ImportConnector.Destination.DestinationLookup;
 namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
 {

@@ -1,7 +1,4 @@
 using log4net;
-using CaptureImporter;
-using Galtarix.AscentCapture;
-using Galtarix.PRINOLOR.Contract;
 using Galtarix.PRINOLOR.ImportConnector.Config;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
 using Galtarix.PRINOLOR.ImportConnector.Config.Logging;

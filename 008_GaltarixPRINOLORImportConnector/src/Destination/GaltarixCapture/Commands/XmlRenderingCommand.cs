@@ -8,7 +8,7 @@ using Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping;
 using Galtarix.PRINOLOR.ImportConnector.Config;
 using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
 using Galtarix.PRINOLOR.ImportConnector.Messages;
-using Galtarix.PRINOLOR.ImportConnector.docconv;
+using Galtarix.PRINOLOR.ImportConnector.Config.docconv;
 using System.Xml;
 using System.Text;
 using System.Xml.Serialization;
