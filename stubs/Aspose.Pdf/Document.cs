@@ -174,6 +174,9 @@ namespace Aspose.Pdf
         {
             get
             {
+                var tag = Pdf.Tag as string;
+                PdfFormat marked;
+                if (tag != null && tag.StartsWith("PDF/A-") && Enum.TryParse("PDF_A_" + tag.Substring(6), out marked)) return marked;
                 string xmp = PdfOut.Xmp(Pdf);
                 if (xmp != null)
                 {

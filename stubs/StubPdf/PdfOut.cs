@@ -144,7 +144,14 @@ namespace StubPdf
         {
             var ms = new MemoryStream();
             doc.Save(ms, false);
-            return ms.ToArray();
+            var data = ms.ToArray();
+            var tag = doc.Tag as string;
+            if (tag != null && tag.StartsWith("PDF/A-") && tag.Length == 8)
+            {
+                Patch(data, "<pdfaid:part>1</pdfaid:part>", "<pdfaid:part>" + tag[6] + "</pdfaid:part>");
+                Patch(data, "<pdfaid:conformance>A</pdfaid:conformance>", "<pdfaid:conformance>" + tag[7] + "</pdfaid:conformance>");
+            }
+            return data;
         }
 
         public static void Save(IList<LaidPage> laid, string path)
@@ -160,31 +167,36 @@ namespace StubPdf
         public static PdfDocument Open(byte[] data, string password = null, PdfDocumentOpenMode mode = PdfDocumentOpenMode.Modify)
         {
             var ms = new MemoryStream(data);
-            return string.IsNullOrEmpty(password) ? PdfReader.Open(ms, mode) : PdfReader.Open(ms, password, mode);
+            var doc = string.IsNullOrEmpty(password) ? PdfReader.Open(ms, mode) : PdfReader.Open(ms, password, mode);
+            string xmp = mode == PdfDocumentOpenMode.Modify ? Xmp(doc) : null;
+            if (xmp != null)
+            {
+                var part = System.Text.RegularExpressions.Regex.Match(xmp, @"pdfaid:part(?:>|=[""'])([123])");
+                var level = System.Text.RegularExpressions.Regex.Match(xmp, @"pdfaid:conformance(?:>|=[""'])([ABUabu])");
+                if (part.Success) MarkPdfA(doc, part.Groups[1].Value[0] - '0', level.Success ? level.Groups[1].Value : "B");
+            }
+            return doc;
         }
 
-        /// <summary>Marks the document as PDF/A of the given part ("1", "2", "3") and conformance ("A", "B", "U")
-        /// with an XMP packet in the catalog; for PDF/A-3 the file may be attached.</summary>
+        /// <summary>Marks the document as PDF/A of the given part (1, 2, 3) and conformance ("A", "B", "U"):
+        /// PDFsharp writes the output intent and the XMP identification, which Save sets to this part and level.</summary>
         public static void MarkPdfA(PdfDocument doc, int part, string conformance)
         {
+            if (!doc.IsPdfA)
+            {
+                // PDFsharp cannot take over the viewer preferences of a document it read; SetPdfA makes new ones
+                doc.Internals.Catalog.Elements.Remove("/ViewerPreferences");
+                doc.SetPdfA();
+            }
             doc.Version = part == 1 ? 14 : 17;
-            string title = doc.Info.Title ?? "";
-            string now = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz", CultureInfo.InvariantCulture);
-            string xmp = "<?xpacket begin=\"\uFEFF\" id=\"W5M0MpCehiHzreSzNTczkc9d\"?>\n"
-                + "<x:xmpmeta xmlns:x=\"adobe:ns:meta/\"><rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\">"
-                + "<rdf:Description rdf:about=\"\" xmlns:pdfaid=\"http://www.aiim.org/pdfa/ns/id/\" xmlns:xmp=\"http://ns.adobe.com/xap/1.0/\""
-                + " xmlns:pdf=\"http://ns.adobe.com/pdf/1.3/\" xmlns:dc=\"http://purl.org/dc/elements/1.1/\">"
-                + "<pdfaid:part>" + part + "</pdfaid:part><pdfaid:conformance>" + conformance.ToUpperInvariant() + "</pdfaid:conformance>"
-                + "<xmp:CreateDate>" + now + "</xmp:CreateDate><xmp:ModifyDate>" + now + "</xmp:ModifyDate>"
-                + "<pdf:Producer>" + System.Security.SecurityElement.Escape(doc.Info.Producer ?? "") + "</pdf:Producer>"
-                + "<dc:title><rdf:Alt><rdf:li xml:lang=\"x-default\">" + System.Security.SecurityElement.Escape(title) + "</rdf:li></rdf:Alt></dc:title>"
-                + "</rdf:Description></rdf:RDF></x:xmpmeta>\n<?xpacket end=\"w\"?>";
-            var meta = new PdfDictionary(doc);
-            meta.Elements["/Type"] = new PdfName("/Metadata");
-            meta.Elements["/Subtype"] = new PdfName("/XML");
-            meta.CreateStream(Encoding.UTF8.GetBytes(xmp));
-            doc.Internals.AddObject(meta);
-            doc.Internals.Catalog.Elements["/Metadata"] = meta.Reference;
+            doc.Tag = "PDF/A-" + part + conformance.ToUpperInvariant();
+        }
+
+        static void Patch(byte[] data, string from, string to)
+        {
+            var text = Encoding.GetEncoding(28591).GetString(data);
+            for (int i = text.IndexOf(from, StringComparison.Ordinal); i >= 0; i = text.IndexOf(from, i + 1, StringComparison.Ordinal))
+                Encoding.ASCII.GetBytes(to).CopyTo(data, i);
         }
 
         /// <summary>XMP packet of the catalog, or null.</summary>
