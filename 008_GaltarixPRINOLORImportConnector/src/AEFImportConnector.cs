@@ -260,8 +260,16 @@ namespace Galtarix.PRINOLOR.ImportConnector
 
                 String pipeName = "KICPIPE" + instanceNumber.ToString("D4");
                 _logger.Info(pipeName);
-                pipeServer =
-                new NamedPipeServerStream(pipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous, 2048, 2048, pipeSecurity);
+                try
+                {
+                    pipeServer =
+                    new NamedPipeServerStream(pipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous, 2048, 2048, pipeSecurity);
+                }
+                catch (PlatformNotSupportedException)
+                {
+                    // No pipe access rules on this platform: the pipe is open to the local users.
+                    pipeServer = new NamedPipeServerStream(pipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous, 2048, 2048);
+                }
                 _logger.Info(string.Format("{1} Importer (Instance={0}) wait for client connection ...", instanceNumber, BrandProviderRegistry.Instance().GetProductShortName()));
                 pipeServer.WaitForConnection();
                 _logger.Info(string.Format("{1} Importer (Instance={0}) client has connected ...", instanceNumber, BrandProviderRegistry.Instance().GetProductShortName()));
@@ -347,6 +355,8 @@ namespace Galtarix.PRINOLOR.ImportConnector
             _logger.Debug(Thread.CurrentThread.GetApartmentState().ToString());
                //for each instance we have to start a pipe server ...
             Thread threadpipe = new Thread(PipeLoop);
+            // Under TCSRV no master connects to the pipe, so it must not keep the process alive.
+            threadpipe.IsBackground = StartupMode == EMode.TCSRV;
             threadpipe.Start();
         
             // Load config
@@ -358,6 +368,7 @@ namespace Galtarix.PRINOLOR.ImportConnector
             }
 
             ConfigInfo config = (ConfigInfo) loadConfig.GetResult();
+            Messages.Locking.LockStoreFactory.SetConfig(config);
 
             _logger.Info("Configuration loaded ...");
 
@@ -892,7 +903,7 @@ namespace Galtarix.PRINOLOR.ImportConnector
         public static string GetExecPath()
         {
             Assembly thisExe = System.Reflection.Assembly.GetExecutingAssembly();
-            return Path.GetDirectoryName(thisExe.GetName().CodeBase).Substring(6); 
+            return Path.GetDirectoryName(new Uri(thisExe.GetName().CodeBase).LocalPath);
         }
 
         private void DeleteFolder(string folder)

@@ -104,7 +104,14 @@ namespace Galtarix.PRINOLOR.ImportConnector
 					{
 						LogRegistry.GetLoggerInstance ().LogError (typeof(Program), "The are no active instances running");
 					}
-					while (Console.ReadKey ().KeyChar != 's');
+					if (Console.IsInputRedirected)
+					{
+						// Without a console the stop command is a line "s", or the end of the input.
+						string line;
+						while ((line = Console.ReadLine ()) != null && line.Trim () != "s");
+					}
+					else
+						while (Console.ReadKey ().KeyChar != 's');
 					srv.StopDebug ();
 				}
 				else if (args != null && args.Length > 0 && args [0].ToUpper () == "SLAVE") 

@@ -71,7 +71,7 @@ namespace Galtarix.PRINOLOR.ImportConnector
                 if (_monitors != null)
                 {
                     _logger.Debug("Setting statuses ...");
-                    foreach (MessageMonitor m in _monitors)
+                    foreach (MessageMonitor m in _monitors.ToArray())
                     {
                         string connName = m.GetConnectionConfig().ConnectionName;
 

@@ -11,12 +11,13 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination
         public List<Message> ProcessedMessages = new List<Message>();
 
         /// <summary>
-        /// True when some message went into the batch, with or without errors.
+        /// True when some message went into the batch: FinalizeMessageCommand set it to be confirmed or
+        /// passed on to the next node.
         /// </summary>
         public bool AtleastOneSucceded()
         {
-            return ProcessedMessages.Exists(msg => msg.ConfirmStatus == eMessageStatus.Confirmed_Ok ||
-                                                   msg.ConfirmStatus == eMessageStatus.Confirmed_ProcessedWithErrors);
+            return ProcessedMessages.Exists(msg => msg.ConfirmStatus == eMessageStatus.DoConfirm ||
+                                                   msg.ConfirmStatus == eMessageStatus.DoNextNode);
         }
 
         /// <summary>

@@ -488,11 +488,11 @@ namespace Galtarix.PRINOLOR.ImportConnector.MessageSource.MC
                         continue;
                     }
 
-                    // Only property types from this assembly are walked into. Anything else, such
+                    // Only property types of the tws proxy assembly are walked into. Anything else, such
                     // as strings, numbers, enums and dates, is written with ToString. For an array
                     // property the assembly is the element type's, so arrays of these types land
                     // here and are walked element by element.
-                    if (p.PropertyType.Assembly == System.Reflection.Assembly.GetExecutingAssembly())
+                    if (p.PropertyType.Assembly == typeof(ViewMessageResponse).Assembly)
                     {
                         if (oValue.GetType().IsArray)
                         {

@@ -54,7 +54,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
                  // Every message is marked Finalizing before the batch outcome is known; only
                  // confirmed messages are later moved to TransferComplete.
                  lockStore.UpdateMessageStatus(message.GetCurrentTransferID(), MessageLockStatus.Finalizing);
-                 if (message.ConfirmStatus == eMessageStatus.Confirmed_Ok || message.ConfirmStatus == eMessageStatus.Confirmed_ProcessedWithErrors)
+                 if (message.ConfirmStatus == eMessageStatus.DoConfirm || message.ConfirmStatus == eMessageStatus.DoNextNode)
                  {
                      // Only the last faulty message's fault text is kept, because each call
                      // overwrites faultsStrings.
@@ -126,12 +126,12 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
             StringBuilder messageBuilder;
             foreach (Message message in _result.ProcessedMessages)
              {
-                 if (message.ConfirmStatus == eMessageStatus.Confirmed_Ok || message.ConfirmStatus == eMessageStatus.Confirmed_ProcessedWithErrors)
+                 if (message.ConfirmStatus == eMessageStatus.DoConfirm || message.ConfirmStatus == eMessageStatus.DoNextNode)
                  {
                      lockStore.UpdateMessageStatus(message.GetCurrentTransferID(), MessageLockStatus.TransferComplete);
                  }
 
-                 if (message.ConfirmStatus == eMessageStatus.Confirmed_RejectedToSender && _config.CreateEmptyAlertQCBatch)
+                 if (message.ConfirmStatus == eMessageStatus.DoReject && _config.CreateEmptyAlertQCBatch)
                  {
                      LogRegistry.GetLoggerInstance().LogInfo(GetType(), "Creating alert batch for message ID=" + message.MessageId);
                      // Each rejected message gets its own new batch, created under the same
