@@ -16,7 +16,7 @@ namespace Aspose.Cells
     {
         static string Attr(XElement e, string local)
         {
-            var a = e.Attributes().FirstOrDefault(x => x.Name.LocalName == local);
+            var a = e.Attributes().Where(x => x.Name.LocalName == local).OrderBy(x => x.Name.Namespace == XNamespace.None ? 1 : 0).FirstOrDefault();
             return a == null ? null : a.Value;
         }
 
