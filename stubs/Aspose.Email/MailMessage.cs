@@ -333,6 +333,7 @@ namespace Aspose.Email.Mapi
         {
             var body = string.Join("\r\n", fields.Select(f => f.Key + ": " + f.Value));
             var m = new MimeMessage { Subject = name ?? "", Body = new TextPart("plain") { Text = body } };
+            m.Headers.Remove(HeaderId.Date);
             if (format == ContactSaveFormat.Msg)
             {
                 Msg.Write(m, stream, "IPM.Contact", body);
