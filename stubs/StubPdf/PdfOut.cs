@@ -184,8 +184,10 @@ namespace StubPdf
         {
             if (!doc.IsPdfA)
             {
-                // PDFsharp cannot take over the viewer preferences of a document it read; SetPdfA makes new ones
+                // PDFsharp cannot take over the viewer preferences and output intents of a document it read;
+                // SetPdfA makes new ones
                 doc.Internals.Catalog.Elements.Remove("/ViewerPreferences");
+                doc.Internals.Catalog.Elements.Remove("/OutputIntents");
                 doc.SetPdfA();
             }
             doc.Version = part == 1 ? 14 : 17;
