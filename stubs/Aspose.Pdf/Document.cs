@@ -61,6 +61,7 @@ namespace Aspose.Pdf
             try
             {
                 Pdf = PdfOut.Open(filename, password);
+                if (!Pdf.SecuritySettings.IsEncrypted) Password = null;
             }
             catch (PdfReaderException e)
             {

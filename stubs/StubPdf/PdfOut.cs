@@ -167,7 +167,19 @@ namespace StubPdf
         public static PdfDocument Open(byte[] data, string password = null, PdfDocumentOpenMode mode = PdfDocumentOpenMode.Modify)
         {
             var ms = new MemoryStream(data);
-            var doc = string.IsNullOrEmpty(password) ? PdfReader.Open(ms, mode) : PdfReader.Open(ms, password, mode);
+            PdfDocument doc;
+            try
+            {
+                doc = string.IsNullOrEmpty(password) ? PdfReader.Open(ms, mode) : PdfReader.Open(ms, password, mode);
+            }
+            catch (PdfReaderException) when (!string.IsNullOrEmpty(password) && mode == PdfDocumentOpenMode.Modify)
+            {
+                // PDFsharp changes an encrypted document only with its owner password; with the user
+                // password its pages are taken into a new, unencrypted document
+                var source = PdfReader.Open(new MemoryStream(data), password, PdfDocumentOpenMode.Import);
+                doc = new PdfDocument();
+                foreach (PdfPage page in source.Pages) doc.AddPage(page);
+            }
             string xmp = mode == PdfDocumentOpenMode.Modify ? Xmp(doc) : null;
             if (xmp != null)
             {
