@@ -189,7 +189,7 @@ namespace Aspose.Pdf.Devices
         public abstract void Process(Document document, string outputFile);
     }
 
-    /// <summary>Draws the text of each page at its place into one grey LZW TIFF page each.</summary>
+    /// <summary>Draws the text and images of each page at their places into one grey LZW TIFF page each.</summary>
     public class TiffDevice : DocumentDevice
     {
         readonly Resolution resolution;
@@ -204,7 +204,7 @@ namespace Aspose.Pdf.Devices
             foreach (PdfPage p in document.Pdf.Pages)
             {
                 var laid = new LaidPage { Width = p.Width.Point, Height = p.Height.Point };
-                laid.Text.AddRange(PdfText.Read(p));
+                laid.Text.AddRange(PdfText.Read(p, laid.Pictures));
                 if (settings != null && settings.SkipBlankPages && laid.Text.All(t => t.Text.Trim().Length == 0)) continue;
                 pages.Add(laid);
             }

@@ -28,14 +28,21 @@ namespace StubPdf
             return 0;
         }
 
-        /// <summary>Text pieces of the page in page space (origin bottom left).</summary>
-        public static List<Glyphs> Read(PdfPage page)
+        /// <summary>Text pieces of the page in page space (origin bottom left); with a list given, also the
+        /// images it draws (of 8-bit grey/RGB or JPEG data), inside forms too.</summary>
+        public static List<Glyphs> Read(PdfPage page, List<PlacedPicture> pictures = null)
         {
             var result = new List<Glyphs>();
             CSequence seq;
             try { seq = ContentReader.ReadContent(page); } catch { return result; }
+            Run(seq, page.Elements.GetDictionary("/Resources"), new M(), result, pictures, 0);
+            return result;
+        }
+
+        static void Run(CSequence seq, PdfDictionary resources, M start, List<Glyphs> result, List<PlacedPicture> pictures, int depth)
+        {
             var stack = new Stack<M>();
-            M ctm = new M(), tm = new M(), tlm = new M();
+            M ctm = start, tm = new M(), tlm = new M();
             double size = 12, leading = 0;
             Walk(seq, op =>
             {
@@ -45,6 +52,27 @@ namespace StubPdf
                     case "q": stack.Push(ctm.Copy()); break;
                     case "Q": if (stack.Count > 0) ctm = stack.Pop(); break;
                     case "cm": if (a.Count == 6) ctm = new M { A = N(a[0]), B = N(a[1]), C = N(a[2]), D = N(a[3]), E = N(a[4]), F = N(a[5]) }.Times(ctm); break;
+                    case "Do":
+                        var name = a.Count == 1 ? a[0] as CName : null;
+                        var xobjects = resources == null ? null : resources.Elements.GetDictionary("/XObject");
+                        var xo = name == null || xobjects == null ? null : xobjects.Elements.GetDictionary(name.Name);
+                        if (xo == null) break;
+                        string subtype = xo.Elements.GetName("/Subtype");
+                        if (subtype == "/Image" && pictures != null)
+                        {
+                            var data = ImageData(xo);
+                            if (data != null) pictures.Add(new PlacedPicture { X = Math.Min(ctm.E, ctm.E + ctm.A), Y = Math.Min(ctm.F, ctm.F + ctm.D), W = Math.Abs(ctm.A), H = Math.Abs(ctm.D), Data = data });
+                        }
+                        else if (subtype == "/Form" && depth < 5 && xo.Stream != null)
+                        {
+                            var fm = new M();
+                            var m = xo.Elements.GetArray("/Matrix");
+                            if (m != null && m.Elements.Count == 6) fm = new M { A = m.Elements.GetReal(0), B = m.Elements.GetReal(1), C = m.Elements.GetReal(2), D = m.Elements.GetReal(3), E = m.Elements.GetReal(4), F = m.Elements.GetReal(5) };
+                            CSequence inner;
+                            try { inner = ContentReader.ReadContent(xo.Stream.UnfilteredValue); } catch { break; }
+                            Run(inner, xo.Elements.GetDictionary("/Resources") ?? resources, fm.Times(ctm), result, pictures, depth + 1);
+                        }
+                        break;
                     case "BT": tm = new M(); tlm = new M(); break;
                     case "Tf": if (a.Count == 2) size = N(a[1]); break;
                     case "TL": if (a.Count == 1) leading = N(a[0]); break;
@@ -76,17 +104,52 @@ namespace StubPdf
                                 }
                             }
                         }
-                        var m = tm.Times(ctm);
-                        double scale = Math.Sqrt(m.C * m.C + m.D * m.D);
+                        var tr = tm.Times(ctm);
+                        double scale = Math.Sqrt(tr.C * tr.C + tr.D * tr.D);
                         if (text.Length > 0)
                         {
-                            result.Add(new Glyphs { X = m.E, Y = m.F, Size = size * (scale > 0 ? scale : 1), Text = Clean(text) });
+                            result.Add(new Glyphs { X = tr.E, Y = tr.F, Size = size * (scale > 0 ? scale : 1), Text = Clean(text) });
                             tm = new M { E = Layout.Measure(text, size, false, false) }.Times(tm);
                         }
                         break;
                 }
             });
-            return result;
+        }
+
+        /// <summary>An image XObject as JPEG or PNG bytes: DCT data as it is, 8-bit grey or RGB samples drawn into a bitmap.</summary>
+        static byte[] ImageData(PdfDictionary xo)
+        {
+            if (xo.Stream == null) return null;
+            var filter = xo.Elements["/Filter"];
+            string filters = filter == null ? "" : filter.ToString();
+            if (filters.Contains("/DCTDecode") && !filters.Contains("/FlateDecode")) return xo.Stream.Value;
+            if (filters.Contains("DCT") || filters.Contains("JPX") || filters.Contains("CCITT") || filters.Contains("JBIG2")) return null;
+            int w = xo.Elements.GetInteger("/Width"), h = xo.Elements.GetInteger("/Height"), bpc = xo.Elements.GetInteger("/BitsPerComponent");
+            string cs = xo.Elements["/ColorSpace"] == null ? "" : xo.Elements["/ColorSpace"].ToString();
+            int channels = cs.Contains("DeviceRGB") ? 3 : cs.Contains("DeviceGray") ? 1 : 0;
+            if (w <= 0 || h <= 0 || bpc != 8 || channels == 0) return null;
+            byte[] samples;
+            try { samples = xo.Stream.UnfilteredValue; } catch { return null; }
+            if (samples.Length < w * h * channels) return null;
+            using (var bmp = new System.Drawing.Bitmap(w, h, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
+            {
+                var bits = bmp.LockBits(new System.Drawing.Rectangle(0, 0, w, h), System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                var row = new byte[Math.Abs(bits.Stride)];
+                for (int y = 0; y < h; y++)
+                {
+                    for (int x = 0; x < w; x++)
+                    {
+                        int i = (y * w + x) * channels;
+                        byte r = samples[i], g = channels == 3 ? samples[i + 1] : r, b = channels == 3 ? samples[i + 2] : r;
+                        row[x * 3] = b; row[x * 3 + 1] = g; row[x * 3 + 2] = r;
+                    }
+                    System.Runtime.InteropServices.Marshal.Copy(row, 0, bits.Scan0 + y * bits.Stride, row.Length);
+                }
+                bmp.UnlockBits(bits);
+                var ms = new System.IO.MemoryStream();
+                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                return ms.ToArray();
+            }
         }
 
         static string Clean(string s)
