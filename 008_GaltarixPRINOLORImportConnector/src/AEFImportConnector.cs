@@ -260,16 +260,12 @@ namespace Galtarix.PRINOLOR.ImportConnector
 
                 String pipeName = "KICPIPE" + instanceNumber.ToString("D4");
                 _logger.Info(pipeName);
-                try
-                {
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
                     pipeServer =
                     new NamedPipeServerStream(pipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous, 2048, 2048, pipeSecurity);
-                }
-                catch (PlatformNotSupportedException)
-                {
-                    // No pipe access rules on this platform: the pipe is open to the local users.
+                else
+                    // Pipe access rules exist only on Windows; elsewhere the pipe keeps the access of its socket file.
                     pipeServer = new NamedPipeServerStream(pipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous, 2048, 2048);
-                }
                 _logger.Info(string.Format("{1} Importer (Instance={0}) wait for client connection ...", instanceNumber, BrandProviderRegistry.Instance().GetProductShortName()));
                 pipeServer.WaitForConnection();
                 _logger.Info(string.Format("{1} Importer (Instance={0}) client has connected ...", instanceNumber, BrandProviderRegistry.Instance().GetProductShortName()));
