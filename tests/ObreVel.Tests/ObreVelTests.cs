@@ -282,6 +282,14 @@ public class ObreVelTests : IDisposable
 	}
 
 	[Fact]
+	public void CommandFile_SourceReplacesCommandLineSource()
+	{
+		File.WriteAllText(P("cmd.xml"), $"<Command><SourceFile>{Input("b.txt")}</SourceFile></Command>");
+		Assert.Equal(0, Run("-s", Input("a.txt"), "-t", P("out.pdf"), "-cmdFile", P("cmd.xml")));
+		Assert.Contains("b file text", PdfText(P("out.pdf")));
+	}
+
+	[Fact]
 	public void Errors_EndWithTheirCodes()
 	{
 		Input("a.txt");
