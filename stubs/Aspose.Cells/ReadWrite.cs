@@ -27,7 +27,8 @@ namespace Aspose.Cells
             var parts = Package.Read(data);
             if (parts != null && parts.ContainsKey("xl/workbook.xml")) Xlsx(book, parts);
             else if (parts != null && parts.ContainsKey("content.xml")) Ods(book, Package.Xml(parts, "content.xml"));
-            else if (parts != null || (data.Length > 4 && data[0] == 0xD0 && data[1] == 0xCF))
+            else if (Binary.IsCompound(data) && ReadBiff(book, data)) { }
+            else if (parts != null || Binary.IsCompound(data))
             {
                 var sheet = new Worksheet("Sheet1");
                 var texts = parts != null ? parts.Values.SelectMany(p => TextScan.Find(p, 3)).ToList() : TextScan.Find(data, 3);
@@ -36,6 +37,20 @@ namespace Aspose.Cells
             }
             else Text(book, data, path);
             if (book.Worksheets.Count == 0) book.Worksheets.List.Add(new Worksheet("Sheet1"));
+        }
+
+        static bool ReadBiff(Workbook book, byte[] data)
+        {
+            List<KeyValuePair<string, SortedDictionary<int, SortedDictionary<int, string>>>> sheets;
+            try { sheets = Binary.ExcelSheets(data); } catch (Exception) { return false; }
+            if (sheets == null || sheets.Count == 0) return false;
+            foreach (var s in sheets)
+            {
+                var sheet = new Worksheet(s.Key);
+                foreach (var row in s.Value) foreach (var c in row.Value) sheet.Set(row.Key, c.Key, c.Value);
+                book.Worksheets.List.Add(sheet);
+            }
+            return true;
         }
 
         static void Text(Workbook book, byte[] data, string path)

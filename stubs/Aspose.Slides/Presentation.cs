@@ -139,16 +139,22 @@ namespace Aspose.Slides
             else if (parts != null && parts.ContainsKey("content.xml")) ReadOdp();
             else
             {
-                var slide = new Slide();
-                var frame = new TextFrame();
-                foreach (var t in TextScan.Find(parts == null ? data : parts.Values.SelectMany(p => p).ToArray()))
+                List<List<string>> texts = null;
+                try { if (Binary.IsCompound(data)) texts = Binary.PowerPointSlides(data); } catch (Exception) { }
+                if (texts == null || texts.Count == 0) texts = new List<List<string>> { TextScan.Find(parts == null ? data : parts.Values.SelectMany(p => p).ToArray()) };
+                foreach (var slideTexts in texts)
                 {
-                    var p = new Paragraph();
-                    p.List.Add(new Portion(t));
-                    frame.List.Add(p);
+                    var slide = new Slide();
+                    var frame = new TextFrame();
+                    foreach (var t in slideTexts)
+                    {
+                        var p = new Paragraph();
+                        p.List.Add(new Portion(t));
+                        frame.List.Add(p);
+                    }
+                    slide.List.List.Add(new Shape { Text = frame });
+                    slides.List.Add(slide);
                 }
-                slide.List.List.Add(new Shape { Text = frame });
-                slides.List.Add(slide);
             }
         }
 

@@ -50,7 +50,9 @@ namespace Aspose.Words
                     FromTexts(doc, Package.OdfParagraphs(Package.Xml(odf, "content.xml").Root));
                     break;
                 case LoadFormat.Doc:
-                    FromTexts(doc, TextScan.Find(data));
+                    List<string> paragraphs = null;
+                    try { paragraphs = Binary.WordParagraphs(data); } catch (Exception) { }
+                    FromTexts(doc, paragraphs ?? TextScan.Find(data));
                     break;
                 case LoadFormat.Rtf:
                     Rtf.Read(doc, Encoding.GetEncoding(28591).GetString(data));
