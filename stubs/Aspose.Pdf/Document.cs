@@ -63,7 +63,7 @@ namespace Aspose.Pdf
                 Pdf = PdfOut.Open(filename, password);
                 if (!Pdf.SecuritySettings.IsEncrypted) Password = null;
             }
-            catch (PdfReaderException e)
+            catch (PdfReaderException e) when (e.Message.IndexOf("password", StringComparison.OrdinalIgnoreCase) >= 0)
             {
                 throw new InvalidPasswordException(e.Message, e);
             }
