@@ -59,7 +59,7 @@ namespace Aspose.Pdf.Facades
         public void FlattenAllFields()
         {
             Doc.Flush();
-            Doc.Pdf.Flatten();
+            PdfOut.Flatten(Doc.Pdf);
             Doc.Changed();
         }
     }

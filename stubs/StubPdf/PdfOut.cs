@@ -213,6 +213,75 @@ namespace StubPdf
                 Encoding.ASCII.GetBytes(to).CopyTo(data, i);
         }
 
+        /// <summary>Draws every form field's appearance (or, lacking one, its value) into its page and removes the
+        /// fields: the form becomes plain page content.</summary>
+        public static void Flatten(PdfDocument doc)
+        {
+            int n = 0;
+            var acroForm = doc.Internals.Catalog.Elements.GetDictionary("/AcroForm");
+            bool needAppearances = acroForm != null && acroForm.Elements.GetBoolean("/NeedAppearances");
+            foreach (PdfPage page in doc.Pages)
+            {
+                var annots = page.Elements.GetArray("/Annots");
+                if (annots == null) continue;
+                var keep = new List<PdfItem>();
+                var ops = new StringBuilder();
+                foreach (var item in annots.Elements.ToList())
+                {
+                    var annot = (item is PdfReference ? ((PdfReference)item).Value : item) as PdfDictionary;
+                    if (annot == null || annot.Elements.GetName("/Subtype") != "/Widget") { keep.Add(item); continue; }
+                    var rect = annot.Elements.GetArray("/Rect");
+                    if (rect == null || rect.Elements.Count < 4 || (annot.Elements.GetInteger("/F") & 2) != 0) continue;
+                    double x1 = Math.Min(rect.Elements.GetReal(0), rect.Elements.GetReal(2)), y1 = Math.Min(rect.Elements.GetReal(1), rect.Elements.GetReal(3));
+                    double x2 = Math.Max(rect.Elements.GetReal(0), rect.Elements.GetReal(2)), y2 = Math.Max(rect.Elements.GetReal(1), rect.Elements.GetReal(3));
+                    var ap = annot.Elements.GetDictionary("/AP");
+                    PdfItem normal = ap == null ? null : ap.Elements["/N"];
+                    var form = (normal is PdfReference ? ((PdfReference)normal).Value : normal) as PdfDictionary;
+                    if (form != null && form.Stream == null)
+                    {
+                        string state = annot.Elements.GetName("/AS");
+                        normal = state != null ? form.Elements[state] : null;
+                        form = (normal is PdfReference ? ((PdfReference)normal).Value : normal) as PdfDictionary;
+                    }
+                    string value = annot.Elements.GetString("/V");
+                    var parent = annot.Elements.GetDictionary("/Parent");
+                    if (string.IsNullOrEmpty(value) && parent != null) value = parent.Elements.GetString("/V");
+                    if (form != null && form.Stream != null && !string.IsNullOrEmpty(value) && !value.StartsWith("/"))
+                    {
+                        // an appearance that shows no text is made again from the value
+                        string content = Encoding.GetEncoding(28591).GetString(form.Stream.UnfilteredValue);
+                        if (needAppearances || !(content.Contains("Tj") || content.Contains("TJ"))) form = null;
+                    }
+                    if (form != null && form.Stream != null)
+                    {
+                        var box = form.Elements.GetArray("/BBox");
+                        double bx1 = 0, by1 = 0, bx2 = x2 - x1, by2 = y2 - y1;
+                        if (box != null && box.Elements.Count >= 4) { bx1 = box.Elements.GetReal(0); by1 = box.Elements.GetReal(1); bx2 = box.Elements.GetReal(2); by2 = box.Elements.GetReal(3); }
+                        double sx = bx2 - bx1 != 0 ? (x2 - x1) / (bx2 - bx1) : 1, sy = by2 - by1 != 0 ? (y2 - y1) / (by2 - by1) : 1;
+                        form.Elements["/Type"] = new PdfName("/XObject");
+                        form.Elements["/Subtype"] = new PdfName("/Form");
+                        if (form.Reference == null) doc.Internals.AddObject(form);
+                        var resources = page.Elements.GetDictionary("/Resources");
+                        if (resources == null) { resources = new PdfDictionary(doc); page.Elements["/Resources"] = resources; }
+                        var xobjects = resources.Elements.GetDictionary("/XObject");
+                        if (xobjects == null) { xobjects = new PdfDictionary(doc); resources.Elements["/XObject"] = xobjects; }
+                        string name = "/Flat" + (++n);
+                        xobjects.Elements[name] = form.Reference;
+                        ops.Append("q " + Num(sx) + " 0 0 " + Num(sy) + " " + Num(x1 - bx1 * sx) + " " + Num(y1 - by1 * sy) + " cm " + name + " Do Q\n");
+                    }
+                    else
+                    {
+                        if (!string.IsNullOrEmpty(value) && !value.StartsWith("/"))
+                            ops.Append(TextOps(doc, page, new Glyphs { X = x1 + 2, Y = y1 + Math.Max(2, (y2 - y1 - 10) / 2), Size = 10, Text = value }));
+                    }
+                }
+                if (keep.Count > 0) page.Elements["/Annots"] = new PdfArray(doc, keep.ToArray());
+                else page.Elements.Remove("/Annots");
+                if (ops.Length > 0) Append(page, ops.ToString());
+            }
+            doc.Internals.Catalog.Elements.Remove("/AcroForm");
+        }
+
         /// <summary>XMP packet of the catalog, or null.</summary>
         public static string Xmp(PdfDocument doc)
         {
