@@ -210,7 +210,17 @@ namespace StubPdf
             {
                 if (para.PageBreakBefore && !empty) NewPage();
                 var tokens = new List<Token>();
+                var runs = new List<TextRun>();
                 foreach (var run in para.Runs)
+                {
+                    // runs of one style are one text, so a word split over runs is not broken across lines
+                    var last = runs.Count > 0 ? runs[runs.Count - 1] : null;
+                    if (last != null && !last.PageField && !run.PageField && last.Size == run.Size && last.Bold == run.Bold && last.Italic == run.Italic
+                        && last.Mono == run.Mono && last.Underline == run.Underline && last.Hidden == run.Hidden)
+                        runs[runs.Count - 1] = new TextRun { Text = last.Text + run.Text, Size = last.Size, Bold = last.Bold, Italic = last.Italic, Mono = last.Mono, Underline = last.Underline, Hidden = last.Hidden };
+                    else runs.Add(run);
+                }
+                foreach (var run in runs)
                 {
                     if (run.Hidden) continue;
                     string text = run.PageField ? Pages.Count.ToString() : (run.Text ?? "");
