@@ -225,7 +225,7 @@ namespace ObreVel
         /// </summary>
         private static void ReadIniFile(string filePath, ConversionData data)
         {
-            var iniParser = new IniParser(filePath);
+            var iniParser = new PerceptiveDocumentFilters.IniParser(filePath);
             log.Info("Reading " + filePath);
             bool debug;
             log.IsDebugEnabled = bool.TryParse(iniParser.GetSetting(ConversionData.GENERAL, ConversionData.GENERAL_ENABLE_DEBUG_LOG), out debug) && debug;
