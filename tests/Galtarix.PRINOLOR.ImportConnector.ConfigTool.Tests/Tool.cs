@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
+using Microsoft.Win32;
+
+namespace Galtarix.PRINOLOR.ImportConnector.Config.Tests;
+
+/// <summary>
+/// The tool as the README setup step leaves it, for the whole test process (brand and paths are
+/// fixed at first use): PRINOLOR brand, a temp registry pointing at a copy of the sample settings,
+/// the capture server stand-in, and the message server stand-in on a free 127.0.0.1 port with
+/// queue CAPTURE.
+/// </summary>
+internal static class Tool
+{
+	public static readonly string Root = Path.Combine(Path.GetTempPath(), "cfgtool_" + Guid.NewGuid().ToString("N"));
+	public static readonly string ConfigDir = Path.Combine(Root, "Config");
+	public static readonly string Url;
+	public static readonly PrinolorServer.MessageServer Server;
+	private static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
+
+	static Tool()
+	{
+		Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Root, "registry"));
+		Environment.SetEnvironmentVariable("PATH", Bin + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+		Copy(Path.Combine(Bin, "samples"), ConfigDir);
+		Copy(Path.Combine(Bin, "CaptureServer"), Path.Combine(Root, "CaptureServer"));
+		var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		Url = "http://127.0.0.1:" + port;
+		Directory.CreateDirectory(Path.Combine(Root, "messages", "queues", "CAPTURE"));
+		Server = new PrinolorServer.MessageServer(Path.Combine(Root, "messages"), port);
+		Server.Start();
+		// the sample connection points at the message server
+		string file = Path.Combine(ConfigDir, "PRINOLORConnector2.xml");
+		File.WriteAllText(file, File.ReadAllText(file).Replace("http://127.0.0.1:25082", Url));
+		using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Obdera\CaptureConnector"))
+		{
+			key.SetValue("ConfigPath", ConfigDir);
+			key.SetValue("XmlTypesPath", Path.Combine(Root, "XmlTypes"));
+			key.SetValue("SchemasPath", Path.Combine(Root, "Schemas"));
+		}
+		using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Galtarix Image Products\Ascent Capture\3.0"))
+		{
+			key.SetValue("ServerPath", Path.Combine(Root, "CaptureServer"));
+			key.SetValue("ExePath", Bin);
+		}
+		BrandProviderRegistry.IsPRINOLOR = true;
+	}
+
+	public static string ConfigFile => BrandProviderRegistry.Instance().GetConfigFilePath();
+
+	/// <summary>The configuration as the file holds it now.</summary>
+	public static ConfigInfo Saved() => ConfigInfo.Load();
+
+	private static void Copy(string source, string target)
+	{
+		foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+		{
+			string to = target + file.Substring(source.Length);
+			Directory.CreateDirectory(Path.GetDirectoryName(to));
+			File.Copy(file, to, true);
+		}
+	}
+}
+
+/// <summary>
+/// Runs a form the way a user does, on a UI thread of its own: message boxes are answered (text
+/// recorded) and each further modal dialog the code opens is handed to the next given action,
+/// which fills it in and presses its buttons.
+/// </summary>
+internal static class Ui
+{
+	public static readonly List<string> Messages = new List<string>();
+	/// <summary>Whether message boxes are answered OK/Yes (else Cancel/No).</summary>
+	public static bool Accept = true;
+
+	public static void Run(Action body, params Action<Form>[] dialogs)
+	{
+		Messages.Clear();
+		Accept = true;
+		Exception error = null;
+		var thread = new Thread(() =>
+		{
+			var pending = new Queue<Action<Form>>(dialogs);
+			var handled = new HashSet<Form>();
+			var timer = new System.Windows.Forms.Timer { Interval = 100 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+				{
+					if (!form.Visible || !form.Modal || !handled.Add(form))
+						continue;
+					if (form.GetType().Name == "MessageBoxForm")
+					{
+						Messages.Add((string)Field(form, "msgbox_text"));
+						bool yesNo = Field(form, "msgbox_buttons").ToString().StartsWith("Yes");
+						form.DialogResult = Accept ? (yesNo ? DialogResult.Yes : DialogResult.OK) : (yesNo ? DialogResult.No : DialogResult.Cancel);
+					}
+					else if (pending.Count > 0)
+					{
+						// posted, so that a dialog it opens in turn is handled by later ticks
+						form.BeginInvoke(pending.Dequeue(), form);
+					}
+				}
+			};
+			timer.Start();
+			try { body(); }
+			catch (Exception x) { error = x; }
+			timer.Stop();
+			foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+				form.Dispose();
+		});
+		thread.SetApartmentState(ApartmentState.STA);
+		thread.Start();
+		if (!thread.Join(120000))
+			throw new TimeoutException("the form did not finish");
+		if (error != null)
+			throw new TargetInvocationException(error);
+	}
+
+	/// <summary>Shows a form without blocking (its Load runs).</summary>
+	public static T Open<T>(T form) where T : Form
+	{
+		form.Show();
+		Application.DoEvents();
+		return form;
+	}
+
+	public static object Field(object o, string name)
+	{
+		for (Type t = o.GetType(); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (f != null)
+				return f.GetValue(o);
+		}
+		throw new MissingFieldException(o.GetType().Name, name);
+	}
+
+	public static T Get<T>(object o, string name) => (T)Field(o, name);
+
+	/// <summary>Calls a handler or method of the form by name (as a click, menu link or key does).</summary>
+	public static object Call(object o, string name, params object[] args)
+	{
+		for (Type t = o.GetType(); t != null; t = t.BaseType)
+		{
+			MethodInfo m = t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+				.FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
+			if (m != null)
+			{
+				try { return m.Invoke(o, args); }
+				catch (TargetInvocationException x) { throw x.InnerException; }
+			}
+		}
+		throw new MissingMethodException(o.GetType().Name, name);
+	}
+
+	/// <summary>Presses a link of the main window's task bar.</summary>
+	public static void Link(Form form, string handler) => Call(form, handler, null, null);
+
+	public static void Click(object form, string button) => Get<Button>(form, button).PerformClick();
+}
