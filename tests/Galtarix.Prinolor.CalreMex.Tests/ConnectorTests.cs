@@ -53,6 +53,10 @@ public class ConnectorTests
 		try
 		{
 			Assert.True(Env.WaitFor(() => File.Exists(confirmations) && File.ReadAllLines(confirmations).Length >= 2, 90));
+			// J7: instance 0 hosts the web service at http://<host>:<port>/PRINOLOR
+			var ws = new importPortTypeClient(new System.ServiceModel.BasicHttpBinding(),
+				new System.ServiceModel.EndpointAddress("http://" + System.Net.Dns.GetHostName() + ":" + Env.WsPort + "/PRINOLOR"));
+			Assert.Equal(new[] { "Test" }, ws.GetConnectionNames(new byte[0], ""));
 			File.WriteAllText(Path.Combine(Env.Root, "CaptureConnector.stop"), "");
 			Assert.True(connector.WaitForExit(60000));
 		}

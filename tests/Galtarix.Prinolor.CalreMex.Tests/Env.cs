@@ -21,6 +21,7 @@ internal static class Env
 {
 	public static readonly string Root = Path.Combine(Path.GetTempPath(), "calremex_" + Guid.NewGuid().ToString("N"));
 	public static readonly int Port = FreePort();
+	public static readonly int WsPort = FreePort();
 	public static string Conf => Path.Combine(Root, "conf");
 	public static string Server => Path.Combine(Root, "cap");
 	public static string Locks => Path.Combine(Root, "locks");
@@ -36,7 +37,7 @@ internal static class Env
 		Copy(Path.Combine(Bin, "CaptureServer"), Server);
 		Copy(Path.Combine(Bin, "conf"), Conf);
 		string config = Path.Combine(Conf, "PRINOLORConnector2.xml");
-		File.WriteAllText(config, File.ReadAllText(config).Replace("WSPORT", FreePort().ToString()).Replace("PORT", Port.ToString())
+		File.WriteAllText(config, File.ReadAllText(config).Replace("WSPORT", WsPort.ToString()).Replace("PORT", Port.ToString())
 			.Replace("LOGS", Path.Combine(Root, "logs")).Replace("LOCKS", Locks));
 		Directory.CreateDirectory(Locks);
 		foreach (string brand in new[] { @"SOFTWARE\Obdera\CaptureConnector", @"SOFTWARE\Galtarix\KIC-ED\KCPlugIn" })
