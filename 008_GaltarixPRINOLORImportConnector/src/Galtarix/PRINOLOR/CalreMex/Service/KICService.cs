@@ -74,7 +74,14 @@ namespace Galtarix.Prinolor.CalreMex.Service
             _logger.Info("The service got the OnStart() event");
             // OnStart must return quickly. Startup runs on its own thread, and extra time is
             // requested from the service control manager to cover the worst case.
-            RequestAdditionalTime(MAXINSTANCE * SERVICE_START_STOP_TIMEOUT * 1000);
+            try
+            {
+                RequestAdditionalTime(MAXINSTANCE * SERVICE_START_STOP_TIMEOUT * 1000);
+            }
+            catch (NotImplementedException)
+            {
+                // mono-service has no service control manager to grant more time.
+            }
             startupThread = new Thread(new ThreadStart(StartupThreadProc));
             startupThread.Start();
         }
