@@ -34,14 +34,16 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
 
                 using (VRSProcessor vrs = new VRSProcessor())
                 {
-                    string outFile = Attachment.GetTempFile(Path.GetFileNameWithoutExtension(att.FilePath) + "-vrs" + Path.GetExtension(att.FilePath));
+                    // The native engine gets the paths with this platform's separator (temp paths are built with '\\').
+                    string inFile = att.FilePath.Replace('\\', Path.DirectorySeparatorChar);
+                    string outFile = Attachment.GetTempFile(Path.GetFileNameWithoutExtension(inFile) + "-vrs" + Path.GetExtension(inFile)).Replace('\\', Path.DirectorySeparatorChar);
                     string errorDesc = string.Empty;
                     vrs.Settings = _config.VRSParameterString;
                     vrs.Init();
                     int err = vrs.LastVRSError;
                     if (err == 0)
                     {
-                        err = vrs.Process(att.FilePath, outFile, ref errorDesc);
+                        err = vrs.Process(inFile, outFile, ref errorDesc);
                     }
                     else
                     {
