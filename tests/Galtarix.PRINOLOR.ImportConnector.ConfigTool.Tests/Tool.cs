@@ -87,6 +87,7 @@ internal static class Ui
 		Messages.Clear();
 		Accept = true;
 		Exception error = null;
+		string seen = "";
 		var thread = new Thread(() =>
 		{
 			var pending = new Queue<Action<Form>>(dialogs);
@@ -94,6 +95,7 @@ internal static class Ui
 			var timer = new System.Windows.Forms.Timer { Interval = 100 };
 			timer.Tick += (s, e) =>
 			{
+				seen = string.Join(", ", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + (f.Modal ? "*" : "")));
 				foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 				{
 					if (!form.Visible || !form.Modal || !handled.Add(form))
@@ -107,7 +109,12 @@ internal static class Ui
 					else if (pending.Count > 0)
 					{
 						// posted, so that a dialog it opens in turn is handled by later ticks
-						form.BeginInvoke(pending.Dequeue(), form);
+						Action<Form> act = pending.Dequeue();
+						form.BeginInvoke(new Action(() =>
+						{
+							try { act(form); }
+							catch (Exception x) { error = error ?? x; form.Close(); }
+						}));
 					}
 				}
 			};
@@ -120,8 +127,8 @@ internal static class Ui
 		});
 		thread.SetApartmentState(ApartmentState.STA);
 		thread.Start();
-		if (!thread.Join(120000))
-			throw new TimeoutException("the form did not finish");
+		if (!thread.Join(60000))
+			throw new TimeoutException("the form did not finish: " + seen);
 		if (error != null)
 			throw new TargetInvocationException(error);
 	}
