@@ -40,7 +40,7 @@ public class ConnectorTests
 		Env.WriteTiff(Path.Combine(folder, "page.tif"));
 	}
 
-	// J1 + J6: a message per destination is polled, imported into a closed batch with its fields mapped and confirmed.
+	// J1 + J6 (+ J7, J9): a message per destination is polled, imported into a closed batch with its fields mapped and confirmed.
 	[Fact]
 	public void Tcsrv_ImportsMessagesIntoClosedBatchesAndConfirmsThem()
 	{
@@ -73,6 +73,9 @@ public class ConnectorTests
 		XElement fax = Batches().Single(b => (string)b.Attribute("BatchClass") == "Faxes");
 		Assert.Equal("Closed", (string)fax.Attribute("State"));
 		Assert.Equal("Fax", (string)fax.Element("Document").Attribute("FormType"));
+		// J9: the rendered message XML comes first, as PDF and TIFF (AltovaXML, docconv), then the fax page
+		Assert.Equal(new[] { "xml.pdf", "xml.tif", "page.tif" },
+			fax.Element("Document").Elements("Page").Select(p => Path.GetFileName(((string)p.Attribute("OriginalFileName")).Replace('\\', '/'))));
 		XElement invoice = Batches().Single(b => b.Descendants("IndexField").Any(f => (string)f.Attribute("Value") == "m2"));
 		Assert.Equal("Closed", (string)invoice.Attribute("State"));
 		Assert.Single(invoice.Element("Document").Elements("Page"));

@@ -42,7 +42,10 @@ internal static class Env
 		Directory.CreateDirectory(Locks);
 		foreach (string brand in new[] { @"SOFTWARE\Obdera\CaptureConnector", @"SOFTWARE\Galtarix\KIC-ED\KCPlugIn" })
 			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(brand))
+			{
 				key.SetValue("ConfigPath", Conf);
+				key.SetValue("SchemasPath", Path.Combine(Conf, "Schemas"));
+			}
 		using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Galtarix Image Products\Ascent Capture\3.0"))
 		{
 			key.SetValue("ServerPath", Server);
