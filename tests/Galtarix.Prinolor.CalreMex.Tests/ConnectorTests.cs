@@ -143,6 +143,39 @@ public class ConnectorTests
 		Assert.DoesNotContain(Batches(), b => (string)b.Attribute("Name") == again.BatchName);
 	}
 
+	// The generic XML import: batch fields, document index fields and table rows from the mapped XML.
+	[Fact]
+	public void XmlAutoImport_FillsBatchDocumentAndTableFieldsAndRejectsUnknownFields()
+	{
+		DestinationConfig config = Env.Config().Destinations[0];
+		var importer = new GaltarixCaptureImportWrapper(8);
+		Assert.True(importer.Login("admin", "Galtarix1"));
+		bool exists = false;
+		Assert.True(importer.CreateBatch("Invoices", "", 1, ref exists));
+		string row(string item) => "<TableRow><IndexFields><IndexField Name='Item' Value='" + item + "'/></IndexFields></TableRow>";
+		var msg = new Message();
+		msg.OutputMappedXml.LoadXml("<Batch><BatchFields><BatchField Name='Source' Value='fax'/></BatchFields><Documents><Document FormTypeName='Invoice'>" +
+			"<IndexFields><IndexField Name='InvoiceNumber' Value='INV-1'/></IndexFields><Tables><Table Name='Lines'><TableRows>" + row("Pen") + row("Ink") +
+			"</TableRows></Table></Tables></Document></Documents></Batch>");
+		Assert.True(new ImportAutoXmlFields(importer, 1, config, msg, null, false, false, null, false).Execute());
+		string name = importer.GetBatchName();
+		Assert.True(importer.CloseBatch());
+		XElement batch = Batches().Single(b => (string)b.Attribute("Name") == name);
+		Assert.Equal("fax", (string)batch.Element("BatchField").Attribute("Value"));
+		Assert.Equal("INV-1", (string)batch.Element("Document").Element("IndexField").Attribute("Value"));
+		Assert.Equal(new[] { "Pen", "Ink" }, batch.Descendants("TableRow").Select(r => (string)r.Element("IndexField").Attribute("Value")));
+
+		config.MsgImportMode = eMsgImportMode.RejectMsgAtBeginning;
+		Assert.True(importer.CreateBatch("Invoices", "", 1, ref exists));
+		var bad = new Message();
+		bad.OutputMappedXml.LoadXml("<Batch><BatchFields><BatchField Name='Unknown' Value='x'/></BatchFields></Batch>");
+		Assert.False(new ImportAutoXmlFields(importer, 1, config, bad, null, false, false, null, false).Execute());
+		Assert.Equal(eMessageStatus.DoReject, bad.ConfirmStatus);
+		Assert.Equal(GaltarixCaptureCommandBase.ResolveErrorCode(GaltarixCaptureCommandBase.MESSAGE_ERROR_BATCH_FIELD_MAPPING_FAILED), bad.ConfirmStatusDescription);
+		importer.DeleteBatch();
+		importer.Logout();
+	}
+
 	[Fact]
 	public void MessageQueue_ReleasesABatchClassWhenFull()
 	{
