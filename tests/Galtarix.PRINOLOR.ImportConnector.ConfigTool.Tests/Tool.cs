@@ -21,13 +21,19 @@ internal static class Tool
 	public static readonly string Root = Path.Combine(Path.GetTempPath(), "cfgtool_" + Guid.NewGuid().ToString("N"));
 	public static readonly string ConfigDir = Path.Combine(Root, "Config");
 	public static readonly string Url;
+	public static readonly string Opened = Path.Combine(Root, "opened.txt");
 	public static readonly PrinolorServer.MessageServer Server;
 	private static readonly string Bin = AppDomain.CurrentDomain.BaseDirectory;
 
 	static Tool()
 	{
 		Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Root, "registry"));
-		Environment.SetEnvironmentVariable("PATH", Bin + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+		// NET (service manager stand-in) from the output folder; xdg-open records what the tool opens
+		string shell = Path.Combine(Root, "shell");
+		Directory.CreateDirectory(shell);
+		File.WriteAllText(Path.Combine(shell, "xdg-open"), "#!/bin/sh\nprintf '%s\\n' \"$1\" >> " + Opened + "\n");
+		System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(shell, "xdg-open")).WaitForExit();
+		Environment.SetEnvironmentVariable("PATH", shell + Path.PathSeparator + Bin + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
 		Copy(Path.Combine(Bin, "samples"), ConfigDir);
 		Copy(Path.Combine(Bin, "CaptureServer"), Path.Combine(Root, "CaptureServer"));
 		var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);

@@ -151,7 +151,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.Brand
 			// This requires the exec path to contain "\bin", matched case-insensitively and at its
 			// first occurrence. If it is absent, IndexOf returns -1 and Substring throws
 			// ArgumentOutOfRangeException.
-			int removeLength = execPath.IndexOf("\\bin", 0, StringComparison.CurrentCultureIgnoreCase);
+			int removeLength = execPath.IndexOf(System.IO.Path.DirectorySeparatorChar + "bin", 0, StringComparison.CurrentCultureIgnoreCase);
 			execPath = execPath.Substring(0, removeLength);
 			// For example, an exec path of C:\App\BIN\x64 is cut to C:\App, which gives
 			// C:\App\Web\WebHelp\albacore_plugin_help.

@@ -197,16 +197,15 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.Brand
         public string GetWebHelpPath()
         {
             string execPath = _pathInfo.GetExecPath();
-            // IndexOf returns -1 when the exec path has no "\Import" segment, and Substring(0, -1)
-            // then throws ArgumentOutOfRangeException, so this needs an install layout whose
-            // executable folder sits under a folder starting with "\Import". The compare ignores
-            // case, and only the first match counts, so any earlier "\Import" in the path cuts the
-            // path there.
-            int i = execPath.IndexOf(@"\Import", 0, StringComparison.CurrentCultureIgnoreCase); // drop the executable path since the wanted folder is at the same level as EXE folder
+            // Without an "\Import" segment (a layout other than the installed one) the help folder
+            // is looked up under the executable folder itself. The compare ignores case, and only
+            // the first match counts, so any earlier "\Import" in the path cuts the path there.
+            int i = execPath.IndexOf(Path.DirectorySeparatorChar + "Import", 0, StringComparison.CurrentCultureIgnoreCase); // drop the executable path since the wanted folder is at the same level as EXE folder
             // Keeps everything before "\Import". For example, "C:\Prog\Galtarix\Import\Bin" becomes
             // "C:\Prog\Galtarix", and the web help is then looked up in
             // "C:\Prog\Galtarix\Web\WebHelp\kcc_help".
-            execPath = execPath.Substring(0, i);
+            if (i >= 0)
+                execPath = execPath.Substring(0, i);
 
             return Path.Combine(execPath, @"Web\WebHelp\kcc_help");
         }
