@@ -17,6 +17,15 @@ namespace Galtarix.Prinolor.CalreMex.Tests;
 /// a copy of the capture server stand-in, lock store and logs. The README setup step writes the same
 /// registry values. The in-process tests run the PRINOLOR brand.
 /// </summary>
+/// <summary>Removes the temp folder after the tests.</summary>
+public sealed class EnvCleanup : IDisposable
+{
+	public void Dispose()
+	{
+		try { Directory.Delete(Env.Root, true); } catch (IOException) { }
+	}
+}
+
 internal static class Env
 {
 	public static readonly string Root = Path.Combine(Path.GetTempPath(), "calremex_" + Guid.NewGuid().ToString("N"));
@@ -52,7 +61,6 @@ internal static class Env
 			key.SetValue("ExePath", Bin);
 		}
 		BrandProviderRegistry.IsPRINOLOR = true;
-		AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { Directory.Delete(Root, true); } catch (IOException) { } };
 	}
 
 	public static ConfigInfo Config() => ConfigInfo.Load();
