@@ -36,7 +36,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.Brand
         public string GetExecPath()
         {
             return Path.GetDirectoryName(
-                Assembly.GetExecutingAssembly().GetName().CodeBase).Substring(6);
+                new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
         }
 
         /// <summary>
