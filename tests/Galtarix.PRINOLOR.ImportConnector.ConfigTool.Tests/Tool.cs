@@ -47,7 +47,8 @@ internal static class Tool
 		// the sample connection points at the message server
 		string file = Path.Combine(ConfigDir, "PRINOLORConnector2.xml");
 		File.WriteAllText(file, File.ReadAllText(file).Replace("http://127.0.0.1:25082", Url));
-		using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Obdera\CaptureConnector"))
+		foreach (string brand in new[] { @"SOFTWARE\Obdera\CaptureConnector", @"SOFTWARE\Galtarix\KIC-ED\KCPlugIn" })
+		using (RegistryKey key = Registry.LocalMachine.CreateSubKey(brand))
 		{
 			key.SetValue("ConfigPath", ConfigDir);
 			key.SetValue("XmlTypesPath", Path.Combine(Root, "XmlTypes"));

@@ -601,9 +601,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                         string foldername = Path.Combine(_xmlTypes.XmlTypesPath, item._id.ToString("D4"));
                         string sXmlFileName = Path.Combine(foldername, item.XmlDataFileName);
                         this.Cursor = Cursors.WaitCursor;
-                        // Process.Start on a file path opens it with the program the shell
-                        // associates with that file's extension.
-                        System.Diagnostics.Process.Start(sXmlFileName);
+                        // Opens the file with the program the shell associates with that file's
+                        // extension.
+                        WebHelp.ShellOpen(sXmlFileName);
                         this.Cursor = Cursors.Default;
                     }
                     catch (Exception ex)
@@ -641,7 +641,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                         string foldername = Path.Combine(_xmlTypes.XmlTypesPath, item._id.ToString("D4"));
                         string sEDIFileName = Path.Combine(foldername, item.XmlDataFileName);
                         this.Cursor = Cursors.WaitCursor;
-                        System.Diagnostics.Process.Start(sEDIFileName);
+                        WebHelp.ShellOpen(sEDIFileName);
                         this.Cursor = Cursors.Default;
                     }
                     catch (Exception ex)

@@ -454,11 +454,11 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
       
         // The monitor URL is opened with its default handler only after the connection test
         // returns OK.
-        System.Diagnostics.Process.Start(txtTwsUrl.Text);
+        WebHelp.ShellOpen(txtTwsUrl.Text);
       }
       finally
       {
-        // The finally block restores the cursor even when the test or Process.Start throws.
+        // The finally block restores the cursor even when the test or opening the monitor throws.
         Cursor = Cursors.Arrow;
       }
     }

@@ -770,7 +770,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 						string fullPath				= Path.Combine(BrandProviderRegistry.Instance().GetSchemasPath(), GUID);
 						string messageText			= String.Format(Resources.MessageInfoVisualDesignedFilesGenerated, fullPath);
 
-						System.Diagnostics.Process.Start("explorer.exe", fullPath);
+						WebHelp.ShellOpen(fullPath);
 					}
 				}
 				catch (Exception ex)
