@@ -3,9 +3,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.Exceptions
     /// <summary>
     /// Error codes the connector reports for failures of the capture host.
     /// </summary>
-    public enum GlobalErrorCode
+    public static class GlobalErrorCode
     {
-        LogonFailed = 6,
-        DocumentClassNotFound = 10
+        public const int LogonFailed = 6;
+        public const int DocumentClassNotFound = 10;
     }
 }

@@ -42,7 +42,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
                     }
                     else
                     {
-                        OnGlobalError((int)Config.Exceptions.GlobalErrorCode.DocumentClassNotFound,_config.BatchClass + "." + _config.DocumentClass + " for desination " + _config.DestinationName);  
+                        OnGlobalError(Config.Exceptions.GlobalErrorCode.DocumentClassNotFound,_config.BatchClass + "." + _config.DocumentClass + " for desination " + _config.DestinationName);  
                         return false;
                     
                     }
@@ -53,7 +53,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
             }
             catch (Exception ex)
             {
-                OnGlobalError((int)Config.Exceptions.GlobalErrorCode.DocumentClassNotFound, _config.BatchClass + "." + _config.DocumentClass + " for desination " + _config.DestinationName);
+                OnGlobalError(Config.Exceptions.GlobalErrorCode.DocumentClassNotFound, _config.BatchClass + "." + _config.DocumentClass + " for desination " + _config.DestinationName);
                 LogRegistry.GetLoggerInstance().LogError(GetType(),
                                                          "Could not check document class:" + _config.BatchClass + "." +
                                                          _config.DocumentClass + " for desination " + _config.DestinationName, ex); 

@@ -38,7 +38,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
             {
                 if (!_importer.Login())
                 {
-                    OnGlobalError((int)GlobalErrorCode.LogonFailed);
+                    OnGlobalError(GlobalErrorCode.LogonFailed);
                     return false;
                 }
                 else
