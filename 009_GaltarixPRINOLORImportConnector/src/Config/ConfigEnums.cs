@@ -24,7 +24,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         XmlMapping = 9,
         full = 10,
         custom = 11,
-        BATCH_MODE = 12
+        BATCH_MODE = None    // the connector's name for None: fields from the destination's mapping lists
     }
 
     /// <summary>
