@@ -12,7 +12,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.Tests;
 
 /// <summary>
 /// The tool as the README setup step leaves it, for the whole test process (brand and paths are
-/// fixed at first use): PRINOLOR brand, a temp registry pointing at a copy of the sample settings,
+/// fixed at first use): PRINOLOR brand (AEFI in the AEFI test assembly), a temp registry pointing
+/// at a copy of the sample settings,
 /// the capture server stand-in, and the message server stand-in on a free 127.0.0.1 port with
 /// queue CAPTURE.
 /// </summary>
@@ -20,6 +21,7 @@ internal static class Tool
 {
 	public static readonly string Root = Path.Combine(Path.GetTempPath(), "cfgtool_" + Guid.NewGuid().ToString("N"));
 	public static readonly string ConfigDir = Path.Combine(Root, "Config");
+	public static readonly bool IsPRINOLOR = !typeof(Tool).Assembly.GetName().Name.Contains("AEFI");
 	public static readonly string Url;
 	public static readonly string Opened = Path.Combine(Root, "opened.txt");
 	public static readonly PrinolorServer.MessageServer Server;
@@ -43,10 +45,15 @@ internal static class Tool
 		Url = "http://127.0.0.1:" + port;
 		Directory.CreateDirectory(Path.Combine(Root, "messages", "queues", "CAPTURE"));
 		Server = new PrinolorServer.MessageServer(Path.Combine(Root, "messages"), port);
+		if (!IsPRINOLOR)
+			Server.InterfaceType = "MC";
 		Server.Start();
-		// the sample connection points at the message server
-		string file = Path.Combine(ConfigDir, "PRINOLORConnector2.xml");
-		File.WriteAllText(file, File.ReadAllText(file).Replace("http://127.0.0.1:25082", Url));
+		// the sample connections point at the message server
+		foreach (string name in new[] { "PRINOLORConnector2.xml", "KIC-ED-KCPlugIn.xml" })
+		{
+			string file = Path.Combine(ConfigDir, name);
+			File.WriteAllText(file, File.ReadAllText(file).Replace("http://127.0.0.1:25082", Url).Replace("http://127.0.0.1:25086", Url));
+		}
 		foreach (string brand in new[] { @"SOFTWARE\Obdera\CaptureConnector", @"SOFTWARE\Galtarix\KIC-ED\KCPlugIn" })
 		using (RegistryKey key = Registry.LocalMachine.CreateSubKey(brand))
 		{
@@ -59,7 +66,7 @@ internal static class Tool
 			key.SetValue("ServerPath", Path.Combine(Root, "CaptureServer"));
 			key.SetValue("ExePath", Bin);
 		}
-		BrandProviderRegistry.IsPRINOLOR = true;
+		BrandProviderRegistry.IsPRINOLOR = IsPRINOLOR;
 	}
 
 	public static string ConfigFile => BrandProviderRegistry.Instance().GetConfigFilePath();
@@ -113,7 +120,13 @@ internal static class Ui
 						bool yesNo = Field(form, "msgbox_buttons").ToString().StartsWith("Yes");
 						form.DialogResult = Accept ? (yesNo ? DialogResult.Yes : DialogResult.OK) : (yesNo ? DialogResult.No : DialogResult.Cancel);
 					}
-					else if (pending.Count > 0)
+					else if (pending.Count == 0)
+					{
+						// a dialog the test does not expect (e.g. an error dialog): noted and closed
+						Messages.Add(form.GetType().Name + ": " + form.Text);
+						form.Close();
+					}
+					else
 					{
 						// posted, so that a dialog it opens in turn is handled by later ticks
 						Action<Form> act = pending.Dequeue();
