@@ -57,4 +57,19 @@ public class AefiConnectionTests
 		Assert.Equal(watched, saved.FolderImportConfigList.Single().ImportFolder);
 		Assert.Equal(("Mail in", eActiveImportType.SMTP), (saved.ActiveImports.Single().DisplayName, saved.ActiveImports.Single().Connector));
 	}
+
+	[Fact]
+	public void Close_OffersAutomaticStartOfTheService()
+	{
+		using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\KIC-ED-KCPlugIn"))
+		{
+			key.SetValue("Name", "KIC-ED-KCPlugIn");
+			key.SetValue("ImagePath", "/bin/sleep 300");
+		}
+		ConfigInfo.IsConfigAltered = false;
+		Ui.Run(() => Ui.Open(new frmConfigMainEx()).Close());
+
+		Assert.Equal(new[] { string.Format(Properties.Resources.MessageServiceStartupType, "KIC-ED-KCPlugIn") }, Ui.Messages);
+		Assert.Equal(2, ServiceHelper.GetServiceInfo("KIC-ED-KCPlugIn").startType);
+	}
 }
