@@ -40,19 +40,22 @@ public class ConnectorTests : IClassFixture<EnvCleanup>
 		Env.WriteTiff(Path.Combine(folder, "page.tif"));
 	}
 
-	// J1 + J6 (+ J7, J9): a message per destination is polled, imported into a closed batch with its fields mapped and confirmed.
+	// J1 + J6 (+ J7, J9): a message per destination is polled, imported into a closed batch with its fields mapped and confirmed;
+	// one no rule matches goes to the default destination; one still queued at the stop is delayed with the code's break code.
 	[Fact]
 	public void Tcsrv_ImportsMessagesIntoClosedBatchesAndConfirmsThem()
 	{
 		string messages = Path.Combine(Env.Root, "msgs");
 		AddMessage(messages, "m1", "FAX", "0049301", "Fax");
 		AddMessage(messages, "m2", "EMAIL", "555123", "Order 7");
+		AddMessage(messages, "m3", "SMS", "7777", "Note");
+		AddMessage(messages, "m4", "SMS", "666", "Held");
 		var server = Env.Start(Path.Combine(Env.Bin, "PrinolorServer.exe"), Env.Port + " \"" + messages + "\"", Env.Root);
 		var connector = Env.Start(Path.Combine(Env.ConnectorBin, "Galtarix.Prinolor.CalreMex.exe"), "TCSRV CaptureConnector", Env.ConnectorBin);
 		string confirmations = Path.Combine(messages, "confirmations.txt");
 		try
 		{
-			Assert.True(Env.WaitFor(() => File.Exists(confirmations) && File.ReadAllLines(confirmations).Length >= 2, 90));
+			Assert.True(Env.WaitFor(() => File.Exists(confirmations) && File.ReadAllLines(confirmations).Length >= 3 && Directory.GetFiles(Env.Locks).Length > 0, 90));
 			// J7: instance 0 hosts the web service at http://<host>:<port>/PRINOLOR
 			var ws = new importPortTypeClient(new System.ServiceModel.BasicHttpBinding(),
 				new System.ServiceModel.EndpointAddress("http://" + System.Net.Dns.GetHostName() + ":" + Env.WsPort + "/PRINOLOR"));
@@ -70,6 +73,9 @@ public class ConnectorTests : IClassFixture<EnvCleanup>
 		string[] lines = File.ReadAllLines(confirmations);
 		Assert.Contains(lines, l => l.Contains("CAPTURE/m1\tAT_NEXT_NODE"));
 		Assert.Contains(lines, l => l.Contains("CAPTURE/m2\tOK"));
+		Assert.Contains(lines, l => l.Contains("CAPTURE/m4\tDELAY\t" + (int)eBreakCodes.ENGINE_BUSY + "\tDelayed due to shutdown."));
+		Assert.Contains(lines, l => l.Contains("CAPTURE/m3\tAT_NEXT_NODE"));
+		Assert.Equal("Closed", (string)Batches().Single(b => (string)b.Element("Document")?.Attribute("FormType") == "CreditNote").Attribute("State"));
 		XElement fax = Batches().Single(b => (string)b.Attribute("BatchClass") == "Faxes");
 		Assert.Equal("Closed", (string)fax.Attribute("State"));
 		Assert.Equal("Fax", (string)fax.Element("Document").Attribute("FormType"));
@@ -79,6 +85,7 @@ public class ConnectorTests : IClassFixture<EnvCleanup>
 		XElement invoice = Batches().Single(b => b.Descendants("IndexField").Any(f => (string)f.Attribute("Value") == "m2"));
 		Assert.Equal("Closed", (string)invoice.Attribute("State"));
 		Assert.Single(invoice.Element("Document").Elements("Page"));
+		Assert.Equal("0711", (string)invoice.Element("BatchField").Attribute("Value"));
 		Assert.Empty(Directory.GetFiles(Env.Locks));
 	}
 

@@ -174,7 +174,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.MessageSource.MC
             {
                 OnSystemError("Cannot retrieve message " + message.MessageId, e);
                 message.SetMessageStatus(eMessageStatus.RETREIVAL_INIT_FAILED, "The message could not be retrieved: " + e.Message);
-                message.DelayBreakCode = (int)eBreakCodes.ForViewMessageException;
+                message.DelayBreakCode = Config.Brand.BrandProviderRegistry.Instance().GetBreakCodeForMessageException();
             }
         }
 
