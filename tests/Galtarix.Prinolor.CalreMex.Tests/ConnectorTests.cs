@@ -89,16 +89,23 @@ public class ConnectorTests : IClassFixture<EnvCleanup>
 		Assert.Empty(Directory.GetFiles(Env.Locks));
 	}
 
-	// J2 + J3 + J4: the master starts worker 0, which refuses to start without a licence, and logs it.
-	[Fact]
-	public void Debug_WorkerStopsWithStartupErrorWhenTheLicenceIsRefused()
+	// J2 + J3 + J4: the master (DEBUG, or the service under mono-service) starts worker 0, which refuses to start without a
+	// licence and logs it; the master then stops (-1: no instance running).
+	[Theory]
+	[InlineData("mono", "", "DEBUG")]
+	[InlineData("mono-service", "--no-daemon -m:KIC-ED-KCPlugIn -l:svc.lock", "")]
+	public void Master_WorkerStopsWithStartupErrorWhenTheLicenceIsRefused(string host, string options, string mode)
 	{
-		var master = Env.Start(Path.Combine(Env.ConnectorBin, "Galtarix.Prinolor.CalreMex.exe"), "DEBUG", Env.ConnectorBin);
+		const string brand = @"SOFTWARE\Galtarix\KIC-ED\KCPlugIn";
+		using (RegistryKey old = Registry.LocalMachine.CreateSubKey(brand))
+			old.DeleteValue("LastErrorDescription", false);
+		var master = Env.Start(Path.Combine(Env.ConnectorBin, "Galtarix.Prinolor.CalreMex.exe"), mode, Env.ConnectorBin, options.Replace("svc.lock", Path.Combine(Env.Root, "svc.lock")), host);
 		master.StandardInput.WriteLine("s");
 		bool exited = master.WaitForExit(90000);
 		if (!exited) master.Kill();
 		Assert.True(exited);
-		using RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Galtarix\KIC-ED\KCPlugIn");
+		Assert.Equal(255, master.ExitCode);
+		using RegistryKey key = Registry.LocalMachine.OpenSubKey(brand);
 		Assert.Equal("The connector cannot start because initializing the license failed.", key.GetValue("LastErrorDescription"));
 	}
 

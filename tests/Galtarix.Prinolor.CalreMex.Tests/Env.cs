@@ -65,9 +65,9 @@ internal static class Env
 
 	public static ConfigInfo Config() => ConfigInfo.Load();
 
-	public static Process Start(string exe, string args, string dir)
+	public static Process Start(string exe, string args, string dir, string options = "", string host = "mono")
 	{
-		var info = new ProcessStartInfo("mono", "\"" + exe + "\" " + args)
+		var info = new ProcessStartInfo(host, options + " \"" + exe + "\" " + args)
 		{ WorkingDirectory = dir, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
 		Process p = Process.Start(info);
 		p.OutputDataReceived += (s, e) => { };
