@@ -266,6 +266,19 @@ public class ConnectorTests : IClassFixture<EnvCleanup>
 		store.DeleteLock(inWork.TransferID);
 	}
 
+	// Operating time: only the time of day counts; a start after the end spans midnight.
+	[Theory]
+	[InlineData(-60, 60, true)]
+	[InlineData(60, 120, false)]
+	[InlineData(120, 60, true)]
+	public void OperatingTime_IsTheWindowAroundNow(int startMinutes, int endMinutes, bool expected)
+	{
+		DateTime at(int minutes) => DateTime.Today.AddMinutes((DateTime.Now.TimeOfDay.TotalMinutes + minutes + 1440) % 1440);
+		var connection = new ConnectionConfig { UseOperatingTime = true, OperatingTimeStart = at(startMinutes), OperatinTimeEnd = at(endMinutes) };
+		var monitor = new MessageMonitor(connection, null, null, null, 0);
+		Assert.Equal(expected, typeof(MessageMonitor).GetMethod("IsOperatingTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(monitor, null));
+	}
+
 	[Fact]
 	public void StartupConfigCheck_FailsForAClassTheCatalogDoesNotPublish()
 	{
