@@ -244,6 +244,18 @@ public class ConnectorTests : IClassFixture<EnvCleanup>
 		store.DeleteLock(msg.TransferID);
 	}
 
+	[Fact]
+	public void RetrieveMessage_ThatFailsIsDelayedWithTheBrandsBreakCode()
+	{
+		ConnectionConfig connection = Env.Config().Connections[0];
+		connection.TwsUrl = "http://127.0.0.1:1";
+		var msg = new Message { MessageId = "m", Correlation = new byte[] { 1 } };
+		new CommonMessageProvider(Env.Config(), connection, new TWSLicenseProvider()).RetreiveMessage(msg, null);
+		Assert.Equal(eMessageStatus.RETREIVAL_INIT_FAILED, msg.ConfirmStatus);
+		Assert.Equal(ConfirmMessageStatus.DELAY, CommonMessageProvider.GetConfirmStatus(msg, out int breakCode));
+		Assert.Equal(4, breakCode); // PRINOLOR brand; 5 (ForViewMessageException) for AEFI
+	}
+
 	// The test config keeps OK locks for 0 minutes and locks of messages in work for 60.
 	[Fact]
 	public void LockDeleteWorker_DeletesExpiredLocksOnly()
