@@ -1,6 +1,7 @@
 // Stand-in for Aspose.Email (MailMessage, attachments, load and save options, MAPI message and
 // contact, PST): only the members ObreVel calls, written from its calls. E-mail is parsed and written
-// as MIME by MimeKit; .msg through Msg; the MHTML rendering puts the header block above the body.
+// as MIME by MimeKit; .msg through Msg; the MHTML rendering puts the header block above the body;
+// PST files are turned into .eml files by readpst (Debian package pst-utils).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -350,30 +351,75 @@ namespace Aspose.Email.Mapi
 
 namespace Aspose.Email.Storage.Pst
 {
-    public class MessageInfo { }
-
-    public class FolderInfo
+    /// <summary>A message of a folder: one .eml file written by readpst.</summary>
+    public class MessageInfo
     {
-        public bool HasSubFolders { get { return false; } }
-        public IList<MessageInfo> GetContents() { return new List<MessageInfo>(); }
-        public IList<FolderInfo> GetSubFolders() { return new List<FolderInfo>(); }
+        internal readonly string File;
+        internal MessageInfo(string file) { File = file; }
     }
 
-    /// <summary>Outlook data files (.pst, the NDB format) are not read by this stand-in: opening one fails.</summary>
+    /// <summary>A folder of the PST: a folder of readpst's output (messages 1.eml, 2.eml, ... in their order).</summary>
+    public class FolderInfo
+    {
+        readonly string path;
+        internal FolderInfo(string path) { this.path = path; }
+
+        public bool HasSubFolders { get { return Directory.GetDirectories(path).Length > 0; } }
+
+        public IList<MessageInfo> GetContents()
+        {
+            return Directory.GetFiles(path, "*.eml").OrderBy(f => { int n; return int.TryParse(Path.GetFileNameWithoutExtension(f), out n) ? n : int.MaxValue; })
+                .ThenBy(f => f, StringComparer.Ordinal).Select(f => new MessageInfo(f)).ToList();
+        }
+
+        public IList<FolderInfo> GetSubFolders() { return Directory.GetDirectories(path).OrderBy(d => d, StringComparer.Ordinal).Select(d => new FolderInfo(d)).ToList(); }
+    }
+
+    /// <summary>An Outlook data file (.pst/.ost), read by readpst (Debian package pst-utils): its e-mail items are
+    /// written as MIME files into a temporary folder tree, removed on Dispose.</summary>
     public class PersonalStorage : IDisposable
     {
-        PersonalStorage() { }
+        readonly string folder;
+        PersonalStorage(string folder) { this.folder = folder; }
 
         public static PersonalStorage FromFile(string path)
         {
             if (!File.Exists(path)) throw new FileNotFoundException("PST file not found", path);
-            throw new NotSupportedException("Reading Outlook data files (.pst) is not supported by this stand-in of Aspose.Email.");
+            string folder = Path.Combine(Path.GetTempPath(), "pst_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            // -e: one .eml per message in a folder per PST folder; -te: e-mail items only; -8: UTF-8 bodies; -b: no rtf-body attachment
+            var start = new System.Diagnostics.ProcessStartInfo("readpst", "-e -te -8 -b -q -o \"" + folder + "\" \"" + Path.GetFullPath(path) + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true
+            };
+            try
+            {
+                using (var readpst = System.Diagnostics.Process.Start(start))
+                {
+                    var output = readpst.StandardOutput.ReadToEndAsync();
+                    string error = readpst.StandardError.ReadToEnd();
+                    readpst.WaitForExit();
+                    if (readpst.ExitCode != 0)
+                        throw new InvalidDataException("The PST file cannot be read: " + (error + output.Result).Trim());
+                }
+            }
+            catch
+            {
+                Directory.Delete(folder, true);
+                throw;
+            }
+            return new PersonalStorage(folder);
         }
 
-        public FolderInfo RootFolder { get { return new FolderInfo(); } }
+        public FolderInfo RootFolder { get { return new FolderInfo(folder); } }
 
-        public Mapi.MapiMessage ExtractMessage(MessageInfo info) { throw new NotSupportedException("No message can be extracted from a PST here."); }
+        public Mapi.MapiMessage ExtractMessage(MessageInfo info) { return Mapi.MapiMessage.FromMime(MimeMessage.Load(info.File)); }
 
-        public void Dispose() { }
+        public void Dispose()
+        {
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+        }
     }
 }

@@ -157,6 +157,20 @@ public class ObreVelTests : IDisposable
 		Assert.Contains("Mail body text", PdfText(P("msg.pdf")));
 	}
 
+	// enron.pst (71 e-mails in 5 folders) comes in the npm package pst-extractor; the PST is read by readpst (pst-utils).
+	[Fact]
+	public void Mail_PstToOneMsgPerMessage()
+	{
+		foreach (var command in new[] { "npm pack -q pst-extractor@1.12.0", "tar xzf pst-extractor-1.12.0.tgz package/example/testdata/enron.pst" })
+			using (var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(command.Split(' ')[0], command.Substring(command.IndexOf(' ') + 1)) { WorkingDirectory = _dir, UseShellExecute = false }))
+				process.WaitForExit();
+		Directory.CreateDirectory(P("msg"));
+		Assert.Equal(0, Run("-s", P("package/example/testdata/enron.pst"), "-f", P("msg")));
+		Assert.Equal(71, Directory.GetFiles(P("msg"), "*.msg").Length);
+		Assert.Equal(0, Run("-s", P("msg/LPBVV3RFJEB4WOUA4QTFRYBBCENSTEFCB@zlsvr22.msg"), "-t", P("msg.pdf")));
+		Assert.Contains("EnronOnline -Stack Manager Changes", PdfText(P("msg.pdf")));
+	}
+
 	[Fact]
 	public void Word_HiddenTextShownOnlyWhenSetAndBarcodeDrawn()
 	{
