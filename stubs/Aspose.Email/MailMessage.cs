@@ -387,8 +387,9 @@ namespace Aspose.Email.Storage.Pst
             if (!File.Exists(path)) throw new FileNotFoundException("PST file not found", path);
             string folder = Path.Combine(Path.GetTempPath(), "pst_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
-            // -e: one .eml per message in a folder per PST folder; -te: e-mail items only; -8: UTF-8 bodies; -b: no rtf-body attachment
-            var start = new System.Diagnostics.ProcessStartInfo("readpst", "-e -te -8 -b -q -o \"" + folder + "\" \"" + Path.GetFullPath(path) + "\"")
+            // -e: one .eml per message in a folder per PST folder; -te: e-mail items only; -8: UTF-8 bodies; -b: no rtf-body
+            // attachment; -j 0: no parallel jobs (readpst's parallel children now and then lose a message)
+            var start = new System.Diagnostics.ProcessStartInfo("readpst", "-e -te -8 -b -j 0 -q -o \"" + folder + "\" \"" + Path.GetFullPath(path) + "\"")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
