@@ -153,11 +153,22 @@ internal static class Ui
 			throw new TargetInvocationException(error);
 	}
 
+	private class ControlContext : SynchronizationContext
+	{
+		private readonly Control _control;
+		public ControlContext(Control control) => _control = control;
+		public override void Post(SendOrPostCallback d, object state) => _control.BeginInvoke(d, state);
+		public override void Send(SendOrPostCallback d, object state) => _control.Invoke(d, state);
+	}
+
 	/// <summary>Shows a form without blocking (its Load runs).</summary>
 	public static T Open<T>(T form) where T : Form
 	{
 		form.Show();
 		Application.DoEvents();
+		// background workers of the form report back to this thread (Mono's WinForms context
+		// posts to the first UI thread of the process only)
+		SynchronizationContext.SetSynchronizationContext(new ControlContext(form));
 		return form;
 	}
 

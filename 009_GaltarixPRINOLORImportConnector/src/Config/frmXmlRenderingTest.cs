@@ -300,15 +300,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                         textBox1.Text = String.Format("{0}\r\n{1} {2}", textBox1.Text, Resources.MessageXmlRenderPreview7, convertedFilePath);
                         textBox1.SelectionStart = textBox1.Text.Length;
                         textBox1.ScrollToCaret();
-                        // The converted file itself is started, so the shell opens it with its
-                        // associated program. Disposing the Process releases only the handle, and
-                        // the viewer keeps running.
-                        using (Process p = new Process())
-                        {
-                            p.StartInfo.Arguments = assocApplication;
-                            p.StartInfo.FileName = convertedFilePath;
-                            p.Start();
-                        }
+                        // The converted file itself is opened, so the shell opens it with its
+                        // associated program, and the viewer keeps running.
+                        WebHelp.ShellOpen(convertedFilePath);
                     }
                     else
                         throw new Exception(String.Format("{0} {1}", Resources.MessageXmlRenderPreviewNoApp, System.IO.Path.GetExtension(convertedFilePath)));
