@@ -1,5 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
 using Galtarix.PRINOLOR.ImportConnector.Config.Properties;
 using Xunit;
 
@@ -45,6 +47,7 @@ public class ConnectionTests
 		Ui.Run(() =>
 		{
 			var dialog = Ui.Open(new frmEditPrinolorConnection(connection, configuration));
+			Ui.Click(dialog, "btnTestConn");
 			Ui.Get<TextBox>(dialog, "txtConnectorName").Text = " ";
 			Ui.Click(dialog, "btnSaveConnection");
 			Assert.Equal(DialogResult.None, dialog.DialogResult);
@@ -55,9 +58,33 @@ public class ConnectionTests
 			Assert.Equal(DialogResult.None, dialog.DialogResult);
 		});
 
-		Assert.Equal(2, Ui.Messages.Count);
-		Assert.Equal(Resources.MessageConnectionNameEmpty, Ui.Messages[0]);
-		Assert.Equal(string.Format(Resources.MessageInvalidUsersInQueue, "NOSUCHQUEUE"), Ui.Messages[1]);
+		Assert.True(BrandProviderRegistry.Instance().TestConnection(Tool.Url, out string connected));
+		Assert.Equal(new[] { connected, Resources.MessageConnectionNameEmpty, string.Format(Resources.MessageInvalidUsersInQueue, "NOSUCHQUEUE") }, Ui.Messages);
 		Assert.Equal(name, Tool.Saved().Connections.First().ConnectionName);
+	}
+
+	[Fact]
+	public void ActiveTickIsSavedAtOnce_RemoveDropsTheConnection()
+	{
+		ConfigInfo configuration = Tool.Saved();
+		var spare = new ConnectionConfig();
+		spare.Default();
+		spare.Id = configuration.GetMaxConnectionId() + 1;
+		spare.ConnectionName = "Spare";
+		configuration.Connections.Add(spare);
+		configuration.SaveConfig();
+
+		Ui.Run(() =>
+		{
+			Form main = Ui.Open(new frmConfigMainEx());
+			GridView view = Ui.Get<GridView>(main, "gridViewConnections");
+			view.FocusedRowHandle = view.RowCount - 1;
+			Ui.Call(view, "ToggleCell", view.RowCount - 1, view.Columns["IsActive"]);
+			Assert.False(Tool.Saved().Connections.Single(c => c.ConnectionName == "Spare").IsActive);
+			Ui.Link(main, "nbItConfigMainExConnectionRemove_LinkClicked");
+		});
+
+		Assert.Equal(new[] { Resources.MessageConfirmRemoveConnection }, Ui.Messages);
+		Assert.DoesNotContain(Tool.Saved().Connections, c => c.ConnectionName == "Spare");
 	}
 }
