@@ -37,6 +37,8 @@ public class AefiConnectionTests
 			Ui.Get<TextBox>(mailbox, "txtPop3Host").Text = "127.0.0.1";
 			Ui.Get<TextBox>(mailbox, "txtPop3UserName").Text = "invoices";
 			Ui.Get<TextBox>(mailbox, "txtPop3Password").Text = "secret";
+			Ui.Get<TextBox>(mailbox, "txtPop3Port").Text = new System.Uri(Tool.Url).Port.ToString();
+			Ui.Click(mailbox, "btnTestPop3Connection");
 			Ui.Click(mailbox, "btnPop3OK");
 		},
 		folder =>
@@ -50,7 +52,7 @@ public class AefiConnectionTests
 			Ui.Click(smtp, "btnOK");
 		});
 
-		Assert.Equal(new[] { "Only 1 SMTP import can be configured" }, Ui.Messages);
+		Assert.Equal(new[] { string.Format(Properties.Resources.MessagePOP3MailboxTestOK, "POP3", "127.0.0.1"), "Only 1 SMTP import can be configured" }, Ui.Messages);
 		ConnectionConfig saved = Tool.Saved().Connections[0];
 		Pop3MailBox mailbox = saved.Pop3MailboxList.Single();
 		Assert.Equal(("127.0.0.1", "invoices", "secret"), (mailbox.Host, mailbox.UserName, mailbox.GetPassword()));
