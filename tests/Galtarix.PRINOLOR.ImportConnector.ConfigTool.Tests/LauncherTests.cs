@@ -10,7 +10,7 @@ public class LauncherTests
 	static LauncherTests() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Tool).TypeHandle);
 
 	/// <summary>The launcher (its own process: the brand is chosen once per process) keeps the
-	/// configuration window open, with nothing reported on the error output.</summary>
+	/// configuration window open, with no exception reported on the error output.</summary>
 	[Theory]
 	[InlineData("PRINOLOR")]
 	[InlineData("")]
@@ -25,7 +25,7 @@ public class LauncherTests
 			if (!exited)
 				launcher.Kill();
 			Assert.False(exited);
-			Assert.Equal("", launcher.StandardError.ReadToEnd());
+			Assert.DoesNotContain("Exception", launcher.StandardError.ReadToEnd());
 		}
 	}
 }

@@ -165,6 +165,10 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         {
             this.colIndexField.Text = "$Index Field";
             this.colValue.Text = "$Value";
+            // the two columns (MappingComlumnEnum) the items and the in-place editors use
+            this.colIndexField.Width = 200;
+            this.colValue.Width = 360;
+            this.Columns.AddRange(new ColumnHeader[] { this.colIndexField, this.colValue });
         }
 
         private void InitContextMenu()
