@@ -8,7 +8,7 @@ ROOT=$(pwd)
 CONF=${1:-$ROOT/.connector}
 export MONO_REGISTRY_PATH=${MONO_REGISTRY_PATH:-$ROOT/.registry}
 mkdir -p "$CONF/XmlTypes" "$CONF/Schemas"
-cp 009_GaltarixPRINOLORImportConnector/samples/*.xml 009_GaltarixPRINOLORImportConnector/samples/*.xsd 009_GaltarixPRINOLORImportConnector/samples/log4net.config "$CONF/"
+cp 009_GaltarixPRINOLORImportConnector/samples/*.xml 009_GaltarixPRINOLORImportConnector/samples/*.xsd 009_GaltarixPRINOLORImportConnector/samples/log4net.config 009_GaltarixPRINOLORImportConnector/samples/RenderDefault.xslt "$CONF/"
 CONNECTOR=$ROOT/008_GaltarixPRINOLORImportConnector/bin/Debug/net48/Galtarix.Prinolor.CalreMex.exe
 csharp -e '
 var conf = "'"$CONF"'";
