@@ -24,7 +24,7 @@ using (var k = lm.CreateSubKey(@"SOFTWARE\Galtarix Image Products\Ascent Capture
     k.SetValue("ExePath", System.IO.Path.GetFullPath("stubs/Galtarix.DBLite/bin/Debug/net48"));
 }
 // services of the service manager stand-in: the connector (KC Plug-In) and the PRINOLOR server
-foreach (var s in new[] { new[] { "KIC-ED-KCPlugIn", "/usr/bin/mono-service --no-daemon -l:'"$CONF"'/KIC-ED-KCPlugIn.lock -m:KIC-ED-KCPlugIn '"$CONNECTOR"'" },
+foreach (var s in new[] { new[] { "KIC-ED-KCPlugIn", "/bin/sh -c \"rm -f '"$CONF"'/KIC-ED-KCPlugIn.lock; exec /usr/bin/mono-service --no-daemon -l:'"$CONF"'/KIC-ED-KCPlugIn.lock -m:KIC-ED-KCPlugIn '"$CONNECTOR"'\"" },
                           new[] { "TCSRV", "/usr/bin/mono '"$ROOT"'/stubs/PrinolorServer/bin/Debug/net48/PrinolorServer.exe 25082 '"$CONF"'/prinolor-messages" } })
     using (var k = lm.CreateSubKey(@"SYSTEM\CurrentControlSet\Services\" + s[0])) {
         k.SetValue("Name", s[0]);
