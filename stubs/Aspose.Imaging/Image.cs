@@ -173,6 +173,5 @@ namespace Aspose.Imaging.FileFormats.Pdf
     public class PdfDocumentInfo
     {
         public string Title { get; set; }
-        public string Author { get; set; }
     }
 }

@@ -21,15 +21,12 @@ namespace Aspose.Words
     public static class ControlChar
     {
         public const string PageBreak = "\f";
-        public const string LineBreak = "\v";
-        public const string ParagraphBreak = "\r";
         public const string Tab = "\t";
     }
 
     public static class ConvertUtil
     {
         public static double MillimeterToPoint(double millimeters) { return millimeters * 72.0 / 25.4; }
-        public static double PointToMillimeter(double points) { return points * 25.4 / 72.0; }
     }
 
     public abstract class Node

@@ -36,9 +36,6 @@ namespace Aspose.Words.Fields
     {
         public string BarcodeType { get; set; }
         public string BarcodeValue { get; set; }
-        public string SymbolHeight { get; set; }
-        public string ForegroundColor { get; set; }
-        public string BackgroundColor { get; set; }
     }
 
     public interface IBarcodeGenerator

@@ -174,13 +174,5 @@ namespace StubPdf
             try { Walk(ContentReader.ReadContent(page), op => set.Add(op.Name)); } catch { }
             return set;
         }
-
-        /// <summary>The page's text as lines, top to bottom.</summary>
-        public static string PageText(PdfPage page)
-        {
-            var lines = Read(page).GroupBy(g => Math.Round(g.Y)).OrderByDescending(g => g.Key)
-                .Select(g => string.Concat(g.OrderBy(x => x.X).Select(x => x.Text)).TrimEnd());
-            return string.Join("\r\n", lines);
-        }
     }
 }
