@@ -45,9 +45,9 @@ internal class TransformCommand : ICommand
 		// output goes to a side file. For example, "dir\a.xml" becomes "dir\a_outfile.xml".
 		if (_xml_out.ToLower() == _xml_in.ToLower())
 		{
-			string newoutputPath = Path.GetDirectoryName(_xml_out) + @"\" +
+			string newoutputPath = Path.Combine(Path.GetDirectoryName(_xml_out),
 			                       Path.GetFileNameWithoutExtension(_xml_out) + "_outfile" +
-			                       Path.GetExtension(_xml_out);
+			                       Path.GetExtension(_xml_out));
 			if (File.Exists(newoutputPath))
 				File.Delete(newoutputPath);
 			Console.WriteLine("Input and output files are same. Renaming output file");

@@ -32,8 +32,8 @@ internal class ValidateCommand : ICommand
 		vsettings.ValidationFlags |= XmlSchemaValidationFlags.ProcessInlineSchema;
 		vsettings.ValidationFlags |= XmlSchemaValidationFlags.ProcessSchemaLocation;
 		vsettings.ValidationFlags |= XmlSchemaValidationFlags.ReportValidationWarnings;
-		// An empty namespace string makes the schema's own target namespace apply.
-		vsettings.Schemas.Add(string.Empty, _xml_schema);
+		// A null namespace makes the schema's own target namespace apply.
+		vsettings.Schemas.Add(null, _xml_schema);
 
 		var valid = true;
 

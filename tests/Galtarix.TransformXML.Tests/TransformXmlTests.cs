@@ -40,9 +40,14 @@ public class TransformXmlTests : IDisposable
 	}
 
 	[Fact]
-	public void Transform_OutputSameAsInput_ReplacesInput()
+	public void Transform_OutputSameAsInput_ReplacesInputThroughSideFileBesideIt()
 	{
-		Assert.Equal(0, Run("-t", P("in.xml"), P("in.xml"), P("style.xsl")));
+		// a bare file name: the side file (a stale one is deleted first) is in the input's folder
+		File.WriteAllText(P("in_outfile.xml"), "stale");
+		string cwd = Directory.GetCurrentDirectory();
+		Directory.SetCurrentDirectory(_dir);
+		try { Assert.Equal(0, Run("-t", "in.xml", "in.xml", "style.xsl")); }
+		finally { Directory.SetCurrentDirectory(cwd); }
 		Assert.Contains("<out>M\u00fcller</out>", File.ReadAllText(P("in.xml")));
 		Assert.False(File.Exists(P("in_outfile.xml")));
 	}
@@ -60,6 +65,11 @@ public class TransformXmlTests : IDisposable
 		Assert.Equal(0, Run("-v", P("in.xml"), P("schema.xsd")));
 		File.WriteAllText(P("bad.xml"), "<doc><other/></doc>");
 		Assert.Equal(1, Run("-v", P("bad.xml"), P("schema.xsd")));
+		// a schema with a target namespace applies to documents in that namespace
+		File.WriteAllText(P("ns.xsd"), "<xs:schema xmlns:xs='http://www.w3.org/2001/XMLSchema' targetNamespace='urn:x:orders'>" +
+			"<xs:element name='order' type='xs:string'/></xs:schema>");
+		File.WriteAllText(P("ns.xml"), "<order xmlns='urn:x:orders'>1</order>");
+		Assert.Equal(0, Run("-v", P("ns.xml"), P("ns.xsd")));
 	}
 
 	[Fact]
