@@ -55,10 +55,9 @@ namespace Aspose.Imaging
                 var raster = this as RasterImage;
                 if (raster != null)
                 {
-                    using (var bmp = new System.Drawing.Bitmap(new MemoryStream(raster.Data)))
-                    {
-                        Images.WriteTiff(filePath, new List<System.Drawing.Bitmap> { bmp }, true);
-                    }
+                    var frames = Images.Frames(raster.Data);
+                    try { Images.WriteTiff(filePath, frames, true); }
+                    finally { foreach (var f in frames) f.Dispose(); }
                 }
                 else Images.WriteTiff(filePath, new List<LaidPage> { Page(null) }, 150);
             }

@@ -111,6 +111,7 @@ namespace Aspose.Pdf
                     Left = info.Margin.Left, Right = info.Margin.Right, Top = info.Margin.Top, Bottom = info.Margin.Bottom
                 };
                 var blocks = new List<Block>();
+                var sections = new List<KeyValuePair<PageFormat, List<Block>>> { new KeyValuePair<PageFormat, List<Block>>(format, blocks) };
                 foreach (var p in page.Paragraphs.Items)
                 {
                     if (p is Text.TextFragment)
@@ -123,10 +124,16 @@ namespace Aspose.Pdf
                     {
                         var ms = new MemoryStream();
                         ((Image)p).ImageStream.CopyTo(ms);
-                        blocks.Add(new Picture { Data = ms.ToArray() });
+                        // each frame of a multi-page image (a TIFF) starts a page; an unreadable image throws
+                        var pictures = Images.Pictures(ms.ToArray());
+                        for (int i = 0; i < pictures.Count; i++)
+                        {
+                            if (i > 0) sections.Add(new KeyValuePair<PageFormat, List<Block>>(format, blocks = new List<Block>()));
+                            blocks.Add(pictures[i]);
+                        }
                     }
                 }
-                var laid = Layout.Run(format, blocks);
+                var laid = Layout.Run(sections);
                 if (laid.Count == 0) continue;
                 PdfOut.Write(Pdf, laid, new[] { Pdf.Pages[page.Index] }, page.Index + 1);
             }

@@ -137,11 +137,12 @@ namespace Aspose.Slides
             parts = Package.Read(data);
             if (parts != null && parts.ContainsKey("ppt/presentation.xml")) ReadPptx();
             else if (parts != null && parts.ContainsKey("content.xml")) ReadOdp();
+            else if (!Binary.IsCompound(data)) throw new InvalidDataException("The file is not a presentation: " + file);
             else
             {
                 List<List<string>> texts = null;
-                try { if (Binary.IsCompound(data)) texts = Binary.PowerPointSlides(data); } catch (Exception) { }
-                if (texts == null || texts.Count == 0) texts = new List<List<string>> { TextScan.Find(parts == null ? data : parts.Values.SelectMany(p => p).ToArray()) };
+                try { texts = Binary.PowerPointSlides(data); } catch (Exception) { }
+                if (texts == null || texts.Count == 0) texts = new List<List<string>> { TextScan.Find(data) };
                 foreach (var slideTexts in texts)
                 {
                     var slide = new Slide();

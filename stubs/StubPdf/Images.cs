@@ -44,6 +44,43 @@ namespace StubPdf
             catch { return null; }
         }
 
+        /// <summary>Every page of an image (the frames of a multi-page TIFF) at the image's resolution; throws on
+        /// data that is no image.</summary>
+        public static List<Bitmap> Frames(byte[] data)
+        {
+            var frames = new List<Bitmap>();
+            using (var img = System.Drawing.Image.FromStream(new MemoryStream(data)))
+            {
+                for (int i = 0; i < img.GetFrameCount(FrameDimension.Page); i++)
+                {
+                    img.SelectActiveFrame(FrameDimension.Page, i);
+                    var bmp = new Bitmap(img);
+                    bmp.SetResolution(img.HorizontalResolution > 1 ? img.HorizontalResolution : 96, img.VerticalResolution > 1 ? img.VerticalResolution : 96);
+                    frames.Add(bmp);
+                }
+            }
+            return frames;
+        }
+
+        /// <summary>The image as a picture, or each frame of a multi-page image as a PNG picture of its size.</summary>
+        public static List<Picture> Pictures(byte[] data)
+        {
+            var frames = Frames(data);
+            try
+            {
+                if (frames.Count == 1) return new List<Picture> { new Picture { Data = data } };
+                var pictures = new List<Picture>();
+                foreach (var f in frames)
+                {
+                    var ms = new MemoryStream();
+                    f.Save(ms, ImageFormat.Png);
+                    pictures.Add(new Picture { Data = ms.ToArray(), Width = f.Width * 72.0 / f.HorizontalResolution, Height = f.Height * 72.0 / f.VerticalResolution });
+                }
+                return pictures;
+            }
+            finally { foreach (var f in frames) f.Dispose(); }
+        }
+
         /// <summary>Draws a laid-out page at the given resolution.</summary>
         public static Bitmap Render(LaidPage page, int dpi)
         {

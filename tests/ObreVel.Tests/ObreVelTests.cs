@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using BitMiracle.LibTiff.Classic;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.Content;
 using PdfSharp.Pdf.Content.Objects;
@@ -147,6 +148,28 @@ public class ObreVelTests : IDisposable
 	{
 		Assert.Equal(0, Run("-s", Input(input), "-t", P(output), "-type", type));
 		Assert.Contains(expected, Latin1(P(output)));
+	}
+
+	[Fact]
+	public void Image_EveryTiffFrameBecomesAPage()
+	{
+		using (Tiff tif = Tiff.Open(P("fax.tif"), "w"))
+			for (int page = 0; page < 3; page++)
+			{
+				tif.SetField(TiffTag.IMAGEWIDTH, 8);
+				tif.SetField(TiffTag.IMAGELENGTH, 8);
+				tif.SetField(TiffTag.BITSPERSAMPLE, 8);
+				tif.SetField(TiffTag.SAMPLESPERPIXEL, 1);
+				tif.SetField(TiffTag.PHOTOMETRIC, Photometric.MINISBLACK);
+				for (int y = 0; y < 8; y++)
+					tif.WriteScanline(new byte[8], y);
+				tif.WriteDirectory();
+			}
+		Assert.Equal(0, Run("-s", P("fax.tif"), "-t", P("out.pdf")));
+		Assert.Equal(3, PdfReader.Open(P("out.pdf"), PdfDocumentOpenMode.Import).PageCount);
+		Assert.Equal(0, Run("-s", P("fax.tif"), "-t", P("out.tif"), "-type", "TIFF"));
+		using (Tiff tif = Tiff.Open(P("out.tif"), "r"))
+			Assert.Equal(3, tif.NumberOfDirectories());
 	}
 
 	[Fact]
@@ -313,6 +336,10 @@ public class ObreVelTests : IDisposable
 		Assert.Equal((int)ErrorCodes.EC_READCOMMANDLINE, Run("-s", P("a.txt"), "-t", P("out.pdf"), "-type", "DOCX"));
 		Assert.Equal((int)ErrorCodes.EC_READCOMMANDLINE, Run("-s", P("a.txt"), "-t", P("out.pdf"), "-type", "SPLITPAGES"));
 		Assert.Equal((int)ErrorCodes.EC_READINI, Run("-inifile", P("missing.ini"), "-s", P("a.txt"), "-t", P("out.pdf")));
+		File.WriteAllText(P("bad.png"), "unreadable");
+		File.WriteAllText(P("bad.pptx"), "unreadable");
+		Assert.Equal((int)ErrorCodes.EC_IMAGE, Run("-s", P("bad.png"), "-t", P("out.pdf")));
+		Assert.Equal((int)ErrorCodes.EC_PPT, Run("-s", P("bad.pptx"), "-t", P("out.pdf")));
 		Assert.False(File.Exists(P("out.pdf")));
 	}
 }
