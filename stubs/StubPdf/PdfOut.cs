@@ -172,10 +172,11 @@ namespace StubPdf
             {
                 doc = string.IsNullOrEmpty(password) ? PdfReader.Open(ms, mode) : PdfReader.Open(ms, password, mode);
             }
-            catch (PdfReaderException) when (!string.IsNullOrEmpty(password) && mode == PdfDocumentOpenMode.Modify)
+            catch (PdfReaderException) when (mode == PdfDocumentOpenMode.Modify)
             {
                 // PDFsharp changes an encrypted document only with its owner password; with the user
-                // password its pages are taken into a new, unencrypted document
+                // password (or none, when only an owner password is set) its pages are taken into a new,
+                // unencrypted document
                 var source = PdfReader.Open(new MemoryStream(data), password, PdfDocumentOpenMode.Import);
                 doc = new PdfDocument();
                 foreach (PdfPage page in source.Pages) doc.AddPage(page);

@@ -268,6 +268,16 @@ public class ObreVelTests : IDisposable
 	}
 
 	[Fact]
+	public void Pdf_WithOnlyAnOwnerPasswordOpensWithoutPassword()
+	{
+		PdfDocument doc = PdfReader.Open(MakePdf("in.pdf", "Permissions only"), PdfDocumentOpenMode.Modify);
+		doc.SecuritySettings.OwnerPassword = "owner";
+		doc.Save(P("owner.pdf"));
+		Assert.Equal(0, Run("-s", P("owner.pdf"), "-t", P("out.pdf")));
+		Assert.Contains("Permissions only", PdfText(P("out.pdf")));
+	}
+
+	[Fact]
 	public void Concatenation_UnlocksEncryptedInputWithGivenCiphers()
 	{
 		PdfDocument doc = PdfReader.Open(MakePdf("locked.pdf", "Locked part"), PdfDocumentOpenMode.Modify);
