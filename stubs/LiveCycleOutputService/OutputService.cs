@@ -1,8 +1,7 @@
 // Stand-in for the Adobe LiveCycle output service (SOAP 1.1, http://adobe.com/idp/services) that ObreVel's
 // ALCConverter calls to flatten XFA/AcroForm PDFs: operations transformPDF and generatePDFOutput2 only.
 // Flattening here removes the form from the document catalog (the /AcroForm entry, which holds the XFA
-// too, is renamed in place so the cross-reference offsets stay valid). A PDF without a form gets the
-// service's "already flat" fault.
+// too), read and written by PDFsharp. A PDF without a form gets the service's "already flat" fault.
 // Start: LiveCycleOutputService <url>, e.g. http://127.0.0.1:8099/soap/services/OutputService (the URL of
 // ObreVel.ini [PDF2PDF] ALCUrl); it serves until killed.
 using System;
@@ -11,6 +10,8 @@ using System.Net;
 using System.Text;
 using System.Threading;
 using System.Xml;
+using PdfSharp.Pdf;
+using PdfSharp.Pdf.IO;
 
 namespace LiveCycleOutputService
 {
@@ -95,9 +96,13 @@ namespace LiveCycleOutputService
             string pdf = latin1.GetString(Convert.FromBase64String(binaryData.InnerText));
             if (!pdf.StartsWith("%PDF"))
                 throw new ArgumentException("Input Document is not a PDF Document");
-            if (!pdf.Contains("/AcroForm"))
+            PdfDocument doc = PdfReader.Open(new MemoryStream(latin1.GetBytes(pdf)), PdfDocumentOpenMode.Modify);
+            if (!doc.Internals.Catalog.Elements.ContainsKey("/AcroForm"))
                 throw new ArgumentException("Input Document is a already flat PDF Document");
-            return Convert.ToBase64String(latin1.GetBytes(pdf.Replace("/AcroForm", "/FlatForm")));
+            doc.Internals.Catalog.Elements.Remove("/AcroForm");
+            MemoryStream output = new MemoryStream();
+            doc.Save(output);
+            return Convert.ToBase64String(output.ToArray());
         }
     }
 }

@@ -303,6 +303,14 @@ public class ObreVelTests : IDisposable
 		doc.Internals.AddObject(form);
 		doc.Internals.Catalog.Elements["/AcroForm"] = form.Reference;
 		doc.Save(P("xfa.pdf"));
+		// the same kind of form with its catalog in an object stream (hex-coded), found through a cross-reference stream
+		string objects = "<</Type/Catalog/Pages 3 0 R/AcroForm<</Fields[]/XFA(<xdp:xdp/>)>>>> <</Type/Pages/Kids[4 0 R]/Count 1>>";
+		string stream = string.Concat(Encoding.ASCII.GetBytes("2 0 3 68 " + objects).Select(b => b.ToString("X2"))) + ">";
+		string pdf = $"%PDF-1.5\n1 0 obj <</Type/ObjStm/N 2/First 9/Filter/ASCIIHexDecode/Length {stream.Length}>>\nstream\n{stream}\nendstream endobj\n";
+		int page = pdf.Length;
+		pdf += "4 0 obj <</Type/Page/Parent 3 0 R/MediaBox[0 0 200 200]>> endobj\n";
+		string xref = new string(new[] { 0, 0, 0, 0, 1, 0, 9, 0, 2, 0, 1, 0, 2, 0, 1, 1, 1, page >> 8, page & 255, 0, 1, pdf.Length >> 8, pdf.Length & 255, 0 }.Select(b => (char)b).ToArray());
+		File.WriteAllText(P("objstm.pdf"), pdf + $"5 0 obj <</Type/XRef/Size 6/W[1 2 1]/Root 2 0 R/Length 24>>\nstream\n{xref}\nendstream endobj\nstartxref\n{pdf.Length}\n%%EOF\n", Encoding.GetEncoding("ISO-8859-1"));
 		var probe = new TcpListener(IPAddress.Loopback, 0);
 		probe.Start();
 		string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/soap/services/OutputService";
@@ -312,9 +320,11 @@ public class ObreVelTests : IDisposable
 		{
 			Ini($"[PDF2PDF]\nALCUrl={url}\nALCUserName=alc\nALCCipher={cipher}\nALCWebServiceTimeout=30\n");
 			Assert.Equal(0, Run("-s", P("xfa.pdf"), "-t", P("flat.pdf")));
+			Assert.Equal(0, Run("-s", P("objstm.pdf"), "-t", P("flat2.pdf")));
 		}
 		Assert.DoesNotContain("/AcroForm", Latin1(P("flat.pdf")));
 		Assert.Contains("Form page", PdfText(P("flat.pdf")));
+		Assert.False(PdfReader.Open(P("flat2.pdf"), PdfDocumentOpenMode.Import).Internals.Catalog.Elements.ContainsKey("/AcroForm"));
 	}
 
 	[Fact]
