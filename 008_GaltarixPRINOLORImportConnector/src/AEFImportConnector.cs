@@ -377,17 +377,17 @@ namespace Galtarix.PRINOLOR.ImportConnector
             KICEDLicenseInfo[] licenceinfo;
             int count;
 
-            //just first instance need to take care of licensing
+            // every instance checks the licence; just first instance resets the features, logs them and runs the lock delete worker
+            LicensePool.Instance().InitLicense(System.Environment.MachineName);
+
+            if (!LicensePool.Instance().IsLicenseOk())
+            {
+                OnStartupError("The connector cannot start because initializing the license failed.");
+                return;
+            }
+
             if (instanceNumber == 0)
             {
-                LicensePool.Instance().InitLicense(System.Environment.MachineName);
-
-                if (!LicensePool.Instance().IsLicenseOk())
-                {
-                    OnStartupError("The connector cannot start because initializing the license failed.");
-                    return;
-                }
-
                 LicensePool.Instance().ResetFeatureLicenses();
 
                 licenceinfo = LicensePool.Instance().GetLicenseInfo();

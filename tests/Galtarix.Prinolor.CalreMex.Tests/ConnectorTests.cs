@@ -21,7 +21,8 @@ using eMessageStatus = Galtarix.PRINOLOR.ImportConnector.Messages.eMessageStatus
 
 namespace Galtarix.Prinolor.CalreMex.Tests;
 
-public class ConnectorTests : IClassFixture<EnvCleanup>
+[Collection("Env")]
+public class ConnectorTests
 {
 	static ConnectorTests() => Directory.Exists(Env.Root);
 
@@ -29,7 +30,7 @@ public class ConnectorTests : IClassFixture<EnvCleanup>
 		? Directory.GetFiles(Path.Combine(Env.Server, "Batches"), "batch.xml", SearchOption.AllDirectories).Select(XElement.Load).ToArray()
 		: new XElement[0];
 
-	private static void AddMessage(string root, string id, string service, string number, string subject)
+	internal static void AddMessage(string root, string id, string service, string number, string subject)
 	{
 		string folder = Directory.CreateDirectory(Path.Combine(root, "queues", "CAPTURE", id)).FullName;
 		new XElement("Message", new XElement("MessageEntry",

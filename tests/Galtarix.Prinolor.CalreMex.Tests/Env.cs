@@ -26,6 +26,10 @@ public sealed class EnvCleanup : IDisposable
 	}
 }
 
+/// <summary>The test classes share the temp folder, which goes after the last of them.</summary>
+[CollectionDefinition("Env")]
+public class EnvCollection : ICollectionFixture<EnvCleanup> { }
+
 internal static class Env
 {
 	public static readonly string Root = Path.Combine(Path.GetTempPath(), "calremex_" + Guid.NewGuid().ToString("N"));
