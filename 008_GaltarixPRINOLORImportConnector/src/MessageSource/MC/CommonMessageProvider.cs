@@ -335,7 +335,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.MessageSource.MC
 
         /// <summary>
         /// Makes a message header of a received entry: correlation, id, file name, subject and the first
-        /// originator and recipient addresses, which the destination lookup compares.
+        /// originator and recipient addresses and the root XML's element and namespace (the XML type),
+        /// which the destination lookup compares.
         /// </summary>
         protected virtual Message WsMessage2Message(ReceiveMessageResponse response, string queue)
         {
@@ -354,6 +355,11 @@ namespace Galtarix.PRINOLOR.ImportConnector.MessageSource.MC
             message.RecipientService = FirstAddress(entry.Recipient, a => a.Service);
             message.OriginatorAddress = FirstAddress(entry.Originator, a => a.Number);
             message.RecipientList = message.RecipientAddress;
+            if (entry.RootXml != null && entry.RootXml.Any != null)
+            {
+                message.XmlRootElement = entry.RootXml.Any.LocalName;
+                message.XmlNamespace = entry.RootXml.Any.NamespaceURI;
+            }
             message.ConfirmStatus = eMessageStatus.HeaderDownloaded;
             return message;
         }
