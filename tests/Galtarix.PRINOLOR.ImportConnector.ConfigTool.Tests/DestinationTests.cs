@@ -62,6 +62,41 @@ public class DestinationTests
 	}
 
 	[Fact]
+	public void EditDestination_FitsA1024x768Screen_TabsWithoutOverlaps()
+	{
+		Ui.Run(() =>
+		{
+			Form main = Ui.Open(new frmConfigMainEx());
+			Ui.Get<GridView>(main, "gridViewDestinations").FocusedRowHandle = 0;
+			Ui.Link(main, "nbItConfigMainExDestinationEdit_LinkClicked");
+		},
+			dialog =>
+			{
+				Assert.True(dialog.Width <= 1024 && dialog.Height <= 768 && Screen.FromControl(dialog).WorkingArea.Contains(dialog.Bounds), dialog.Bounds.ToString());
+				TabControl tabs = Ui.Get<TabControl>(dialog, "tabControl1");
+				foreach (TabPage page in tabs.TabPages)
+				{
+					tabs.SelectedTab = page;
+					Fits(dialog);
+				}
+				Ui.Click(dialog, "btnCancelDest");
+			});
+		Assert.Empty(Ui.Messages);
+	}
+
+	/// <summary>Each shown control lies inside its parent and overlaps none of its shown siblings (down through groups, tabs and panels).</summary>
+	private static void Fits(Control parent)
+	{
+		foreach (Control control in parent.Controls.Cast<Control>().Where(c => c.Visible))
+		{
+			Assert.True(parent.ClientRectangle.Contains(control.Bounds), parent.Name + "/" + control.Name + " " + control.Bounds);
+			Assert.DoesNotContain(parent.Controls.Cast<Control>(), c => c != control && c.Visible && c.Bounds.IntersectsWith(control.Bounds));
+			if (control is GroupBox || control is TabControl || control is Panel || control is SplitContainer)
+				Fits(control);
+		}
+	}
+
+	[Fact]
 	public void RemoveDestination_InUseIsRefused_UnusedGoesWithItsSchemaFolder()
 	{
 		ConfigInfo configuration = Tool.Saved();
