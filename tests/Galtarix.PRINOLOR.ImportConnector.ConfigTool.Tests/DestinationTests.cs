@@ -62,7 +62,7 @@ public class DestinationTests
 	}
 
 	[Fact]
-	public void EditDestination_FitsA1024x768Screen_TabsWithoutOverlaps()
+	public void EditDestination_FitsA1024x768Screen_TabsWithoutOverlaps_SampleShowsXmlMappingNone()
 	{
 		Ui.Run(() =>
 		{
@@ -79,6 +79,7 @@ public class DestinationTests
 					tabs.SelectedTab = page;
 					Fits(dialog);
 				}
+				Assert.True(Ui.Get<RadioButton>(dialog, "rbXmlMappingNone").Checked);
 				Ui.Click(dialog, "btnCancelDest");
 			});
 		Assert.Empty(Ui.Messages);

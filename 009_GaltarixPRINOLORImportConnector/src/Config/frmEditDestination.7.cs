@@ -100,6 +100,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             rbXmlMappingGeneric.Checked = config.XmlMappingMode == eXmlMappingMode.Generic;
             rbXmlMappingSimple.Checked = config.XmlMappingMode == eXmlMappingMode.Simple;
             rbXmlMappingXmlAutoImport.Checked = config.XmlMappingMode == eXmlMappingMode.XmlAutoImport;
+            rbXmlMappingNone.Checked = config.XmlMappingMode == eXmlMappingMode.None;
 
             // These lists are read back by index, so their order is the order of the enums.
             // Both lists hold continue, reject, continue and send to QC (the first names of eMsgImportMode).
