@@ -39,28 +39,35 @@ public class ConnectionTests
 	}
 
 	[Fact]
-	public void EditConnection_EmptyNameOrQueueMissingOnTheServer_IsRefusedWithTheCodesMessage()
+	public void EditConnection_EmptyNameOrQueueMissingOnTheServer_IsRefused_TheDialogStaysOpenWithTheEdits()
 	{
-		ConfigInfo configuration = Tool.Saved();
-		ConnectionConfig connection = configuration.Connections.First();
-		string name = connection.ConnectionName;
+		string name = Tool.Saved().Connections.First().ConnectionName;
 		Ui.Run(() =>
 		{
-			var dialog = Ui.Open(new frmEditPrinolorConnection(connection, configuration));
-			Ui.Click(dialog, "btnTestConn");
-			Ui.Get<TextBox>(dialog, "txtConnectorName").Text = " ";
-			Ui.Click(dialog, "btnSaveConnection");
-			Assert.Equal(DialogResult.None, dialog.DialogResult);
-
-			Ui.Get<TextBox>(dialog, "txtConnectorName").Text = name;
-			Ui.Get<ListView>(dialog, "lvQueues").Items.Add("NOSUCHQUEUE");
-			Ui.Click(dialog, "btnSaveConnection");
-			Assert.Equal(DialogResult.None, dialog.DialogResult);
-		});
+			Form main = Ui.Open(new frmConfigMainEx());
+			Ui.Get<GridView>(main, "gridViewConnections").FocusedRowHandle = 0;
+			Ui.Link(main, "nbItConfigMainExConnectionEdit_LinkClicked");
+		},
+			dialog =>
+			{
+				bool closed = false;
+				dialog.FormClosed += (s, e) => closed = true;
+				Ui.Click(dialog, "btnTestConn");
+				Ui.Get<NumericUpDown>(dialog, "numPollingInterval").Value = 90;
+				Ui.Get<TextBox>(dialog, "txtConnectorName").Text = " ";
+				Ui.Click(dialog, "btnSaveConnection");
+				Ui.Get<TextBox>(dialog, "txtConnectorName").Text = name;
+				Ui.Get<ListView>(dialog, "lvQueues").Items.Add("NOSUCHQUEUE");
+				Ui.Click(dialog, "btnSaveConnection");
+				// the refusals leave the dialog open (Mono ends a modal loop once the form has raised its close events)
+				Assert.False(closed);
+				Ui.Get<ListView>(dialog, "lvQueues").Items.RemoveAt(1);
+				Ui.Click(dialog, "btnSaveConnection");
+			});
 
 		Assert.True(BrandProviderRegistry.Instance().TestConnection(Tool.Url, out string connected));
 		Assert.Equal(new[] { connected, Resources.MessageConnectionNameEmpty, string.Format(Resources.MessageInvalidUsersInQueue, "NOSUCHQUEUE") }, Ui.Messages);
-		Assert.Equal(name, Tool.Saved().Connections.First().ConnectionName);
+		Assert.Equal((name, 90), (Tool.Saved().Connections.First().ConnectionName, Tool.Saved().Connections.First().PollIntervalSeconds));
 	}
 
 	[Fact]

@@ -302,7 +302,6 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             // 
             // btnSaveConnection
             // 
-            this.btnSaveConnection.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             resources.ApplyResources(this.btnSaveConnection, "btnSaveConnection");
             this.btnSaveConnection.Name = "btnSaveConnection";
             this.btnSaveConnection.UseVisualStyleBackColor = true;

@@ -384,18 +384,10 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 
             if (IsValidForm())
             {
-                // Replaces the Cancel that the save button assigned before this handler ran.
                 DialogResult = DialogResult.OK;
 
                 _changeManager.SetClean();
                 Close();
-            }
-            else
-            {
-                // The designer gives the save button DialogResult.Cancel, so the form already
-                // holds Cancel when this handler runs. Resetting it to None keeps the modal dialog
-                // open after a failed validation.
-                DialogResult = DialogResult.None;
             }
         }
 
