@@ -19,15 +19,19 @@ namespace PrinolorServer
         public const string AddressesFile = "addresses.txt";
 
         private readonly HashSet<string> _received = new HashSet<string>(StringComparer.Ordinal);
+        private readonly Dictionary<string, DateTime> _delayed = new Dictionary<string, DateTime>(StringComparer.Ordinal);
         private readonly Dictionary<string, string> _references = new Dictionary<string, string>();
 
         public MessageStore(string root)
         {
             Root = Path.GetFullPath(root);
+            DelaySeconds = 60;
             Directory.CreateDirectory(QueuesFolder);
         }
 
         public string Root { get; private set; }
+        /// <summary>How long a delayed message waits before it is handed out again.</summary>
+        public int DelaySeconds { get; set; }
         public string QueuesFolder { get { return Path.Combine(Root, "queues"); } }
         public string ConfirmationsFile { get { return Path.Combine(Root, "confirmations.txt"); } }
 
@@ -62,7 +66,7 @@ namespace PrinolorServer
 
         /// <summary>
         /// The next message of the queue not yet handed out (name order), or null. It stays handed out until it is
-        /// confirmed; a DELAY confirmation hands it back.
+        /// confirmed; a DELAY confirmation hands it back after DelaySeconds.
         /// </summary>
         public string Receive(string queue)
         {
@@ -71,6 +75,8 @@ namespace PrinolorServer
                 foreach (string dir in Directory.GetDirectories(QueueFolder(queue)).OrderBy(d => d, StringComparer.Ordinal))
                 {
                     string key = queue + "/" + Path.GetFileName(dir);
+                    if (_delayed.ContainsKey(key) && _delayed[key] > DateTime.UtcNow)
+                        continue;
                     if (_received.Add(key))
                         return key;
                 }
@@ -139,7 +145,9 @@ namespace PrinolorServer
                     DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss.fffZ"), operation, key, status, breakCode ?? "",
                     Flat(note), exportPrefix ?? "", parts.ToString() }) + Environment.NewLine);
                 _received.Remove(key);
-                if (status != "DELAY")
+                if (status == "DELAY")
+                    _delayed[key] = DateTime.UtcNow.AddSeconds(DelaySeconds);
+                else
                 {
                     string target = Path.Combine(Root, "confirmed", key);
                     if (Directory.Exists(target))

@@ -21,6 +21,7 @@ namespace PrinolorServer
                 server.TwsVersion = settings["TwsVersion"] ?? server.TwsVersion;
                 server.TcossVersion = settings["TcossVersion"] ?? server.TcossVersion;
                 server.FaxServerType = settings["FaxServerType"] ?? server.FaxServerType;
+                server.Store.DelaySeconds = int.Parse(settings["DelaySeconds"] ?? server.Store.DelaySeconds.ToString());
                 server.Start();
                 Console.WriteLine("PRINOLOR message server on http://127.0.0.1:{0}/, folder {1}", port, server.Store.Root);
 

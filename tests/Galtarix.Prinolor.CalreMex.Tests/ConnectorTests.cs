@@ -21,7 +21,7 @@ using eMessageStatus = Galtarix.PRINOLOR.ImportConnector.Messages.eMessageStatus
 
 namespace Galtarix.Prinolor.CalreMex.Tests;
 
-public class ConnectorTests : IClassFixture<EnvCleanup>
+public partial class ConnectorTests : IClassFixture<EnvCleanup>
 {
 	static ConnectorTests() => Directory.Exists(Env.Root);
 

@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Threading;
+using Galtarix.PRINOLOR.ImportConnector;
+using Galtarix.PRINOLOR.ImportConnector.Config;
+using Galtarix.PRINOLOR.ImportConnector.Messages;
+using Galtarix.PRINOLOR.ImportConnector.Messages.Locking;
+using Galtarix.PRINOLOR.ImportConnector.MessageSource.MC;
+using Xunit;
+using eMessageStatus = Galtarix.PRINOLOR.ImportConnector.Messages.eMessageStatus;
+
+namespace Galtarix.Prinolor.CalreMex.Tests;
+
+// The message server stand-in as the connector's message provider and web service call it (same class, so that
+// the temp folder the fixture removes outlives these tests).
+public partial class ConnectorTests
+{
+	// A message server on the test connection's port with one message per header.xml in queue CAPTURE (m1, m2, ...).
+	private static PrinolorServer.MessageServer Server(params string[] headers)
+	{
+		string root = Path.Combine(Env.Root, "ms" + Guid.NewGuid().ToString("N"));
+		for (int i = 0; i < headers.Length; i++)
+		{
+			string folder = Directory.CreateDirectory(Path.Combine(root, "queues", "CAPTURE", "m" + (i + 1))).FullName;
+			File.WriteAllText(Path.Combine(folder, "header.xml"), headers[i]);
+			Env.WriteTiff(Path.Combine(folder, "page.tif"));
+		}
+		var server = new PrinolorServer.MessageServer(root, Env.Port);
+		server.Start();
+		return server;
+	}
+
+	private static TWSMessageProvider Provider()
+	{
+		ConfigInfo config = Env.Config();
+		LockStoreFactory.SetConfig(config);
+		return new TWSMessageProvider(config, config.Connections[0]);
+	}
+
+	[Fact]
+	public void MessageServer_OffersADelayedMessageAgainAfterTheDelayAndTheRestOfTheQueueMeanwhile()
+	{
+		using var server = Server("<Message/>", "<Message/>");
+		server.Store.DelaySeconds = 2;
+		TWSMessageProvider provider = Provider();
+		Message first = provider.GetNextMessageHeader();
+		first.ConfirmStatus = eMessageStatus.DoDelay;
+		provider.ConfirmMessage(first);
+		Message second = provider.GetNextMessageHeader();
+		Assert.Equal("m2", second.MessageId);
+		provider.ConfirmMessage(second);
+		Assert.Null(provider.GetNextMessageHeader());
+		Thread.Sleep(2000);
+		Message again = provider.GetNextMessageHeader();
+		Assert.Equal("m1", again.MessageId);
+		provider.ConfirmMessage(again);
+	}
+}
