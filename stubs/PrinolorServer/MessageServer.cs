@@ -190,7 +190,23 @@ namespace PrinolorServer
             if (reception.Element(Tws + "TimeStart") == null)
                 reception.Add(new XElement(Tws + "TimeStart", XmlConvert.ToString(Directory.GetCreationTimeUtc(folder), XmlDateTimeSerializationMode.Utc)));
             Ensure(entry, "Delivery");
+            // Routing as the provider reads it: "service$number" of the first originator and recipient address, the
+            // recipient's name (else number) and its number as normalized and localized address.
+            XElement routing = Ensure(entry, "Routing");
+            string number = Text(entry, "Recipient", "Address", "Number");
+            foreach (var item in new[] { new[] { "OriginatorInfo", Info(entry, "Originator") }, new[] { "RecipientString", Text(entry, "Recipient", "Name") ?? number },
+                new[] { "OriginalRecipientInfo", Info(entry, "Recipient") }, new[] { "NormalizedAddress", number }, new[] { "LocalizedAddress", number } })
+            {
+                if (routing.Element(Tws + item[0]) == null)
+                    routing.Add(new XElement(Tws + item[0], item[1] ?? ""));
+            }
             return entry;
+        }
+
+        private static string Info(XElement entry, string party)
+        {
+            XElement address = Child(entry, party, "Address");
+            return address == null ? "" : Text(address, "Service") + "$" + Text(address, "Number");
         }
 
         private XElement ViewMessage(XElement call)

@@ -3,6 +3,7 @@ using System.IO;
 using System.Threading;
 using Galtarix.PRINOLOR.ImportConnector;
 using Galtarix.PRINOLOR.ImportConnector.Config;
+using Galtarix.PRINOLOR.ImportConnector.Config.Brand;
 using Galtarix.PRINOLOR.ImportConnector.Messages;
 using Galtarix.PRINOLOR.ImportConnector.Messages.Locking;
 using Galtarix.PRINOLOR.ImportConnector.MessageSource.MC;
@@ -37,6 +38,17 @@ public partial class ConnectorTests
 		return new TWSMessageProvider(config, config.Connections[0]);
 	}
 
+	// The message retrieved as the connector does it, then given back (DELAY) so that its lock goes.
+	private static Message Retrieve(string entry)
+	{
+		using var server = Server("<Message><MessageEntry>" + entry + "</MessageEntry></Message>");
+		TWSMessageProvider provider = Provider();
+		Message message = provider.GetNextMessageHeader();
+		provider.RetreiveMessage(message, null);
+		provider.ConfirmMessage(message);
+		return message;
+	}
+
 	[Fact]
 	public void MessageServer_OffersADelayedMessageAgainAfterTheDelayAndTheRestOfTheQueueMeanwhile()
 	{
@@ -54,5 +66,12 @@ public partial class ConnectorTests
 		Message again = provider.GetNextMessageHeader();
 		Assert.Equal("m1", again.MessageId);
 		provider.ConfirmMessage(again);
+	}
+
+	[Fact]
+	public void MessageServer_AnswersTheRoutingOfAMessageWithARecipient()
+	{
+		Message message = Retrieve("<Recipient><Name>Sales</Name><Address><Service>FAX</Service><Number>0049301</Number></Address></Recipient>");
+		Assert.Equal("Sales", message.Fields[BrandProviderRegistry.Instance().MESSAGE_RECIPIENT_FIELD_NAME]);
 	}
 }
