@@ -347,14 +347,14 @@ namespace PrinolorServer
                 error == null ? null : new XElement(ns + "ErrorString", error)));
         }
 
-        /// <summary>header.xml of a message folder with every element put in the tsl namespace.</summary>
+        /// <summary>header.xml of a message folder with its elements put in the tsl namespace, but the root XML's own.</summary>
         private static XElement Header(string folder)
         {
             string file = Path.Combine(folder, MessageStore.HeaderFile);
             XElement message = File.Exists(file) ? XElement.Load(file) : new XElement("Message");
             foreach (XElement e in message.DescendantsAndSelf())
             {
-                if (e.Name.Namespace == XNamespace.None)
+                if (e.Name.Namespace == XNamespace.None && !e.Ancestors().Any(a => a.Name.LocalName == "RootXml"))
                     e.Name = Tws + e.Name.LocalName;
             }
             return message;

@@ -74,4 +74,12 @@ public partial class ConnectorTests
 		Message message = Retrieve("<Recipient><Name>Sales</Name><Address><Service>FAX</Service><Number>0049301</Number></Address></Recipient>");
 		Assert.Equal("Sales", message.Fields[BrandProviderRegistry.Instance().MESSAGE_RECIPIENT_FIELD_NAME]);
 	}
+
+	[Fact]
+	public void MessageServer_KeepsTheNamesAndNamespaceOfTheRootXml()
+	{
+		Message message = Retrieve("<RootXml><Order><Id>7</Id></Order></RootXml>");
+		Assert.Equal("Order", message.XmlRootElement);
+		Assert.Equal("", message.XmlNamespace);
+	}
 }
