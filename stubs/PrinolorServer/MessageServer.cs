@@ -1,6 +1,7 @@
 // Part of the PRINOLOR message server stand-in: one HTTP listener on 127.0.0.1 answering SOAP 1.1
 // document/literal calls of tsl/TWS, tcsi, fax, albin and docconv, dispatched on the first element of the body.
-// Every call must carry a non-empty credentials header (only its presence is checked), else it gets a SOAP Fault.
+// Every call but GetInterfaceProperties (the connection probe) must carry a non-empty credentials header (only its
+// presence is checked), else it gets a SOAP Fault.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -82,7 +83,7 @@ namespace PrinolorServer
                 if (call == null)
                     throw new SoapFaultException("The SOAP body is empty.");
                 XElement credentials = header == null ? null : header.Elements().FirstOrDefault(e => e.Name.LocalName == "credentials");
-                if (credentials == null || string.IsNullOrWhiteSpace(credentials.Value))
+                if (call.Name.LocalName != "GetInterfaceProperties" && (credentials == null || string.IsNullOrWhiteSpace(credentials.Value)))
                     throw new SoapFaultException("The credentials element is missing.");
                 answer = Dispatch(call);
             }

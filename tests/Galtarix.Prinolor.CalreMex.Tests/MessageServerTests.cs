@@ -82,4 +82,13 @@ public partial class ConnectorTests
 		Assert.Equal("Order", message.XmlRootElement);
 		Assert.Equal("", message.XmlNamespace);
 	}
+
+	// The web service's connection probe goes without credentials when the connection has no password.
+	[Fact]
+	public void GetConnection_ReportsAConnectionWithoutPasswordAsConnected()
+	{
+		using var server = Server();
+		GetConnectionOutput output = new KcPluginWSServer().GetConnection(new GetConnectionInput(null, new GetConnection { ConnectionName = "Test" }));
+		Assert.Equal("1", output.GetConnectionResponse.ConnectionState);
+	}
 }
