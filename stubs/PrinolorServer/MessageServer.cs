@@ -1,6 +1,7 @@
 // Part of the PRINOLOR message server stand-in: one HTTP listener on 127.0.0.1 answering SOAP 1.1
 // document/literal calls of tsl/TWS, tcsi, fax, albin and docconv, dispatched on the first element of the body.
-// Every call must carry a non-empty credentials header (only its presence is checked), else it gets a SOAP Fault.
+// Every call but GetInterfaceProperties (the connection probe) must carry a non-empty credentials header (only its
+// presence is checked), else it gets a SOAP Fault.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -82,7 +83,7 @@ namespace PrinolorServer
                 if (call == null)
                     throw new SoapFaultException("The SOAP body is empty.");
                 XElement credentials = header == null ? null : header.Elements().FirstOrDefault(e => e.Name.LocalName == "credentials");
-                if (credentials == null || string.IsNullOrWhiteSpace(credentials.Value))
+                if (call.Name.LocalName != "GetInterfaceProperties" && (credentials == null || string.IsNullOrWhiteSpace(credentials.Value)))
                     throw new SoapFaultException("The credentials element is missing.");
                 answer = Dispatch(call);
             }
@@ -190,7 +191,23 @@ namespace PrinolorServer
             if (reception.Element(Tws + "TimeStart") == null)
                 reception.Add(new XElement(Tws + "TimeStart", XmlConvert.ToString(Directory.GetCreationTimeUtc(folder), XmlDateTimeSerializationMode.Utc)));
             Ensure(entry, "Delivery");
+            // Routing as the provider reads it: "service$number" of the first originator and recipient address, the
+            // recipient's name (else number) and its number as normalized and localized address.
+            XElement routing = Ensure(entry, "Routing");
+            string number = Text(entry, "Recipient", "Address", "Number");
+            foreach (var item in new[] { new[] { "OriginatorInfo", Info(entry, "Originator") }, new[] { "RecipientString", Text(entry, "Recipient", "Name") ?? number },
+                new[] { "OriginalRecipientInfo", Info(entry, "Recipient") }, new[] { "NormalizedAddress", number }, new[] { "LocalizedAddress", number } })
+            {
+                if (routing.Element(Tws + item[0]) == null)
+                    routing.Add(new XElement(Tws + item[0], item[1] ?? ""));
+            }
             return entry;
+        }
+
+        private static string Info(XElement entry, string party)
+        {
+            XElement address = Child(entry, party, "Address");
+            return address == null ? "" : Text(address, "Service") + "$" + Text(address, "Number");
         }
 
         private XElement ViewMessage(XElement call)
@@ -331,14 +348,14 @@ namespace PrinolorServer
                 error == null ? null : new XElement(ns + "ErrorString", error)));
         }
 
-        /// <summary>header.xml of a message folder with every element put in the tsl namespace.</summary>
+        /// <summary>header.xml of a message folder with its elements put in the tsl namespace, but the root XML's own.</summary>
         private static XElement Header(string folder)
         {
             string file = Path.Combine(folder, MessageStore.HeaderFile);
             XElement message = File.Exists(file) ? XElement.Load(file) : new XElement("Message");
             foreach (XElement e in message.DescendantsAndSelf())
             {
-                if (e.Name.Namespace == XNamespace.None)
+                if (e.Name.Namespace == XNamespace.None && !e.Ancestors().Any(a => a.Name.LocalName == "RootXml"))
                     e.Name = Tws + e.Name.LocalName;
             }
             return message;

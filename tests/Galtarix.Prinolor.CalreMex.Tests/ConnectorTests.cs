@@ -22,7 +22,7 @@ using eMessageStatus = Galtarix.PRINOLOR.ImportConnector.Messages.eMessageStatus
 namespace Galtarix.Prinolor.CalreMex.Tests;
 
 [Collection("Env")]
-public class ConnectorTests
+public partial class ConnectorTests
 {
 	static ConnectorTests() => Directory.Exists(Env.Root);
 
