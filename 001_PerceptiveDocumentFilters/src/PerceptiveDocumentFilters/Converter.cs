@@ -130,8 +130,17 @@ namespace PerceptiveDocumentFilters
             try {
                 while (file != null) {
                     var oname = "";
-                    file.Open(isys_docfilters.IGR_BODY_AND_META |
-                              isys_docfilters.IGR_FORMAT_IMAGE, "");
+                    try {
+                        file.Open(isys_docfilters.IGR_BODY_AND_META |
+                                  isys_docfilters.IGR_FORMAT_IMAGE, "");
+                    }
+                    catch (Exception ex) {
+                        success = false;
+                        log.Error("Conversion FAILED with ", ex);
+                        file.Close();
+                        file = item.GetNextSubFile();
+                        continue;
+                    }
 
                     oname = getOutputFileName(data.outputFolder, file);
                     // In separate-file mode a canvas is created and closed for every subfile.
@@ -167,6 +176,8 @@ namespace PerceptiveDocumentFilters
                                     if (file1.getSupportsSubFiles()) {
                                         var subFile1 = file1.GetFirstSubFile();
                                         while (subFile1 != null) {
+                                            subFile1.Open(isys_docfilters.IGR_BODY_AND_META |
+                                                          isys_docfilters.IGR_FORMAT_IMAGE, "");
                                             oname = getOutputFileName(data.outputFolder, subFile1);
                                             var subfileCanvas = docFilters.MakeOutputCanvas(oname,
                                                 isys_docfilters.IGR_DEVICE_IMAGE_PDF, "");
@@ -184,6 +195,8 @@ namespace PerceptiveDocumentFilters
                                             for (var subFile1 = file1.GetFirstSubFile();
                                                  subFile1 != null;
                                                  subFile1 = file1.GetNextSubFile()) {
+                                                subFile1.Open(isys_docfilters.IGR_BODY_AND_META |
+                                                              isys_docfilters.IGR_FORMAT_IMAGE, "");
                                                 renderPage(subFile1, canvas);
                                                 subFile1.Close();
                                             }
@@ -295,7 +308,8 @@ namespace PerceptiveDocumentFilters
                         {
                             // Subfiles are rendered after the main pages. When concatenating, they
                             // share the main canvas, so it must stay open until this returns.
-                            ConvertSubFiles(extractor, data, data.concatenatePDFFiles ? canvas : null);
+                            if (!ConvertSubFiles(extractor, data, data.concatenatePDFFiles ? canvas : null))
+                                success = false;
                         }
                     }
                     catch (Exception ex)
