@@ -208,13 +208,13 @@ namespace Galtarix.Common.DORVOLINLog
             if (!(string.IsNullOrEmpty(sLogFile)) && sFilebackup)
             {
                 //Get file extension
-                sLogDir = System.IO.Path.GetDirectoryName(sLogFile);
+                sLogDir = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(sLogFile));
                 FileInfo info = new System.IO.FileInfo(sLogFile);
                 sFileExtension = info.Extension;
                 string sBaseFileName = info.Name;
-                // The pattern is built from the text before the first dot. For "app.v2.log" that
-                // gives "app_*.log", which can also match files that belong to other logs.
-                string sFileNameSearchPattern = sBaseFileName.Substring(0, sBaseFileName.Split('.').First().Length) + "_*" + sFileExtension;
+                // The pattern is built from the name without its extension. For "app.v2.log" that
+                // gives "app.v2_*.log".
+                string sFileNameSearchPattern = System.IO.Path.GetFileNameWithoutExtension(sBaseFileName) + "_*" + sFileExtension;
                 foreach ( string LoggerFile in Directory.EnumerateFiles(sLogDir, sFileNameSearchPattern))
                 {
                     FileInfo file = new System.IO.FileInfo(LoggerFile);
@@ -399,9 +399,9 @@ namespace Galtarix.Common.DORVOLINLog
                         // Archive name is <dir>\<name>_<yyyyMMddHHmmssfff><ext>, e.g.
                         // app_20240101120000123.log. CleanUpOlderBackupLogs searches for this "_*"
                         // pattern.
-                        string sOldLogFile = System.IO.Path.GetDirectoryName(_sLogFile)
-                                  + "\\" + System.IO.Path.GetFileNameWithoutExtension(_sLogFile)
-                                  + "_" + shortDate + System.IO.Path.GetExtension(_sLogFile);
+                        string sOldLogFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(_sLogFile),
+                                  System.IO.Path.GetFileNameWithoutExtension(_sLogFile)
+                                  + "_" + shortDate + System.IO.Path.GetExtension(_sLogFile));
                         // Moving the file away leaves no log file behind, so the append in step 3
                         // starts a fresh one.
                         fileSizeMinitor.MoveTo(sOldLogFile);
@@ -420,7 +420,8 @@ namespace Galtarix.Common.DORVOLINLog
             {
                 // A missing file only needs its directory created here. AppendAllText then creates
                 // the file itself.
-                if (!System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(_sLogFile)))
+                if (!string.IsNullOrEmpty(System.IO.Path.GetDirectoryName(_sLogFile))
+                    && !System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(_sLogFile)))
                 {
                     System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(_sLogFile));
                 }
@@ -511,9 +512,16 @@ namespace Galtarix.Common.DORVOLINLog
                     // AfterConfigurationChange.
                     _isConfigured = false; //Don't try to write to the log file again.
                     // This writes to the Windows event log under the source "DORVOLINLog.Logger".
-                    // If that source is not registered and the process cannot create it, this call
-                    // itself throws out of LogMessage.
-                    EventLog.WriteEntry("DORVOLINLog.Logger", String.Format("LogMessage failed with exception {0}", ex.Message), EventLogEntryType.Error);
+                    // If that source is not registered and the process cannot create it, the
+                    // entry is skipped quietly.
+                    try
+                    {
+                        EventLog.WriteEntry("DORVOLINLog.Logger", String.Format("LogMessage failed with exception {0}", ex.Message), EventLogEntryType.Error);
+                    }
+                    catch (Exception)
+                    {
+                        //ignore exception.
+                    }
                 }
             }//End of static Lock
         }
