@@ -93,7 +93,7 @@ namespace ObreVel
                     // The command file is read without DTD processing or external resolution.
                     xmlReader.DtdProcessing = DtdProcessing.Prohibit;
                     xmlReader.XmlResolver = null;
-                    while (xmlReader.Read())
+                    while (!xmlReader.EOF)
                     {
                         if (xmlReader.NodeType == XmlNodeType.Element)
                         {
@@ -107,6 +107,14 @@ namespace ObreVel
                             {
                                 Parameters["p"] = xmlReader.ReadElementContentAsString();
                             }
+                            else
+                            {
+                                xmlReader.Read();
+                            }
+                        }
+                        else
+                        {
+                            xmlReader.Read();
                         }
                     }
 
