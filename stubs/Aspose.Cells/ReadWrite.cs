@@ -22,10 +22,11 @@ namespace Aspose.Cells
 
         static IEnumerable<XElement> All(XContainer e, string local) { return e.Descendants().Where(x => x.Name.LocalName == local); }
 
-        public static void Read(Workbook book, byte[] data, string path, TxtLoadOptions options)
+        public static void Read(Workbook book, byte[] data, string path, LoadOptions options)
         {
             var parts = Package.Read(data);
-            if (parts != null && parts.ContainsKey("xl/workbook.xml")) Xlsx(book, parts);
+            if (options != null && (options.LoadFormat == LoadFormat.Csv || options.LoadFormat == LoadFormat.TabDelimited)) Text(book, data, path);
+            else if (parts != null && parts.ContainsKey("xl/workbook.xml")) Xlsx(book, parts);
             else if (parts != null && parts.ContainsKey("content.xml")) Ods(book, Package.Xml(parts, "content.xml"));
             else if (Binary.IsCompound(data) && ReadBiff(book, data)) { }
             else if (parts != null || Binary.IsCompound(data))

@@ -32,11 +32,18 @@ namespace Aspose.Cells
     public enum FileFormatType { Unknown, Doc, Docx, Xlsx, Xls, Ppt, Pptx, Pdf, Csv }
     public enum PaperSizeType { PaperLetter, PaperLegal, PaperA3, PaperA4, PaperA5, PaperB4, PaperB5, PaperExecutive, PaperTabloid, PaperLedger }
 
-    public class TxtLoadOptions
+    /// <summary>Auto (the default) finds the format from the content; a text format reads the file as text.</summary>
+    public class LoadOptions
+    {
+        public LoadOptions() { }
+        public LoadOptions(LoadFormat loadFormat) { LoadFormat = loadFormat; }
+        public LoadFormat LoadFormat { get; set; }
+    }
+
+    public class TxtLoadOptions : LoadOptions
     {
         public TxtLoadOptions() { }
-        public TxtLoadOptions(LoadFormat loadFormat) { LoadFormat = loadFormat; }
-        public LoadFormat LoadFormat { get; set; }
+        public TxtLoadOptions(LoadFormat loadFormat) : base(loadFormat) { }
     }
 
     public class AutoFitterOptions
@@ -124,7 +131,7 @@ namespace Aspose.Cells
     {
         public Workbook(string file) : this(file, null) { }
 
-        public Workbook(string file, TxtLoadOptions options)
+        public Workbook(string file, LoadOptions options)
         {
             Init();
             Readers.Read(this, File.ReadAllBytes(file), file, options);

@@ -182,6 +182,16 @@ namespace Aspose.Pdf
             page.Owner.Changed();
         }
 
+        /// <summary>Removes one annotation of the page.</summary>
+        public void Delete(Annotation annotation)
+        {
+            var array = Array;
+            if (array == null) return;
+            foreach (var item in array.Elements.ToList())
+                if (ReferenceEquals(item is PdfReference ? ((PdfReference)item).Value : item, annotation.Dict)) array.Elements.Remove(item);
+            page.Owner.Changed();
+        }
+
         public IEnumerator<Annotation> GetEnumerator()
         {
             var array = Array;

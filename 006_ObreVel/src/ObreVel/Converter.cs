@@ -1139,8 +1139,6 @@ namespace ObreVel
             content = content.Replace("<o:p></o:p>", "<br />");
             File.WriteAllText(intermediateMht, content);
 
-            message.Save(intermediateMht, mhtSaveOptions);
-
             LinkedResourceLoading linkLoading = new LinkedResourceLoading(cData);
 
             HtmlLoadOptions htmlLoadOptions = new HtmlLoadOptions();
@@ -1678,7 +1676,7 @@ namespace ObreVel
                         }
                         break;
                     case ConvertTo.TEXT:
-                        Aspose.Words.Document tempDoc = new Aspose.Words.Document(cData.inputFile, new Aspose.Words.Loading.LoadOptions { LoadFormat = Aspose.Words.LoadFormat.Html });
+                        Aspose.Words.Document tempDoc = new Aspose.Words.Document(cData.inputFile, new Aspose.Words.Loading.LoadOptions { LoadFormat = inputFileType == "rtf" ? Aspose.Words.LoadFormat.Rtf : Aspose.Words.LoadFormat.Html });
                         Aspose.Words.Saving.TxtSaveOptions txtSaveOptions = new Aspose.Words.Saving.TxtSaveOptions();
                         txtSaveOptions.Encoding = new System.Text.UTF8Encoding(false);
                         txtSaveOptions.SaveFormat = Aspose.Words.SaveFormat.Text;
@@ -2139,7 +2137,7 @@ namespace ObreVel
             string outputfolder = Path.GetDirectoryName(cData.outputFile);
             try
             {
-                var txtOptions = new Aspose.Cells.TxtLoadOptions(Aspose.Cells.LoadFormat.TabDelimited);
+                var txtOptions = new Aspose.Cells.LoadOptions();
                 var excelDoc = new Aspose.Cells.Workbook(cData.inputFile, txtOptions);
                 excelDoc.Settings.Region = Aspose.Cells.CountryCode.Default;
 
@@ -2179,6 +2177,10 @@ namespace ObreVel
                 else if ("disable" == cData.excelPrintArea.ToLower())
                 {
                     PageArea = string.Empty;
+                }
+                else
+                {
+                    PageArea = cData.excelPrintArea;
                 }
 
                 if (cData.excelPaperSize != "" && cData.excelPaperSize.ToLower() != "default")
@@ -2270,7 +2272,7 @@ namespace ObreVel
                         {
                             bportfolio = true;
                             Aspose.Cells.Drawing.OleObject ob = obs[j];
-                            string filename = outputfolder + "\\ole_" + j + ".";
+                            string filename = outputfolder + "\\ole_" + i + "_" + j + ".";
                             switch (ob.FileFormatType)
                             {
                                 case Aspose.Cells.FileFormatType.Doc:
@@ -2301,9 +2303,10 @@ namespace ObreVel
                             {
                                 MemoryStream temp = new MemoryStream();
                                 temp.Write(ob.ObjectData, 0, ob.ObjectData.Length);
+                                temp.Position = 0;
                                 Aspose.Cells.Workbook tempExcel = new Aspose.Cells.Workbook(temp);
                                 tempExcel.Settings.IsHidden = false;
-                                tempExcel.Save(outputfolder + "\\" + "Excel_File" + j + ".out" + ".xlsx");
+                                tempExcel.Save(outputfolder + "\\" + "Excel_File" + i + "_" + j + ".out" + ".xlsx");
                             }
                             else
                             {
@@ -2436,7 +2439,7 @@ namespace ObreVel
                     }
                     foreach (Aspose.Slides.ISlide sld in pres.Slides)
                     {
-                        for (int i = 0; i < sld.Shapes.Count; i++)
+                        for (int i = sld.Shapes.Count - 1; i >= 0; i--)
                         {
                             Aspose.Slides.IShape shape = sld.Shapes[i];
                             if (shape is Aspose.Slides.IOleObjectFrame)
@@ -3123,7 +3126,7 @@ namespace ObreVel
                         foreach (Aspose.Pdf.Page page in doc.Pages)
                         {
                             // Loop through the annotations
-                            foreach (Aspose.Pdf.Annotations.Annotation annotation in page.Annotations)
+                            foreach (Aspose.Pdf.Annotations.Annotation annotation in page.Annotations.Cast<Aspose.Pdf.Annotations.Annotation>().ToList())
                             {
                                 // Find the attachments (if any)
                                 if (annotation is Aspose.Pdf.Annotations.FileAttachmentAnnotation)
@@ -3142,7 +3145,7 @@ namespace ObreVel
                                     SaveStreamToFile(attach.File, filename);
                                     log.Info(filename);
                                     // Remove the filespec from the page's annotations collection
-                                    page.Annotations.Delete();
+                                    page.Annotations.Delete(annotation);
                                 }
                             }
                         }
@@ -3207,7 +3210,7 @@ namespace ObreVel
                         {
                             string counter = i.ToString();
                             counter = counter.PadLeft(3, '0');
-                            var destFileName = string.Format("{0}\\{1}_{2}", cData.outputFolder, counter, Path.GetFileName(fileSpec.Name));
+                            var destFileName = string.Format("{0}\\{1}_{2}", outputfolder, counter, Path.GetFileName(fileSpec.Name));
                             SaveFileToFolder(fileSpec, destFileName);
                             i++;
                         }
@@ -3216,7 +3219,7 @@ namespace ObreVel
                     {
                         foreach (Aspose.Pdf.FileSpecification fileSpec in doc.Collection)
                         {
-                            var destFileName = string.Format("{0}\\{1}", cData.outputFolder, Path.GetFileName(fileSpec.Name));
+                            var destFileName = string.Format("{0}\\{1}", outputfolder, Path.GetFileName(fileSpec.Name));
                             SaveFileToFolder(fileSpec, destFileName);
                         }
                     }
