@@ -104,7 +104,8 @@ namespace Datalogics.PDFL
             var value = reference != null ? reference.Value : item;
             if (value is PdfDictionary) return new PDFDict(owner, (PdfDictionary)value, reference);
             if (value is PdfArray) return new PDFArray(owner, (PdfArray)value, item);
-            if (value is PdfReal || value is PdfInteger) return new PDFReal(owner, item);
+            if (value is PdfReal) return new PDFReal(owner, item);
+            if (value is PdfInteger) return new PDFInteger(owner, item);
             if (value is PdfName) return new PDFName(owner, item);
             return new PDFObject(owner, item);
         }
@@ -127,6 +128,12 @@ namespace Datalogics.PDFL
                 return v is PdfInteger ? ((PdfInteger)v).Value : ((PdfReal)v).Value;
             }
         }
+    }
+
+    public sealed class PDFInteger : PDFObject
+    {
+        internal PDFInteger(Document owner, PdfItem item) : base(owner, item) { }
+        public int Value { get { return ((PdfInteger)(Item is PdfReference ? ((PdfReference)Item).Value : Item)).Value; } }
     }
 
     public sealed class PDFName : PDFObject

@@ -74,6 +74,21 @@ namespace ObreVel
                 }
             }
         }
+        private static bool tryGetNumber(Datalogics.PDFL.PDFObject obj, out double value)
+        {
+            if (obj is Datalogics.PDFL.PDFReal)
+            {
+                value = (obj as Datalogics.PDFL.PDFReal).Value;
+                return true;
+            }
+            if (obj is Datalogics.PDFL.PDFInteger)
+            {
+                value = (obj as Datalogics.PDFL.PDFInteger).Value;
+                return true;
+            }
+            value = 0;
+            return false;
+        }
         public static void transformViewDest(ref Datalogics.PDFL.ViewDestination viewDest, Datalogics.PDFL.PDFObject newPage, Datalogics.PDFL.Matrix scalingMatrix)
         {
             Datalogics.PDFL.Rect newMediaBox = null;
@@ -99,22 +114,26 @@ namespace ObreVel
                             Datalogics.PDFL.PDFObject objY = viewDest.PDFArray.Get(3);
 
                             Datalogics.PDFL.Point xyzPoint;
-                            if (objX is Datalogics.PDFL.PDFReal && objY is Datalogics.PDFL.PDFReal)
+                            double x, y;
+                            bool hasX = tryGetNumber(objX, out x);
+                            bool hasY = tryGetNumber(objY, out y);
+                            if (hasX && hasY)
                             {
-                                xyzPoint = new Datalogics.PDFL.Point((objX as Datalogics.PDFL.PDFReal).Value, (objY as Datalogics.PDFL.PDFReal).Value).Transform(scalingMatrix);
-                                viewDest.DestRect = new Datalogics.PDFL.Rect(0, 0, xyzPoint.H, xyzPoint.V);
+                                xyzPoint = new Datalogics.PDFL.Point(x, y).Transform(scalingMatrix);
+                                viewDest.PDFArray.Put(2, new Datalogics.PDFL.PDFReal(xyzPoint.H, newPage.Document, false));
+                                viewDest.PDFArray.Put(3, new Datalogics.PDFL.PDFReal(xyzPoint.V, newPage.Document, false));
                             }
-                            else if (objX is Datalogics.PDFL.PDFReal)
+                            else if (hasX)
                             {
                                 // The matrix has no shear, so the new x depends only on the old x,
                                 // and the 0 placeholder for y has no effect. With scale 0.5 and dx
                                 // 10, x = 100 becomes 60. A null coordinate is left untouched.
-                                xyzPoint = new Datalogics.PDFL.Point((objX as Datalogics.PDFL.PDFReal).Value, 0).Transform(scalingMatrix);
+                                xyzPoint = new Datalogics.PDFL.Point(x, 0).Transform(scalingMatrix);
                                 viewDest.PDFArray.Put(2, new Datalogics.PDFL.PDFReal(xyzPoint.H, newPage.Document, false));
                             }
-                            else if (objY is Datalogics.PDFL.PDFReal)
+                            else if (hasY)
                             {
-                                xyzPoint = new Datalogics.PDFL.Point(0, (objY as Datalogics.PDFL.PDFReal).Value).Transform(scalingMatrix);
+                                xyzPoint = new Datalogics.PDFL.Point(0, y).Transform(scalingMatrix);
                                 viewDest.PDFArray.Put(3, new Datalogics.PDFL.PDFReal(xyzPoint.V, newPage.Document, false));
                             }
                             break;
@@ -122,17 +141,25 @@ namespace ObreVel
                     case "FitH":
                     case "FitBH":
                         {
-                            Datalogics.PDFL.Point fitPoint = new Datalogics.PDFL.Point(0, (viewDest.PDFArray.Get(2) as Datalogics.PDFL.PDFReal).Value).Transform(scalingMatrix);
-                            newMediaBox = new Datalogics.PDFL.Rect(0, 0, 0, fitPoint.V);
-                            viewDest.DestRect = newMediaBox;
+                            double top;
+                            if (tryGetNumber(viewDest.PDFArray.Get(2), out top))
+                            {
+                                Datalogics.PDFL.Point fitPoint = new Datalogics.PDFL.Point(0, top).Transform(scalingMatrix);
+                                newMediaBox = new Datalogics.PDFL.Rect(0, 0, 0, fitPoint.V);
+                                viewDest.DestRect = newMediaBox;
+                            }
                             break;
                         }
                     case "FitV":
                     case "FitBV":
                         {
-                            Datalogics.PDFL.Point fitPoint = new Datalogics.PDFL.Point((viewDest.PDFArray.Get(2) as Datalogics.PDFL.PDFReal).Value, 0).Transform(scalingMatrix);
-                            newMediaBox = new Datalogics.PDFL.Rect(0, 0, fitPoint.H, 0);
-                            viewDest.DestRect = newMediaBox;
+                            double left;
+                            if (tryGetNumber(viewDest.PDFArray.Get(2), out left))
+                            {
+                                Datalogics.PDFL.Point fitPoint = new Datalogics.PDFL.Point(left, 0).Transform(scalingMatrix);
+                                newMediaBox = new Datalogics.PDFL.Rect(0, 0, fitPoint.H, 0);
+                                viewDest.DestRect = newMediaBox;
+                            }
                             break;
                         }
                 }
@@ -305,7 +332,8 @@ namespace ObreVel
                     {
                         Datalogics.PDFL.PDFDict dictAction = openAction as Datalogics.PDFL.PDFDict;
 
-                        if (dictAction.Contains("S") && (dictAction.Get("S") as Datalogics.PDFL.PDFName).Value.Equals("GoTo"))
+                        if (dictAction.Contains("S") && (dictAction.Get("S") as Datalogics.PDFL.PDFName).Value.Equals("GoTo")
+                            && (!dictAction.Contains("D") || dictAction.Get("D") is Datalogics.PDFL.PDFArray))
                         {
                             // The temporary destination exists only to build a GoTo action. Its
                             // array is then overwritten entry by entry with the original /D array.
