@@ -566,14 +566,17 @@ namespace Galtarix.ACFaxShare.ACPublishedMetadata
                 strUserID = strUserID.ToUpper();
                 UserData userData;
                 Galtarix.ACFaxShare.AscentCaptureData.User objUser = FindUserByID(strUserID);
-                if (m_colUserData[strUserID] != null)
+                lock (m_colUserData.SyncRoot)
                 {
-                    userData = (UserData)m_colUserData[strUserID];
-                }
-                else
-                {
-                    userData = LoadUserGroupData(objUser.ProfilePrimaryKey);
-                    m_colUserData.Add(strUserID, userData);
+                    if (m_colUserData[strUserID] != null)
+                    {
+                        userData = (UserData)m_colUserData[strUserID];
+                    }
+                    else
+                    {
+                        userData = LoadUserGroupData(objUser.ProfilePrimaryKey);
+                        m_colUserData.Add(strUserID, userData);
+                    }
                 }
 
                 return userData.IsAdmin();
@@ -613,14 +616,17 @@ namespace Galtarix.ACFaxShare.ACPublishedMetadata
                 strUserID = strUserID.ToUpper();
                 UserData userData;
                 Galtarix.ACFaxShare.AscentCaptureData.User objUser = FindUserByID(strUserID);
-                if (m_colUserData[strUserID] != null)
+                lock (m_colUserData.SyncRoot)
                 {
-                    userData = (UserData)m_colUserData[strUserID];
-                }
-                else
-                {
-                    userData = LoadUserGroupData(objUser.ProfilePrimaryKey);
-                    m_colUserData.Add(strUserID, userData);
+                    if (m_colUserData[strUserID] != null)
+                    {
+                        userData = (UserData)m_colUserData[strUserID];
+                    }
+                    else
+                    {
+                        userData = LoadUserGroupData(objUser.ProfilePrimaryKey);
+                        m_colUserData.Add(strUserID, userData);
+                    }
                 }
 
                 return userData.HasScanRight();
@@ -672,14 +678,17 @@ namespace Galtarix.ACFaxShare.ACPublishedMetadata
                 strUserID = strUserID.ToUpper();
                 UserData userData;
                 Galtarix.ACFaxShare.AscentCaptureData.User objUser = FindUserByID(strUserID);
-                if (m_colUserData[strUserID] != null)
+                lock (m_colUserData.SyncRoot)
                 {
-                    userData = (UserData)m_colUserData[strUserID];
-                }
-                else
-                {
-                    userData = LoadUserGroupData(objUser.ProfilePrimaryKey);
-                    m_colUserData.Add(strUserID, userData);
+                    if (m_colUserData[strUserID] != null)
+                    {
+                        userData = (UserData)m_colUserData[strUserID];
+                    }
+                    else
+                    {
+                        userData = LoadUserGroupData(objUser.ProfilePrimaryKey);
+                        m_colUserData.Add(strUserID, userData);
+                    }
                 }
 
                 return (Galtarix.ACFaxShare.AscentCaptureData.BatchClassItem[])userData.BatchClassItems;
@@ -874,14 +883,17 @@ namespace Galtarix.ACFaxShare.ACPublishedMetadata
 
                 UserData userData;
                 Galtarix.ACFaxShare.AscentCaptureData.User objUser = FindUserByID(strUserID);
-                if (m_colUserData[strUserID] != null)
+                lock (m_colUserData.SyncRoot)
                 {
-                    userData = (UserData)m_colUserData[strUserID];
-                }
-                else
-                {
-                    userData = LoadUserGroupData(objUser.ProfilePrimaryKey);
-                    m_colUserData.Add(strUserID, userData);
+                    if (m_colUserData[strUserID] != null)
+                    {
+                        userData = (UserData)m_colUserData[strUserID];
+                    }
+                    else
+                    {
+                        userData = LoadUserGroupData(objUser.ProfilePrimaryKey);
+                        m_colUserData.Add(strUserID, userData);
+                    }
                 }
 
                 return userData.ProcessUniqueIDs;
@@ -965,6 +977,7 @@ namespace Galtarix.ACFaxShare.ACPublishedMetadata
                 {
                     throw new TimeOutException();
                 }
+                lock (m_colDocClass.SyncRoot)
                 if (0 == m_colDocClass.Count)
                 {
                     foreach (Galtarix.ACFaxShare.AscentCaptureData.BatchClassID objBatchClassID in m_oCatalog.BatchClassIDs)
