@@ -246,13 +246,10 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
         {
           bc.Queue(cmdInitMsg);
           bc.Queue(finalizeMessageCmd);
-          IGaltarixCaptureCommand closeBatchCommand = new CloseBatchCommand(importer, processResult, config, connectionConfig.Id);
-          bc.Queue(closeBatchCommand);
 
-         // In the XML auto-import path a failed message ends the whole queue here with a
-         // close-batch command. Messages after it get no commands, and the optimized attachment
-         // import below is not added.
-         return bc;
+         // A failed message gets no further commands. The following messages are still
+         // processed, and the batch is closed after the loop.
+         continue;
         }
 
         // Originals count against document-level processing only when some original-import option
