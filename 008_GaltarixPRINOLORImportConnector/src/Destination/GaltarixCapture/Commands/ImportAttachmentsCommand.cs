@@ -64,10 +64,13 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
 				return false;
 			}
 
-			// Each Handle method's false result is ignored, so the messages are still finalized as
-			// Valid.
-			if (_config.SaveOriginals2Disk && _config.DocumentImportOptionOriginal)
-				HandleOriginals(firstPageNames);
+			// A false result of HandleOriginals sets the messages to retry; the other Handle
+			// methods' false results are ignored, so the messages are still finalized as Valid.
+			if (_config.SaveOriginals2Disk && _config.DocumentImportOptionOriginal && !HandleOriginals(firstPageNames)) {
+				FinalizeMessages(Messages.eMessageStatus.Retry);
+				OnGlobalError(123);
+				return false;
+			}
 
 			if (_config.SaveOriginals2Disk && _config.DocumentImportOptionEml)
 				HandleEml(firstPageNames);
@@ -133,9 +136,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
 		/// <param name="firstPageNamesList"></param>
 		/// <returns>Returns true on success</returns>
 		private bool HandleEml(List<string> firstPageNamesList) {
-			// Only checks for an empty list; more assignments than names would throw when
-			// indexing.
-			if (firstPageNamesList.Count == 0) {
+			// Requires at least one first-page name per assignment, because entry i is indexed
+			// for assignment i.
+			if (firstPageNamesList.Count < _att2Doc.GetAssignments().Count) {
 				_logger.LogInfo(GetType(), string.Format("Number of imported attachments ({0}) doesn't match with the number of imported first page names ({1}), perform retry", _att2Doc.GetAssignments().Count, firstPageNamesList.Count));
 				return false;
 			}
@@ -174,7 +177,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
 		/// <param name="firstPageNamesList"></param>
 		/// <returns>Returns true on success</returns>
 		private bool HandleMsg(List<string> firstPageNamesList) {
-			if (firstPageNamesList.Count == 0) {
+			if (firstPageNamesList.Count < _att2Doc.GetAssignments().Count) {
 				_logger.LogInfo(GetType(), string.Format("Number of imported attachments ({0}) doesn't match with the number of imported first page names ({1}), perform retry", _att2Doc.GetAssignments().Count, firstPageNamesList.Count));
 				return false;
 			}
