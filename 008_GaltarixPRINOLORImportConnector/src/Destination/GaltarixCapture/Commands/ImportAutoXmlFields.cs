@@ -478,7 +478,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
                     }
                     if (xmlfilename.Contains(@"//"))
                     {
-                        string extractPathMinusFilename = xmlfilename.Substring(0, xmlfilename.LastIndexOf(@"/"));
+                        // Trailing slashes are trimmed, so a double-slash separator gives the
+                        // folder name as a single slash does.
+                        string extractPathMinusFilename = xmlfilename.Substring(0, xmlfilename.LastIndexOf(@"/")).TrimEnd('/');
                         fileFolderName = extractPathMinusFilename.Substring(extractPathMinusFilename.LastIndexOf(@"/") + 1, (extractPathMinusFilename.Length - extractPathMinusFilename.LastIndexOf(@"/") - 1));
                     }
 
@@ -486,10 +488,10 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
                     {
                         if (ath.OriginalFileWithPath.Contains(@"//"))
                         {
-                            // This branch subtracts one more character than the backslash branch
-                            // below, so the folder names it produces are shaped differently.
-                            string extractPathMinusAttname = ath.OriginalFileWithPath.Substring(0, ath.OriginalFileWithPath.LastIndexOf(@"/") - 1);
-                            extractFolderName = extractPathMinusAttname.Substring(extractPathMinusAttname.LastIndexOf(@"/") + 1, (extractPathMinusAttname.Length - extractPathMinusAttname.LastIndexOf(@"/")));
+                            // Trailing slashes are trimmed, so both slashes of a double-slash
+                            // separator are dropped, and a single slash before the name as well.
+                            string extractPathMinusAttname = ath.OriginalFileWithPath.Substring(0, ath.OriginalFileWithPath.LastIndexOf(@"/")).TrimEnd('/');
+                            extractFolderName = extractPathMinusAttname.Substring(extractPathMinusAttname.LastIndexOf(@"/") + 1, (extractPathMinusAttname.Length - extractPathMinusAttname.LastIndexOf(@"/") - 1));
 
                         }
                         // When the path holds both kinds of separator, the backslash result
@@ -500,10 +502,10 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
                             extractFolderName = extractPathMinusAttname.Substring(extractPathMinusAttname.LastIndexOf(@"\") + 1, (extractPathMinusAttname.Length - extractPathMinusAttname.LastIndexOf(@"\") - 1));
                         }
 
-                        // Ordinal order is compared with case ignored, so any folder name that
-                        // sorts at or after the attachment's folder is accepted, and an exact
-                        // match is not required.
-                        if (string.Compare(fileFolderName, extractFolderName,true) >= 0)
+                        // Folder names are compared with case ignored, and only a folder name
+                        // equal to the attachment's folder is accepted. An attachment path without
+                        // a readable folder (a bare name, or single forward slashes) is accepted.
+                        if (extractFolderName.Length == 0 || string.Compare(fileFolderName, extractFolderName,true) == 0)
                         {
                             return true;
                         }
