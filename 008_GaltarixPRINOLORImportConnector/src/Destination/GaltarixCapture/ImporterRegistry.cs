@@ -184,7 +184,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture
 			{
 				// Scans from slot 0, so lower slots are reused first. Returns null when every slot
 				// is busy.
-				for (i = 0; i < IMPORTER_POOL_SIZE; i++)
+				for (i = 0; i < _load.Length; i++)
 				{
 					if (_load[i] == 0)
 					{
