@@ -32,6 +32,7 @@ namespace Galtarix.Prinolor.CalreMex.Service
         private ManualResetEvent stopEvent = new ManualResetEvent(false);
         private int retryCount = 0;
         private ManualResetEvent retryEvent = new ManualResetEvent(false);
+        private volatile bool stopRequested = false;
 
         private log4net.ILog _logger = log4net.LogManager.GetLogger(typeof(WatchDog));
 
@@ -44,6 +45,7 @@ namespace Galtarix.Prinolor.CalreMex.Service
         {
             logPrefix = string.Format("Instance={0}:", instanceNumber);
             // Reset so that a stop signalled before this start does not end the new loop at once.
+            stopRequested = false;
             stopEvent.Reset();
             watchDogThread = new Thread(new ParameterizedThreadStart(ThreadLoop));
             watchDogThread.Start(instanceNumber);
@@ -72,6 +74,7 @@ namespace Galtarix.Prinolor.CalreMex.Service
         public void Stop()
         {
             _logger.InfoFormat("{0}Watchdog got Stop message.Signal worker thread to terminate",logPrefix);
+            stopRequested = true;
             stopEvent.Set();
             if (!watchDogThread.Join(20000))
             {
@@ -145,11 +148,11 @@ namespace Galtarix.Prinolor.CalreMex.Service
                         // we are out of sync
                         _logger.InfoFormat("{0}The pipe has been disconnected",logPrefix);
                         pipeClient.Dispose();
-                        pipeClient = null;
                         // The worker is relaunched only when its process is gone, after a 5 s
                         // pause.
                         if (proc == null || (proc != null && proc.HasExited))
                         {
+                            pipeClient = null;
                             Thread.Sleep(5000);
                             StartProcess(instance);
                         }
@@ -183,6 +186,10 @@ namespace Galtarix.Prinolor.CalreMex.Service
                         {
                             stopEvent.Reset();
                             retryEvent.Reset();
+                            if (stopRequested)
+                            {
+                                break;
+                            }
                             if (retryCount > 2)
                             {
                                 _logger.ErrorFormat("{0} starting process failed 3 times. ",logPrefix);
