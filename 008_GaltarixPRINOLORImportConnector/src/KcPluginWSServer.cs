@@ -261,9 +261,9 @@ namespace Galtarix.PRINOLOR.ImportConnector
             response.PercWithConvError = percOfConvErr.ToString();
             int percLimitOfConvErr = 0;
             int.TryParse(request.TestConversionErrors.PercLimitOfConvErr, out percLimitOfConvErr);
-            // The rate is compared against PercLimitOfConvErr with "<"; an unparsable limit
-            // becomes 0, and no percentage is below 0, so that case always yields Success.
-            if (percOfConvErr < percLimitOfConvErr)
+            // The rate is compared against PercLimitOfConvErr with ">"; an unparsable limit
+            // becomes 0, so in that case any rate above 0 yields Fail.
+            if (percOfConvErr > percLimitOfConvErr)
                 response.TestResult = TestConversionErrorsResponseTestResult.Fail;
             else
                 response.TestResult = TestConversionErrorsResponseTestResult.Success;
