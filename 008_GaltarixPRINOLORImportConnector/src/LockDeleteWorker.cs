@@ -188,11 +188,18 @@ namespace Galtarix.PRINOLOR.ImportConnector
                                     msgToConfirm.ConfirmStatusDescription = "Confirmed by locking system worker.";
                                     msgToConfirm.DestinationId = messageInfo.DestinationId;
                                     // The correlation is kept base64-encoded in the lock info. A
-                                    // malformed value throws here, and the catch in Run ends the
-                                    // rest of this pass.
-                                    msgToConfirm.Correlation = Convert.FromBase64String(messageInfo.Correlation);
+                                    // malformed value throws here; the error is logged and the
+                                    // lock is released below.
+                                    try
+                                    {
+                                        msgToConfirm.Correlation = Convert.FromBase64String(messageInfo.Correlation);
 
-                                    msgProvider.ConfirmMessage(msgToConfirm);
+                                        msgProvider.ConfirmMessage(msgToConfirm);
+                                    }
+                                    catch (Exception e)
+                                    {
+                                        LogRegistry.GetLoggerInstanceEx().LogError(GetType(), "Can't confirm message: " + msgFile, e, EventLogID.TCM_AEF_KC_PLUGIN_GENERAL_WARNING);
+                                    }
                                 }
                                 break;
                             }
