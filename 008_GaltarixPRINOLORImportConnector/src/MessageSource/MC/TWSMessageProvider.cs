@@ -308,7 +308,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.MessageSource.MC
                 message.Fields.Add(
                     BrandProviderRegistry.Instance().MESSAGE_RECIPIENT_FIELD_SHORTNAME,
                     tcossMessage.MessageEntry.Recipient.ShortName);
-                message.Fields.Add(BrandProviderRegistry.Instance().MESSAGE_RECIPIENT_FIELD_NAME, tcossMessage.MessageEntry.Routing.RecipientString);
+                if (tcossMessage.MessageEntry.Routing != null)
+                    message.Fields.Add(BrandProviderRegistry.Instance().MESSAGE_RECIPIENT_FIELD_NAME, tcossMessage.MessageEntry.Routing.RecipientString);
                 message.Fields.Add(
                     BrandProviderRegistry.Instance().MESSAGE_RECIPIENT_FIELD_TITLE,
                     tcossMessage.MessageEntry.Recipient.Title);
