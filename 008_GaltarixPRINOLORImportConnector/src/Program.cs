@@ -160,7 +160,7 @@ namespace Galtarix.PRINOLOR.ImportConnector
 			}
 			// The custom path must be registered before ConfigureLogger asks for the log file
 			// path, or the default path would be used.
-			if (!String.IsNullOrEmpty (config.CustomLogFilePath)) 
+			if (config != null && !String.IsNullOrEmpty (config.CustomLogFilePath)) 
 			{
 				//set log file path custom option in BrandProviderRegistry class
 				BrandProviderRegistry.Instance ().SetCustomLogFilePath (config.CustomLogFilePath);
