@@ -238,11 +238,14 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             DocumentClass[] oDocuments = ACMetadataWrapper.GetAllDocumentClasses(strBatchName);
             // Name match ignores case, and the first match wins when two names differ only in
             // case.
-            foreach (DocumentClass oDoc in oDocuments)
+            if (oDocuments != null)
             {
-                if (string.Compare(oDoc.Name, strDocumentName, true) == 0)
+                foreach (DocumentClass oDoc in oDocuments)
                 {
-                    return oDoc;
+                    if (string.Compare(oDoc.Name, strDocumentName, true) == 0)
+                    {
+                        return oDoc;
+                    }
                 }
             }
 
