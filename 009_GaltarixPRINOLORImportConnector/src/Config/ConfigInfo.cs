@@ -9,6 +9,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
     using System.Collections;
     using System.Collections.Generic;
     using System.Data;
+    using System.Globalization;
     using System.IO;
     using System.Reflection;
     using System.Runtime.InteropServices;
@@ -565,7 +566,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                 // throw.
                 if (!(string.IsNullOrEmpty(curItem)) && curItem.StartsWith(namePattern))
                 {
-                    string num = RFindDigitInString(curItem);
+                    char[] digits = RFindDigitInString(curItem).ToCharArray();
+                    Array.Reverse(digits);
+                    string num = new string(digits);
                     int curNum = 0;
                     // Items whose name does not end in digits give an empty string, which fails
                     // TryParse, so they are ignored.
@@ -663,8 +666,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 
             // Load rereads the file on disk, and it also has side effects. It runs the version
             // upgrade, clears and refills Helper.MaxFileLengthList, and resets
-            // MergeSingelTiffPagesAfterVRS. Calling SaveConfig therefore refreshes that static
-            // state from the file as it was before this save.
+            // MergeSingelTiffPagesAfterVRS, so SaveConfig loads the file again once it has been
+            // written, leaving that static state matching this save.
             ConfigInfo _configInfo = Load();
             bool isConfigurationEquals = false;
             try
@@ -737,6 +740,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                 // settings are just written.
                 Serialize();
             }
+            Load();
             LogRegistry.GetLoggerInstance().DebugExit(this.GetType(), "SaveConfig");
         }
 
@@ -773,16 +777,16 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                     string filever = doc.DocumentElement.Attributes["Version"].Value;
                     string fileversion = doc.DocumentElement.Attributes["Version"].Value;
                     float iver = 0.0f;
-                    // The version text is parsed as a float with the current culture, and it is
+                    // The version text is parsed as a float with the invariant culture, and it is
                     // compared numerically with configVersion. For example, "2.0" is less than
                     // 2.5, so it is upgraded, while "2.5" is left as it is.
-                    bool success = float.TryParse(fileversion,out iver);
+                    bool success = float.TryParse(fileversion, NumberStyles.Float, CultureInfo.InvariantCulture, out iver);
                     if (success)
                     {
                         if (iver < configVersion)
                         {
                             _logger.Info("Updating configuration verson to " + configVersion);
-                            doc.DocumentElement.Attributes["Version"].Value = configVersion.ToString();
+                            doc.DocumentElement.Attributes["Version"].Value = configVersion.ToString(CultureInfo.InvariantCulture);
                             XmlNodeList nodeList = doc.SelectNodes("PRINOLOR/DestinationConfigurations/DestinationConfig");
 
                             foreach (XmlNode node in nodeList)
