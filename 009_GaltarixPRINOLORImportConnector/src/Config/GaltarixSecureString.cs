@@ -45,12 +45,13 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         }
 
         /// <summary>
-        /// Hands out the internal array itself, with no copy and no clear. The caller and this
-        /// object share the same storage after the call.
+        /// Hands out the internal array itself, with no copy and no clear. This object then drops
+        /// its reference, so the caller alone owns that storage after the call.
         /// </summary>
         public void ToCharArrayAndClear(out char[] arr_Char)
         {
             arr_Char = arr_CharString;
+            arr_CharString = EmptyStringArray;
         }
 
         /// <summary>
