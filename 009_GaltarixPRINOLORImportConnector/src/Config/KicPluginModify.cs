@@ -416,10 +416,10 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 
                     if (node.Name == "Id")
                         id = xpath + "[" + node.Name + "='" + node.InnerText + "']/";
-                    else
+                    else if (node.FirstChild != null)
                     {
-                        // A list element with no children makes FirstChild null, and that throws.
-                        // The throw is not caught in this call chain.
+                        // A list element with no children has no FirstChild and yields no paths,
+                        // so it is skipped.
                         var searchList = Findxpaths(node.InnerXml, node.FirstChild.Name);
                         foreach (var nodeList in searchList)
                         {
