@@ -65,7 +65,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                     group = Groups[i];
                     if (group.Visible) break;
                 }
-                if(!group.Visible)
+                if(!group.Visible && index > 0)
                     group = GetNextVisibleGroup(0, forward);
             }
             else
@@ -75,7 +75,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                     group = Groups[i];
                     if (group.Visible) break;
                 }
-                if (!group.Visible)
+                if (!group.Visible && index < Groups.Count - 1)
                     group = GetNextVisibleGroup(Groups.Count - 1, false);
             }
             return group;
@@ -139,9 +139,10 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                 index = forward ? -1 : group.ItemLinks.Count;
 
             // The loop runs while away from the starting group. Back on it, it continues only if
-            // the last step set found, either by moving inside a group or by leaving one from
-            // beyond its first link (forward) or before its last (backward).
+            // the last step set found, either by moving inside a group or by re-entering it when
+            // the walk began at a selected link. Leaving it a second time ends the walk.
             bool found = false;
+            bool wrapped = false;
             do
             {
                 if (forward)
@@ -154,8 +155,10 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                     }
                     else
                     {
+                        if (wrapped && group == startGroup) return null;
                         group = NextGroup(group, forward);
-                        found = index > 0 ? true : false;
+                        wrapped = wrapped || group == startGroup;
+                        found = group == startGroup && link != null;
                         index = -1;
                     }
                 }
@@ -169,8 +172,10 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                     }
                     else
                     {
+                        if (wrapped && group == startGroup) return null;
                         group = NextGroup(group, forward);
-                        found = index < group.ItemLinks.Count - 1 ? true : false;
+                        wrapped = wrapped || group == startGroup;
+                        found = group == startGroup && link != null;
                         index = group.ItemLinks.Count;
                     }
                 }
