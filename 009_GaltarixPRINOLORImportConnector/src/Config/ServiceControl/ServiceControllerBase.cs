@@ -133,8 +133,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.ServiceControl
                     "Starting service ... Start requested from Configuration ...");
 
                 // The service is started through "NET START" rather than controller.Start. The
-                // "runas" verb only takes effect with UseShellExecute = true, and here it is
-                // false, so no elevation prompt appears.
+                // "runas" verb only takes effect with UseShellExecute = true, which is set
+                // below so the elevation prompt appears.
                 var psi = new ProcessStartInfo("NET");
                  
                 psi.Arguments = "START \"" + controller.ServiceName + "\"";
@@ -147,7 +147,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.ServiceControl
                 psi.WindowStyle = ProcessWindowStyle.Hidden;
                 psi.CreateNoWindow = true;
 
-                psi.UseShellExecute = false;
+                psi.UseShellExecute = true;
                 Process.Start(psi);
 
                 LogRegistry.GetLoggerInstance().LogInfo(GetType(),
@@ -198,13 +198,13 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.ServiceControl
                 psi.WindowStyle = ProcessWindowStyle.Hidden;
                 psi.CreateNoWindow = true;
 
-                psi.UseShellExecute = false;
+                psi.UseShellExecute = true;
                 Process.Start(psi);
 
-                // This wait throws System.ServiceProcess.TimeoutException after 60 seconds and
-                // leaves before the longer TryWaitForStatus runs. On that path the wait form and
-                // cursor are not reset, since they are only reset on success.
-                controller.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 60));
+                // This wait throws System.ServiceProcess.TimeoutException after
+                // SERVICE_START_STOP_TIMEOUT seconds. The wait form and cursor are reset in the
+                // finally block on every path.
+                controller.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, SERVICE_START_STOP_TIMEOUT));
 
                 bool serviceStopped = ServiceControllerExtensions.TryWaitForStatus(controller, ServiceControllerStatus.Stopped, ServiceControllerStatus.Running,
                    new TimeSpan(0, 0, SERVICE_START_STOP_TIMEOUT), _checkStatusCallback);
@@ -213,13 +213,12 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.ServiceControl
                 {
                     throw new Exception("Cannot stop service");
                 }
-                WaitForm.HideMessage();
-                _ownerForm.Cursor = Cursors.Arrow;
-
                 LogRegistry.GetLoggerInstance().LogInfo(GetType(), "Service Stopped");
             }
             finally
             {
+                  WaitForm.HideMessage();
+                  _ownerForm.Cursor = Cursors.Arrow;
                   _startTimerCallback();
             }
            
