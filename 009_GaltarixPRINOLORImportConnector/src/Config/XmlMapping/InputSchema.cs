@@ -591,7 +591,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
                 {
                     if (uriTest.IsAbsoluteUri)
                     {
-                        sFilePath = uriTest.AbsolutePath;
+                        sFilePath = uriTest.LocalPath;
                         return PathType.AbsPath;
                     }
                 }
@@ -639,10 +639,19 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
                         if (pathCurType == PathType.RelPath)
                         {
                             pathCurType = PathType.RelPath; ;
-                            sSchemaFilePath = Path.Combine(path, inc.SchemaLocation);
-                            // The full path is the key used for deduplication, so "a/../b.xsd" and
-                            // "b.xsd" count as the same file.
-                            sSchemaFilePath = Path.GetFullPath(sSchemaFilePath);
+                            string sBasePath = path;
+                            if (GetPathType(ref sBasePath) == PathType.Url)
+                            {
+                                sSchemaFilePath = new Uri(new Uri(path), inc.SchemaLocation).AbsoluteUri;
+                                pathCurType = PathType.Url;
+                            }
+                            else
+                            {
+                                sSchemaFilePath = Path.Combine(path, inc.SchemaLocation);
+                                // The full path is the key used for deduplication, so "a/../b.xsd" and
+                                // "b.xsd" count as the same file.
+                                sSchemaFilePath = Path.GetFullPath(sSchemaFilePath);
+                            }
                         }
                         else
                         {
@@ -667,6 +676,10 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
                                 {
                                     // combine out schemas
                                     sSchemaFilePath = Path.Combine(path, Path.GetDirectoryName(inc.SchemaLocation));
+                                }
+                                else if (pathCurType == PathType.AbsPath)
+                                {
+                                    sSchemaFilePath = Path.GetDirectoryName(sSchemaFilePath);
                                 }
                                 // The reference now points at the unique flat file name, because
                                 // every schema is saved into one folder.
