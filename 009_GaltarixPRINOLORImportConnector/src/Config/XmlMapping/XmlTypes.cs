@@ -265,9 +265,6 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
             bool isXmlMappingNamespace = false;
             string rootName = GetRootElement(sXmlSourceFilePath,ref isXmlMappingNamespace);
 
-            // Add to the list
-            var addedXmlType = Add(Id, sSchemaFileName, sXmlSampleFileName, nameSpace, prefix, rootName, sPath, isEdiType);
-
             // Create directory if not exists
             if (!bExistingType)
                 CreateDirectory(sPath);
@@ -326,6 +323,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
                 includedSchemasInfo.m_xmlSchemaList.Add(mainSchema); 
                 // Runs last, against the files already written to the type folder.
                 Validate(includedSchemasInfo, Path.Combine(sPath, XMLTYPES_SAMPLE_FILENAME));
+
+                // Add to the list
+                var addedXmlType = Add(Id, sSchemaFileName, sXmlSampleFileName, nameSpace, prefix, rootName, sPath, isEdiType);
 
                 return true;
             }
@@ -557,6 +557,10 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
             {
                 string msg = string.Format(Resources.MessageErrorXmlTypesXmlSchemaInvalid, Path.GetFileName(schemaPath), ex.Message);
                 throw new Exception(msg);
+            }
+            finally
+            {
+                sourceFileReader.Close();
             }
 
             // Get target namespace
