@@ -633,7 +633,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             // empty strings, so it always takes the other branch.
             if (!string.IsNullOrEmpty(user) && !string.IsNullOrEmpty(password))
             {
-                bOk = BrandProviderRegistry.Instance().TestConnection(txtTwsUrl.Text, "process", password, out connectionStatusMsg);
+                bOk = BrandProviderRegistry.Instance().TestConnection(txtTwsUrl.Text, user, password, out connectionStatusMsg);
             }
             else
             {
