@@ -157,7 +157,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         {
             // Character 13 is Enter and inserts the highlighted field. Other keys keep their
             // default list-box behaviour.
-            if (e.KeyChar == Convert.ToChar(13))
+            if (e.KeyChar == Convert.ToChar(13) && lbFolderFieldVars.SelectedItem != null)
             {
                 InsertField(lbFolderFieldVars.SelectedItem.ToString());
             }
