@@ -1300,10 +1300,11 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             tmpCfg.DisplayName = txtFolderImportDisplayName.Text;
             tmpCfg.FileExtensionMask = txtFolderImportFileExtensionMask.Text;
             tmpCfg.TriggerMask = txtTriggerFileMask.Text;
+            tmpCfg.MaxSubfolderLevel = _folderImportConfig.MaxSubfolderLevel;
             if(chkFolderImportProcessSubfolders.Checked)
             {
-                // Levels of 2 or more on the new object are left as they are. Below that, the
-                // checkbox sets 1 (subfolders) or 0 (watched folder only).
+                // Levels of 2 or more, copied from the edited object, are left as they are. Below
+                // that, the checkbox sets 1 (subfolders) or 0 (watched folder only).
                 if(tmpCfg.MaxSubfolderLevel < 2)
                     tmpCfg.MaxSubfolderLevel = 1;
                 if (chkIncludeWatched.Checked)
