@@ -432,6 +432,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                 // A fresh dictionary, so blank marks from the last test do not show on the new
                 // file.
                 _blankPages = new Dictionary<int,int>();
+                processedFiles = null;
                 
                 filterIndex = ofd.FilterIndex;
                 try
