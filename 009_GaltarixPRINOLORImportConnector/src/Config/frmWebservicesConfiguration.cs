@@ -81,6 +81,16 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 
         private void btnWSConfigOK_Click(object sender, EventArgs e)
         {
+            int parsedPort;
+            if (!int.TryParse(this.txtWSConfigPort.Text, out parsedPort))
+            {
+                MessageBox.Show(Properties.Resources.MessagePOP3InvalidPort,
+                    Brand.BrandProviderRegistry.Instance().MESSAGEBOX_TITLE,
+                MessageBoxButtons.OK,
+                MessageBoxIcon.Stop);
+                return;
+            }
+
             var config = GetConfig();
 
             // Checked before the admin test, so any user gets this message without touching
@@ -134,7 +144,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                         // the current reservation and the one about to be made.
                         if (!reservation.Key.StartsWith(old) &&
                             !reservation.Key.Equals(current) &&
-                            reservation.Key.Contains(string.Format(":{0}", config.Port)))
+                            reservation.Key.Contains(string.Format(":{0}/", config.Port)))
                         {
                             if (MessageBox.Show(
                                 string.Format("The url namespace is already used for \n\r{0}\n\r\n\rDo you want to delete it and use it for \n\r{1}",
