@@ -393,14 +393,10 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.tcoss
                 return;
             }
 
-            // Versions are compared as integers after all dots are removed. For example, "4.1.2"
-            // becomes 412. A string that does not parse gives 0, so an unparsable server version
+            // Versions are compared part by part as integers, split at the dots. A missing part
+            // counts as 0. A part that does not parse gives 0, so an unparsable server version
             // fails against any minimum above 0.
-            int ver, minVer;
-            int.TryParse(version.TcossVersion.Replace(".", ""), out ver);
-            int.TryParse(InterfaceVersion.GetMin().TcossVersion.Replace(".", ""), out minVer);
-
-            if (ver < minVer)
+            if (CompareVersions(version.TcossVersion, InterfaceVersion.GetMin().TcossVersion) < 0)
             {
                 version.IsValid = false;
             }
@@ -417,14 +413,28 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.tcoss
                 return;
             }
 
-            int ver, minVer;
-            int.TryParse(version.TwsVersion.Replace(".", ""), out ver);
-            int.TryParse(InterfaceVersion.GetMin().TwsVersion.Replace(".", ""), out minVer);
-
-            if (ver < minVer)
+            if (CompareVersions(version.TwsVersion, InterfaceVersion.GetMin().TwsVersion) < 0)
             {
                 version.IsValid = false;
             }
+        }
+
+        private static int CompareVersions(string a, string b)
+        {
+            string[] pa = a.Split('.');
+            string[] pb = b.Split('.');
+            int count = Math.Max(pa.Length, pb.Length);
+            for (int i = 0; i < count; i++)
+            {
+                int x = 0, y = 0;
+                if (i < pa.Length) int.TryParse(pa[i].Trim(), out x);
+                if (i < pb.Length) int.TryParse(pb[i].Trim(), out y);
+                if (x != y)
+                {
+                    return x < y ? -1 : 1;
+                }
+            }
+            return 0;
         }
 
         /// <summary>
