@@ -209,6 +209,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages.Locking
 				else
 				{
 					LogRegistry.GetLoggerInstanceEx().LogWarning(GetType(), "Message lock file free, but with retries. " + transferID + ".", EventLogID.TCM_AEF_KC_PLUGIN_GENERAL_WARNING);
+					_lockedMessages.Remove(transferID);
 					return true;
 				}
 			}
@@ -552,9 +553,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages.Locking
 				{
 					LogRegistry.GetLoggerInstanceEx().LogError(GetType(), "Opening of lock file unsuccessful after retries.", ex, EventLogID.TCM_AEF_LOCK_STORE_ERROR);
 					LockStoreFactory.SwitchLockStoreOff(GetOwnerId());
+					return false;
 				}
-				// This warning and the true result are produced even after the retries failed, in
-				// which case the store has just been switched off.
+				// This warning and the true result are produced only when the retries succeeded.
 				LogRegistry.GetLoggerInstanceEx().LogWarning(GetType(), "Lock file opened exclusively successfully, but after retries. ", EventLogID.TCM_AEF_KC_PLUGIN_GENERAL_WARNING);
 				return true;
 			}
