@@ -144,8 +144,11 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages.Locking
                     LogRegistry.GetLoggerInstanceEx().LogError(typeof(LockStoreFactory), "Cannot create File Lock Store. Next retry scheduled after: " + DateTime.Now.AddSeconds(FAILURE_RETRY_INTERVAL_SECONDS) +
                         " , Lock Store ID: " + lockStoreId, EventLogID.TCM_AEF_LOCK_STORE_TURNED_OFF);
 
-                    _lockStoreLastFailure[lockStoreId] = DateTime.Now;
-                    _lockStoresRegistry[lockStoreId] = new NoLockingLockStore(lockStoreId);
+                    lock (_schlussel)
+                    {
+                        _lockStoreLastFailure[lockStoreId] = DateTime.Now;
+                        _lockStoresRegistry[lockStoreId] = new NoLockingLockStore(lockStoreId);
+                    }
 
                     NotifyAllOff();
                 }
@@ -158,8 +161,11 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages.Locking
                 LogRegistry.GetLoggerInstanceEx().LogError(typeof(LockStoreFactory), "Switching off File Lock Store. Next retry scheduled after: " + DateTime.Now.AddSeconds(FAILURE_RETRY_INTERVAL_SECONDS) +
                     " , Lock Store ID: " + lockStoreId, EventLogID.TCM_AEF_LOCK_STORE_TURNED_OFF);
 
-                _lockStoreLastFailure[lockStoreId] = DateTime.Now;
-                _lockStoresRegistry[lockStoreId] = new NoLockingLockStore(lockStoreId);
+                lock (_schlussel)
+                {
+                    _lockStoreLastFailure[lockStoreId] = DateTime.Now;
+                    _lockStoresRegistry[lockStoreId] = new NoLockingLockStore(lockStoreId);
+                }
             }
         }
 
@@ -236,14 +242,21 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages.Locking
                     // True only if this store and the rebuild of all stores both succeeded.
                     if (TryCreateStore(ownerId, ref store, ref newDateTime))
                     {
-                        _lockStoreLastFailure[ownerId] = newDateTime;
-                        _lockStoresRegistry[ownerId] = store;
+                        lock (_schlussel)
+                        {
+                            _lockStoreLastFailure[ownerId] = newDateTime;
+                            _lockStoresRegistry[ownerId] = store;
+                        }
 
                         LogRegistry.GetLoggerInstanceEx().LogInfo(typeof(LockStoreFactory), "Lock store reconnected successfuly. " + ownerId, EventLogID.TCM_AEF_LOCK_STORE_RECONNECT_SUCCESS_INFO);
                         return true;
                     }
 
                     // After a failed attempt, every connection is put back on NoLocking.
+                    lock (_schlussel)
+                    {
+                        _lockStoreLastFailure[ownerId] = DateTime.Now;
+                    }
                     NotifyAllOff();
                 }
             }
