@@ -586,6 +586,7 @@ namespace MilaTor
                 //Get folder id for the root mail folder
                 string folderId = this.GetFolderId(account.PollMailbox, token);
                 parentFolder = account.PollMailbox;
+                folderHierarchyPath = string.Empty;
             
                 if (string.IsNullOrEmpty(folderId))
                 {
