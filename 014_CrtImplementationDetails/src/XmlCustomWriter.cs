@@ -32,9 +32,12 @@ public unsafe partial class XmlCustomWriter : XmlWriter
 			{
 				// Dispose frees the native string and result allocated in the constructor;
 				// base.Dispose still runs in the finally block if freeing throws.
-				delete_string(m_pfix);
+				if (m_pfix != null)
+					delete_string(m_pfix);
+				m_pfix = null;
 				if (m_pres != null)
 					delete_result(m_pres);
+				m_pres = null;
 			}
 			finally
 			{
