@@ -31,7 +31,10 @@ public unsafe partial class CustomStream : Stream
 			try
 			{
 				if (m_pres != null)
+				{
 					delete_result(m_pres);
+					m_pres = null;
+				}
 			}
 			finally
 			{
