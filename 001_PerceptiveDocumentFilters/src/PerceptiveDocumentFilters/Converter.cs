@@ -45,7 +45,7 @@ namespace PerceptiveDocumentFilters
         /// every type; font, date and margin options are added for the listed extensions only.
         /// </summary>
         private string buildOptionsString(ConversionData data) {
-            string SubFileType = "";
+            string fileExtension = "";
             var sb = new StringBuilder();
             log.Info("Building Options String based on the parameters in ini file.");
 
@@ -55,7 +55,7 @@ namespace PerceptiveDocumentFilters
             try {
                 // The extension comparison is case-sensitive, so "MAIL.EML" gets no font, date or
                 // margin options.
-                SubFileType = Path.GetExtension(data.inputFile).Trim(new[] {'.'});
+                fileExtension = Path.GetExtension(data.inputFile).Trim(new[] {'.'});
             }
             catch (Exception e) {
                 Console.WriteLine(string.Format("Path.GetExtension({0}) Failed with {1}", data.inputFile,
@@ -64,7 +64,7 @@ namespace PerceptiveDocumentFilters
                 return string.Empty;
             }
 
-            switch (SubFileType) {
+            switch (fileExtension) {
                 case "eml":
                 case "doc":
                 case "docx":
