@@ -233,10 +233,10 @@ namespace Galtarix.Common.DORVOLINLog
         /// Read the Logger Configutaion file for the __logger settings__ and for the backup policy.
         /// </summary>
         /// <param name="logConfigFilePath"></param>
-        private static void ConfigureLogger(string logConfigFilePath, out bool bebugEnabled, out bool fileBackup
+        private static void ConfigureLogger(string logConfigFilePath, out bool debugEnabled, out bool fileBackup
             , out int backupDays, out Int64 size, out string sLogFile)
         {
-            bebugEnabled = false;
+            debugEnabled = false;
             fileBackup = false;
             backupDays = 0;
             size = 5120000;
@@ -274,27 +274,27 @@ namespace Galtarix.Common.DORVOLINLog
                 // output.
                 if (sLoggerLevel != "INFO")
                 {
-                    bebugEnabled = true;
+                    debugEnabled = true;
                 }
                 else
                 {
-                    bebugEnabled = false;
+                    debugEnabled = false;
                 }
                 //Set Oversizing thresholds
                 if (oNodeMaxFileSize != null && oNodeMaxFileSize.Attributes["value"] != null)
                 {
                     string sMaxSize = oNodeMaxFileSize.Attributes["value"].Value;
-                    // Despite its name, this holds the letters of the value (the unit), while
-                    // sMaxSize keeps only the digits. "5120KB" gives "KB" and 5120, so the size is
+                    // This holds the letters of the value (the unit), while sMaxSize keeps only
+                    // the digits. "5120KB" gives "KB" and 5120, so the size is
                     // 5,120,000 bytes.
-                    string numericString = new string(sMaxSize.Where(Char.IsLetter).ToArray());
+                    string unitString = new string(sMaxSize.Where(Char.IsLetter).ToArray());
                     sMaxSize = new string(sMaxSize.Where(Char.IsDigit).ToArray());
                     // Throws FormatException when the value has no digits. Mixed values such as
                     // "1.5MB" become "15" and 15,000,000.
                     size = Int64.Parse(sMaxSize);
 
                     Int64 sFactor = 1;
-                    switch (numericString.ToUpper())
+                    switch (unitString.ToUpper())
                     {
                         case "KB":
                             sFactor *= 1000;
@@ -602,19 +602,19 @@ namespace Galtarix.Common.DORVOLINLog
         {
             lock (_staticLock)
             {
-                bool bebugEnabled;
+                bool debugEnabled;
                 bool fileBackup;
                 int backupDays;
                 Int64 size;
                 string sLogFile;
-                ConfigureLogger(ConfigFile, out bebugEnabled, out fileBackup, out backupDays, out size, out sLogFile);
+                ConfigureLogger(ConfigFile, out debugEnabled, out fileBackup, out backupDays, out size, out sLogFile);
                 if (_objLog == null)
                 {
                     // Created with an empty type, which is replaced by the first GetLoggerInstance
                     // or by a non-null sType in LogMessage.
                     _objLog = new Logger("");
                 }
-                _objLog._bIsDebugEnabled = bebugEnabled;
+                _objLog._bIsDebugEnabled = debugEnabled;
                 _objLog._sFilebackup = fileBackup;
                 _objLog._sBackupdays = backupDays;
                 _objLog._sSize = size;
