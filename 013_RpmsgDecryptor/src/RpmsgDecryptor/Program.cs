@@ -112,8 +112,7 @@ namespace RpmsgDecryptor
                 {
                     // The input path serves as both file path and actual path, and auditing is
                     // off.
-                    IFileHandler fhandler = await fileEngine.CreateFileHandlerAsync(inputRpmsgFile, actualFilePath, false);
-                    return fhandler;
+                    return await fileEngine.CreateFileHandlerAsync(inputRpmsgFile, actualFilePath, false);
                 }).Result;
 
                 // Decrypt .rpmsg file
@@ -161,8 +160,7 @@ namespace RpmsgDecryptor
                             // then is success reported.
                             IFileHandler outFileHandler = Task.Run(async () =>
                             {
-                                IFileHandler fhandler = await fileEngine.CreateFileHandlerAsync(outputMsgFile, actualOutputPath, false);
-                                return fhandler;
+                                return await fileEngine.CreateFileHandlerAsync(outputMsgFile, actualOutputPath, false);
                             }).Result;
 
                             if (outFileHandler.Protection == null)
