@@ -375,7 +375,7 @@ namespace ObreVel
                 Aspose.Pdf.Document pdfDoc = new Aspose.Pdf.Document(intermediatePdf);
                 foreach (Aspose.Pdf.Page page in pdfDoc.Pages)
                 {
-                    page.SetPageSize((double)conversionData.paperWidth, (double)conversionData.paperHeight);
+                    page.SetPageSize(conversionData.paperWidth, conversionData.paperHeight);
                 }
                 pdfDoc.Save(conversionData.outputFile);
 
@@ -1226,11 +1226,11 @@ namespace ObreVel
             {
                 if (cData.enableEmltoPdfMargin)
                 {
-                    sec.PageSetup.LeftMargin = Aspose.Words.ConvertUtil.MillimeterToPoint((double)(cData.emltoPdfLeftMargin * mmToPtRatio));
-                    sec.PageSetup.RightMargin = Aspose.Words.ConvertUtil.MillimeterToPoint((double)(cData.emltoPdfRightMargin * mmToPtRatio));
-                    sec.PageSetup.BottomMargin = Aspose.Words.ConvertUtil.MillimeterToPoint((double)(cData.emltoPdfBottomMargin * mmToPtRatio));
-                    sec.PageSetup.TopMargin = Aspose.Words.ConvertUtil.MillimeterToPoint((double)(cData.emltoPdfTopMargin * mmToPtRatio));
-                    sec.PageSetup.HeaderDistance = sec.PageSetup.TopMargin - Aspose.Words.ConvertUtil.MillimeterToPoint((double)(cData.emltoPdfPgNoDistFromHeader * mmToPtRatio));
+                    sec.PageSetup.LeftMargin = Aspose.Words.ConvertUtil.MillimeterToPoint(cData.emltoPdfLeftMargin * mmToPtRatio);
+                    sec.PageSetup.RightMargin = Aspose.Words.ConvertUtil.MillimeterToPoint(cData.emltoPdfRightMargin * mmToPtRatio);
+                    sec.PageSetup.BottomMargin = Aspose.Words.ConvertUtil.MillimeterToPoint(cData.emltoPdfBottomMargin * mmToPtRatio);
+                    sec.PageSetup.TopMargin = Aspose.Words.ConvertUtil.MillimeterToPoint(cData.emltoPdfTopMargin * mmToPtRatio);
+                    sec.PageSetup.HeaderDistance = sec.PageSetup.TopMargin - Aspose.Words.ConvertUtil.MillimeterToPoint(cData.emltoPdfPgNoDistFromHeader * mmToPtRatio);
                 }
             }
 
@@ -2860,10 +2860,10 @@ namespace ObreVel
                 float mmToPtRatio = 10;
                 foreach (Aspose.Words.Section sec in document.Sections)
                 {
-                    sec.PageSetup.LeftMargin = Aspose.Words.ConvertUtil.MillimeterToPoint((double)(cData.mhttoPdfLeftMargin * mmToPtRatio));
-                    sec.PageSetup.RightMargin = Aspose.Words.ConvertUtil.MillimeterToPoint((double)(cData.mhttoPdfRightMargin * mmToPtRatio));
-                    sec.PageSetup.TopMargin = Aspose.Words.ConvertUtil.MillimeterToPoint((double)(cData.mhttoPdfTopMargin * mmToPtRatio));
-                    sec.PageSetup.BottomMargin = Aspose.Words.ConvertUtil.MillimeterToPoint((double)(cData.mhttoPdfBottomMargin * mmToPtRatio));
+                    sec.PageSetup.LeftMargin = Aspose.Words.ConvertUtil.MillimeterToPoint(cData.mhttoPdfLeftMargin * mmToPtRatio);
+                    sec.PageSetup.RightMargin = Aspose.Words.ConvertUtil.MillimeterToPoint(cData.mhttoPdfRightMargin * mmToPtRatio);
+                    sec.PageSetup.TopMargin = Aspose.Words.ConvertUtil.MillimeterToPoint(cData.mhttoPdfTopMargin * mmToPtRatio);
+                    sec.PageSetup.BottomMargin = Aspose.Words.ConvertUtil.MillimeterToPoint(cData.mhttoPdfBottomMargin * mmToPtRatio);
                 }
 
                 RemoveEmptyParagraphs(document);
@@ -3598,7 +3598,7 @@ namespace ObreVel
                                 fSuccess = false;
                             }
                             //allow the allowed errors. if pdf2Pdf.ConversionErrors!=0, then really some errors occur and they are configured to be allowed
-                            else if (pdf2Pdf.ConversionErrors > 0 && (int)(pdf2Pdf.ConversionErrors & cData.AllowedErrors) == pdf2Pdf.ConversionErrors)
+                            else if (pdf2Pdf.ConversionErrors > 0 && (pdf2Pdf.ConversionErrors & cData.AllowedErrors) == pdf2Pdf.ConversionErrors)
                             {
                                 log.Info(string.Format("File normalized to PDF/A with configured allowed conversion error/s - {0}({1})", ErrorsEncountered, pdf2Pdf.ConversionErrors));
                                 fSuccess = true;
@@ -4189,10 +4189,10 @@ namespace ObreVel
             float mmToPtRatio = 10;
             foreach (Aspose.Words.Section sect in document)
             {
-                sect.PageSetup.LeftMargin = Aspose.Words.ConvertUtil.MillimeterToPoint((double)(leftMargin * mmToPtRatio));
-                sect.PageSetup.RightMargin = Aspose.Words.ConvertUtil.MillimeterToPoint((double)(rightMargin * mmToPtRatio));
-                sect.PageSetup.TopMargin = Aspose.Words.ConvertUtil.MillimeterToPoint((double)(topMargin * mmToPtRatio));
-                sect.PageSetup.BottomMargin = Aspose.Words.ConvertUtil.MillimeterToPoint((double)(bottomMargin * mmToPtRatio));
+                sect.PageSetup.LeftMargin = Aspose.Words.ConvertUtil.MillimeterToPoint(leftMargin * mmToPtRatio);
+                sect.PageSetup.RightMargin = Aspose.Words.ConvertUtil.MillimeterToPoint(rightMargin * mmToPtRatio);
+                sect.PageSetup.TopMargin = Aspose.Words.ConvertUtil.MillimeterToPoint(topMargin * mmToPtRatio);
+                sect.PageSetup.BottomMargin = Aspose.Words.ConvertUtil.MillimeterToPoint(bottomMargin * mmToPtRatio);
             }
         }
 
@@ -4201,7 +4201,7 @@ namespace ObreVel
             foreach (Aspose.Words.Paragraph para in document.GetChildNodes(Aspose.Words.NodeType.Paragraph, true))
             {
                 para.ParagraphFormat.LineSpacingRule = Aspose.Words.LineSpacingRule.Multiple;
-                para.ParagraphFormat.LineSpacing = (double)linespacingValue;
+                para.ParagraphFormat.LineSpacing = linespacingValue;
             }
         }
 
