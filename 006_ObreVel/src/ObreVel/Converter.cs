@@ -273,8 +273,7 @@ namespace ObreVel
 
                         case "mht":
                         case "mhtml":
-                            bool isMht = true;
-                            fSuccess = ConvertMHT(conversionData, isMht);
+                            fSuccess = ConvertMHT(conversionData, true);
                             break;
 
                         case "htm":
@@ -658,8 +657,7 @@ namespace ObreVel
                         }
                         else
                         {
-                            string contents = File.ReadAllText(cData.listOfFiles);
-                            cData.listOfFiles = contents;
+                            cData.listOfFiles = File.ReadAllText(cData.listOfFiles);
                         }
                     }
                     log.Info("Concatenating all the pdf files : " + cData.listOfFiles);

@@ -106,7 +106,6 @@ namespace ObreVel
             // Maps up to 256 bytes, but only the first 9 characters are read; with the Auto
             // charset on Windows that is 18 bytes of UTF-16.
             IntPtr samplePtr = NativeMethods.MapViewOfFile(_hMapFile, NativeMethods.FileMap.FILE_MAP_READ, 0, 0, BUF_SIZE);
-            Int64 addrInt = samplePtr.ToInt64(); // not required
             String textFromSharedMemory = Marshal.PtrToStringAuto(samplePtr,9);
             // Returns -1 without logging when the mapping exists but does not start with
             // "MCStarted".

@@ -186,7 +186,6 @@ namespace ObreVel
             
             try
             {
-                string curr_dir_path = log.sLogFile;
                 string commonApplicationDataDirectoryPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
 
                 // Fixed file names under the common application data folder, shared by every call.

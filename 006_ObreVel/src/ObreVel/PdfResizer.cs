@@ -266,8 +266,6 @@ namespace ObreVel
 
                 foreach (Datalogics.PDFL.Bookmark bm in allBkmarks)
                 {
-                    string title = bm.Title;
-
                     Datalogics.PDFL.ViewDestination viewDest = null;
 
                     // Only direct destinations and GoTo actions are redirected. Other action
