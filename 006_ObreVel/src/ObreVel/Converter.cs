@@ -3405,24 +3405,24 @@ namespace ObreVel
             return fSuccess;
         }
 
-        private string CheckDuplicateFixFileName(string p)
+        private string CheckDuplicateFixFileName(string filePath)
         {
-            if (!File.Exists(p))
+            if (!File.Exists(filePath))
             {
-                return p;
+                return filePath;
             }
 
             string filenameWithTokens = String.Empty;
             string indexTokenFormat = "_{0}";
             string fileExtenstion;
-            if (Path.HasExtension(p))
+            if (Path.HasExtension(filePath))
             {
-                fileExtenstion = Path.GetExtension(p);
-                filenameWithTokens = p.Insert(p.LastIndexOf(fileExtenstion), indexTokenFormat);
+                fileExtenstion = Path.GetExtension(filePath);
+                filenameWithTokens = filePath.Insert(filePath.LastIndexOf(fileExtenstion), indexTokenFormat);
             }
             else
             {
-                filenameWithTokens = p + indexTokenFormat;
+                filenameWithTokens = filePath + indexTokenFormat;
             }
 
             int counter = 1;
@@ -3939,10 +3939,10 @@ namespace ObreVel
             }
         }
 
-        public string GetXMLAsString(string myxml)
+        public string GetXMLAsString(string xmlFile)
         {
             XmlDocument docInner = new XmlDocument();
-            docInner.Load(myxml);
+            docInner.Load(xmlFile);
             StringWriter swInner = new StringWriter();
             XmlTextWriter xtwInner = new XmlTextWriter(swInner);
             docInner.WriteTo(xtwInner);
