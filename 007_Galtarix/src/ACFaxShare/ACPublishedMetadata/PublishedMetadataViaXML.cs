@@ -59,11 +59,11 @@ namespace Galtarix.ACFaxShare.ACPublishedMetadata
         /// succeeds, so a failed load is tried again on the next call even if the file has not
         /// changed.
         /// </summary>
-        DateTime m_dtLastAccess;
+        DateTime m_dtLastWrite;
 
         //Logger instance
         public Logger _logger;
-        private static Logger Get_logger()
+        private static Logger GetLogger()
         {
             return Logger.GetLoggerInstance(typeof(PublishedMetadataViaXML));
         }
@@ -78,7 +78,7 @@ namespace Galtarix.ACFaxShare.ACPublishedMetadata
             m_colGroupData = new Hashtable();
 
             m_oLock = new ReaderWriterLock();
-            _logger = Get_logger();
+            _logger = GetLogger();
             
         }
 
@@ -126,14 +126,14 @@ namespace Galtarix.ACFaxShare.ACPublishedMetadata
                 throw new MissingCatalogException(strCatalogFile);
             }
 
-            var employeeStorageInfo = new FileInfo(strCatalogFile);
+            var catalogFileInfo = new FileInfo(strCatalogFile);
 
             // The unchanged-file shortcut only applies to the same path. A new path always
             // reloads, even if its file has the same write time.
             if (strPath.Equals(m_strACPath))
             {
-                DateTime tmLastAccess = employeeStorageInfo.LastWriteTime;
-                if (tmLastAccess.Equals(m_dtLastAccess) && !bForceRefresh)
+                DateTime tmLastWrite = catalogFileInfo.LastWriteTime;
+                if (tmLastWrite.Equals(m_dtLastWrite) && !bForceRefresh)
                 {
                     return false;
                 }
@@ -264,7 +264,7 @@ namespace Galtarix.ACFaxShare.ACPublishedMetadata
                         AddToBatchClassSetupCollection(objBatchClassID);
                     }
                 }
-                m_dtLastAccess = employeeStorageInfo.LastWriteTime;
+                m_dtLastWrite = catalogFileInfo.LastWriteTime;
                 return true;
             }
             catch (Exception ex)

@@ -62,7 +62,7 @@ namespace Galtarix.ACFaxShare.Tools
 
         public static string ConvertToString(sbyte[] sbyValueArray)
         {
-            StringBuilder sbMash = new StringBuilder();
+            StringBuilder sbHex = new StringBuilder();
             int nCount = sbyValueArray.Length;
 
             for(int nIndex = 0 ; nIndex < nCount ; nIndex++)
@@ -71,9 +71,9 @@ namespace Galtarix.ACFaxShare.Tools
                 String strHex = nNextBytevalue.ToString("X2");
                 if (strHex.Length == 1)
                         strHex = "0" + strHex;
-                sbMash.Append(strHex);
+                sbHex.Append(strHex);
             }
-            return sbMash.ToString();
+            return sbHex.ToString();
         }
 
         #endregion
