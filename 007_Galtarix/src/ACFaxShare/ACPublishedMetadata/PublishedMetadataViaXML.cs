@@ -691,7 +691,7 @@ namespace Galtarix.ACFaxShare.ACPublishedMetadata
                     }
                 }
 
-                return (Galtarix.ACFaxShare.AscentCaptureData.BatchClassItem[])userData.BatchClassItems;
+                return userData.BatchClassItems;
             }
             catch (Exception ex)
             {
