@@ -15,7 +15,7 @@ namespace Galtarix.PrideNia
         private const string m_strIDToMatchForEcryption = "ENCRYPTION_ID_PLACEHOLDER";
         private byte[] byteArrayPassword;
         private string password;
-        private int minPassWordIndex;
+        private int passwordIndex;
         private string inputFileName;
         private string outputFileName;
 
@@ -94,7 +94,7 @@ namespace Galtarix.PrideNia
         public HelperClass()
         {
             this.password = "PASSWORD_PLACEHOLDER";
-            this.minPassWordIndex = 0;
+            this.passwordIndex = 0;
             this.byteArrayPassword = new byte[this.Password.Length];
         }
 
@@ -108,8 +108,8 @@ namespace Galtarix.PrideNia
             // Read the input file
             byte[] inputbytes = File.ReadAllBytes(this.InputFileName);
 
-            // Reset the minPasswordIndex as we start encrypting
-            this.minPassWordIndex = 0;
+            // Reset the passwordIndex as we start encrypting
+            this.passwordIndex = 0;
             for (int i = 0; i < inputbytes.Length - 1; i++)
             {
                 // Encrypt the input byte, store that in the byte array
@@ -178,8 +178,8 @@ namespace Galtarix.PrideNia
 
                 byte[] encryptedbyteArray = System.Text.Encoding.Unicode.GetBytes(inputString);
 
-                // Reset the minPasswordIndex as we start encrypting
-                this.minPassWordIndex = 0;
+                // Reset the passwordIndex as we start encrypting
+                this.passwordIndex = 0;
 
                 int i = 0;
                 for (i = 0; i < encryptedbyteArray.Length - 1; i++)
@@ -217,8 +217,8 @@ namespace Galtarix.PrideNia
                     encryptedbyteArray[index] = Convert.ToByte(cAscii);
                 }
 
-                // Reset the minPasswordIndex as we start encrypting
-                this.minPassWordIndex = 0;
+                // Reset the passwordIndex as we start encrypting
+                this.passwordIndex = 0;
 
                 int i = 0;
                 for (i = 0; i < encryptedbyteArray.Length - 1; i++)
@@ -264,24 +264,24 @@ namespace Galtarix.PrideNia
         private byte EncryptByte(byte bInput)
         {
             // Do a little algorithmic voodoo, for fun!
-            bInput = (byte)(bInput ^ this.byteArrayPassword[this.minPassWordIndex]);
-            bInput = (byte)((bInput ^ this.byteArrayPassword[this.minPassWordIndex] * this.minPassWordIndex) & 0xFF);
+            bInput = (byte)(bInput ^ this.byteArrayPassword[this.passwordIndex]);
+            bInput = (byte)((bInput ^ this.byteArrayPassword[this.passwordIndex] * this.passwordIndex) & 0xFF);
 
             // Save the result byte
             byte bReturn = bInput;
 
             // Adjust the password values for the next round
-            if (this.minPassWordIndex < this.byteArrayPassword.Length - 1)
+            if (this.passwordIndex < this.byteArrayPassword.Length - 1)
             {
-                this.byteArrayPassword[this.minPassWordIndex]
-                    = (byte)((this.byteArrayPassword[this.minPassWordIndex] + this.byteArrayPassword[this.minPassWordIndex + 1]) & 0xFF);
-                this.minPassWordIndex++;
+                this.byteArrayPassword[this.passwordIndex]
+                    = (byte)((this.byteArrayPassword[this.passwordIndex] + this.byteArrayPassword[this.passwordIndex + 1]) & 0xFF);
+                this.passwordIndex++;
             }
             else
             {
-                this.byteArrayPassword[this.minPassWordIndex]
-                    = (byte)((this.byteArrayPassword[this.minPassWordIndex] + this.byteArrayPassword[1]) & 0xFF);
-                this.minPassWordIndex = 1;
+                this.byteArrayPassword[this.passwordIndex]
+                    = (byte)((this.byteArrayPassword[this.passwordIndex] + this.byteArrayPassword[1]) & 0xFF);
+                this.passwordIndex = 1;
             }
 
             return bReturn;
