@@ -267,9 +267,6 @@ namespace Galtarix.PrideNia
             bInput = (byte)(bInput ^ this.byteArrayPassword[this.passwordIndex]);
             bInput = (byte)((bInput ^ this.byteArrayPassword[this.passwordIndex] * this.passwordIndex) & 0xFF);
 
-            // Save the result byte
-            byte bReturn = bInput;
-
             // Adjust the password values for the next round
             if (this.passwordIndex < this.byteArrayPassword.Length - 1)
             {
@@ -284,7 +281,7 @@ namespace Galtarix.PrideNia
                 this.passwordIndex = 1;
             }
 
-            return bReturn;
+            return bInput;
         }
     }
 }
