@@ -17,12 +17,12 @@ namespace Galtarix.KFSLib.Security
         /// <summary>
         /// Encrypts the plain text input
         /// </summary>
-        /// <param name="ciphertext">Plain Text String</param>
+        /// <param name="plainText">Plain Text String</param>
         /// <param name="kcVersion">Galtarix Capture Version Number</param>
         /// <returns>Encrypted String</returns>
-        internal static string Encrypt(string ciphertext, float kcVersion)
+        internal static string Encrypt(string plainText, float kcVersion)
         {
-            string sEncrypted = InternalEncrypt(ciphertext);
+            string sEncrypted = InternalEncrypt(plainText);
 
             // For versions other than 9, null characters are written as character 256
             float nassaukcVersion = 9;
@@ -44,9 +44,9 @@ namespace Galtarix.KFSLib.Security
             return result.ToString();
         }
 
-        private static string InternalEncrypt(string ciphertext)
+        private static string InternalEncrypt(string text)
         {
-            if (string.IsNullOrEmpty(ciphertext))
+            if (string.IsNullOrEmpty(text))
             {
                 return string.Empty;
             }
@@ -54,7 +54,7 @@ namespace Galtarix.KFSLib.Security
             int nPasswordIndex = 0;
             byte[] abPassword = Encoding.Unicode.GetBytes(EncryptionKey);
 
-            byte[] bytes = Encoding.Unicode.GetBytes(ciphertext);
+            byte[] bytes = Encoding.Unicode.GetBytes(text);
             for (int i = 0; i < bytes.Length; i = i + 2)
             {
                 bytes[i] ^= abPassword[nPasswordIndex];
