@@ -261,15 +261,15 @@ namespace MilaTor
             AuthenticationContext result = new AuthenticationContext();
             try
             {
-                string mailboxHostUrl = "https://login.microsoftonline.com/";
+                string tokenEndpointUrl = "https://login.microsoftonline.com/";
 
                 if (!string.IsNullOrEmpty(account.TenantId))
                 {
-                    mailboxHostUrl = mailboxHostUrl + account.TenantId + $"/oauth2/token";
+                    tokenEndpointUrl = tokenEndpointUrl + account.TenantId + $"/oauth2/token";
                 }
                 else
                 {
-                    mailboxHostUrl = mailboxHostUrl + "common/oauth2/token";
+                    tokenEndpointUrl = tokenEndpointUrl + "common/oauth2/token";
                 }
 
                 // Prepare form content to post
@@ -287,7 +287,7 @@ namespace MilaTor
 
                 FormUrlEncodedContent content = new FormUrlEncodedContent(paramsList);
 
-                using (HttpResponseMessage response = client.PostAsync(mailboxHostUrl, content).ConfigureAwait(false).GetAwaiter().GetResult())
+                using (HttpResponseMessage response = client.PostAsync(tokenEndpointUrl, content).ConfigureAwait(false).GetAwaiter().GetResult())
                 {
                     result.statusCode = (int)response.StatusCode;
                     if (!response.IsSuccessStatusCode)
@@ -651,9 +651,9 @@ namespace MilaTor
                 {
                     if (Trace.IsEnabled(Trace.TraceIds.General_60))
                     {
-                        string testCredentialsUri = $"{ConstructBaseRequestUri(account)}/{_messagesResourceName}/{messageId}/?$select = internetMessageHeaders";
-                        JObject currentETag = GetJSONObjectFromResponse(GetHttpResponse(testCredentialsUri, token, HttpMethod.Get, null, null, out _));
-                        string updatedETag = (string)currentETag["@odata.etag"];
+                        string messageHeadersUri = $"{ConstructBaseRequestUri(account)}/{_messagesResourceName}/{messageId}/?$select = internetMessageHeaders";
+                        JObject messageHeadersJson = GetJSONObjectFromResponse(GetHttpResponse(messageHeadersUri, token, HttpMethod.Get, null, null, out _));
+                        string updatedETag = (string)messageHeadersJson["@odata.etag"];
                         Trace.WriteStr(Trace.TraceIds.General_60, $"After sending HTTP PATCH request to lock the message and after sending another HTTP GET request to get internetMessageHeaders. " +
                             $" lock json='{strJson}', '{nameof(messageId)}='{messageId}' and updated {nameof(eTag)}='{updatedETag}'.");
                     }
@@ -745,7 +745,7 @@ namespace MilaTor
                 string mailFoldersUrl = $"{ConstructBaseRequestUri(account)}/{_mailFoldersResourceName}?$top={rootChildFolderCount}";
 
                 //check if it is subfolder to be polled and it it then the folderPath should match with displayName
-                string[] folderCredentials = folderName.Split(new char[] { '\\' });
+                string[] folderNames = folderName.Split(new char[] { '\\' });
 
                 string subFolderId = string.Empty;
 
@@ -761,7 +761,7 @@ namespace MilaTor
 
                 foreach (var folder in mailFolders["value"])
                 {
-                    if (folderCredentials[0].Equals((string)folder["displayName"], StringComparison.OrdinalIgnoreCase))
+                    if (folderNames[0].Equals((string)folder["displayName"], StringComparison.OrdinalIgnoreCase))
                     {
                         //root child folder found
                         subFolderId = ((string)folder["id"]);
@@ -769,9 +769,9 @@ namespace MilaTor
                     }
                 }
 
-                for (int count = 1; count < folderCredentials.Length && !string.IsNullOrEmpty(folderCredentials[count]); count++)
+                for (int count = 1; count < folderNames.Length && !string.IsNullOrEmpty(folderNames[count]); count++)
                 {
-                    subFolderId = GetChildFolderId(subFolderId, folderCredentials[count], token);
+                    subFolderId = GetChildFolderId(subFolderId, folderNames[count], token);
                 }
 
                 return subFolderId;
@@ -1068,20 +1068,20 @@ namespace MilaTor
             return strErrDescAfterTrim;
         }
 
-        private string ConstructErrorMessage(HttpResponseMessage responseContent)
+        private string ConstructErrorMessage(HttpResponseMessage response)
         {
-            JObject json = GetJSONObjectFromResponse(responseContent);
-            string result = string.Empty;
-            string result1 = string.Empty;
+            JObject json = GetJSONObjectFromResponse(response);
+            string errorCode = string.Empty;
+            string errorMessage = string.Empty;
 
             try
             {
                 if (json == null)
                 {
-                    result = responseContent.StatusCode.ToString();
-                    result1 = responseContent.ReasonPhrase.ToString();
+                    errorCode = response.StatusCode.ToString();
+                    errorMessage = response.ReasonPhrase.ToString();
                 }
-                else if (!responseContent.IsSuccessStatusCode)
+                else if (!response.IsSuccessStatusCode)
                 {
                     if (json.ContainsKey("error") || json.ContainsKey("error_description"))
                     {
@@ -1089,23 +1089,23 @@ namespace MilaTor
                         {
                             if (json["error"].HasValues)
                             {
-                                result = json["error"]["code"].ToString();
-                                result1 = json["error"]["message"].ToString();
+                                errorCode = json["error"]["code"].ToString();
+                                errorMessage = json["error"]["message"].ToString();
                             }
                             else
                             {
-                                result = json["error"].ToString();
+                                errorCode = json["error"].ToString();
                                 if (json.ContainsKey("error_description"))
                                 {
-                                    result1 = ExtractAzureExactError(json["error_description"].ToString());
+                                    errorMessage = ExtractAzureExactError(json["error_description"].ToString());
                                 }
                             }
                         }
                     }
                     else
                     {
-                        result = responseContent.StatusCode.ToString();
-                        result1 = responseContent.ReasonPhrase.ToString();
+                        errorCode = response.StatusCode.ToString();
+                        errorMessage = response.ReasonPhrase.ToString();
                     }
                 }
             }
@@ -1114,7 +1114,7 @@ namespace MilaTor
                 Trace.WriteStr(Trace.TraceIds.General_Error, $"{nameof(ConstructErrorMessage)} failed with exception: '{ex.ToString()}'");
             }
 
-            return $"Error code: {result}{Environment.NewLine}Error message: {result1}";
+            return $"Error code: {errorCode}{Environment.NewLine}Error message: {errorMessage}";
         }
 
         private static JObject GetJSONObjectFromResponse(HttpResponseMessage response)
