@@ -348,7 +348,7 @@ namespace MilaTor
                         authResult = AcquireTokenSilent(account);
                         authContextCache[key] = authResult;
                     }
-                    else if (((TimeSpan)Utils.FromEpoch(cacheValue.ExpiresIn).Subtract(DateTime.UtcNow)).TotalSeconds <= 600)
+                    else if (Utils.FromEpoch(cacheValue.ExpiresIn).Subtract(DateTime.UtcNow).TotalSeconds <= 600)
                     {
                         Trace.WriteStr(Trace.TraceIds.General_60, $"Existing tokens found in cache for the user='{account.UserName}', PollMailbox='{account.PollMailbox}' and ClientId='{account.ClientId}', but they are about to expire. So, acquiring tokens again by contacting server");
                         authResult = AcquireTokenSilent(account);
