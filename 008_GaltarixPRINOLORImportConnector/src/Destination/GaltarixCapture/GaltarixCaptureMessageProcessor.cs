@@ -245,7 +245,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture
                 {
                     // With no importer available all messages are delayed with the text for error
                     // code 12.
-                    SetAllDelayed(res.ProcessedMessages, GaltarixCaptureCommandBase.ResolveErrorCode(12));
+                    SetAllDelayed(res.ProcessedMessages, GaltarixCaptureCommandBase.ResolveErrorCode(GaltarixCaptureCommandBase.GLOBAL_ERROR_SHUTDOWN));
                     return res;
                 }                
 
@@ -273,13 +273,13 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture
         {
             switch (errorCode)
             {
-                case 3:
-                case 4:
-                case 5:
-                case 6:
-                case 8:
-                case 10:
-                case 11:
+                case GaltarixCaptureCommandBase.GLOBAL_ERROR_CANNOT_CREATE_BATCH:
+                case GaltarixCaptureCommandBase.GLOBAL_ERROR_CANNOT_CREATE_DOCUMENT:
+                case GaltarixCaptureCommandBase.GLOBAL_ERROR_CANNOT_CREATE_FODLER:
+                case GaltarixCaptureCommandBase.GLOBAL_ERROR_CANNOT_LOGIN_TO_KC:
+                case GaltarixCaptureCommandBase.GLOBAL_ERROR_BATCH_CLASS_DOES_NOT_EXIST:
+                case GaltarixCaptureCommandBase.GLOBAL_ERROR_DOC_CLASS_DOES_NOT_EXIST:
+                case GaltarixCaptureCommandBase.GLOBAL_ERROR_FOLDER_CLASS_DOES_NOT_EXIST:
                     doContinue = false;
                     OnConfigurationError(errorDesc);
                     break;

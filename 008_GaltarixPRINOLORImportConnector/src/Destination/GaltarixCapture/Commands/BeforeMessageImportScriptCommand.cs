@@ -59,7 +59,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
                 {
                     // Any other failure marks the message with error 105 and returns false without
                     // running base.Execute.
-                    OnMessageError(_message, 105);
+                    OnMessageError(_message, MESSAGE_ERROR_CUSTOM_SCRIPT_FAILED);
                     LogRegistry.GetLoggerInstance().LogError(this.GetType(), "An exception occured in custom script before message import ... ", ex);
                     return false;
                 }

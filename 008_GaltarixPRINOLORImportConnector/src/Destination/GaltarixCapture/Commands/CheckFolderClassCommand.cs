@@ -47,7 +47,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
                     {                        
                         // Error 11 names batch, document and folder class together with the
                         // destination so the failing configuration can be found.
-                        OnGlobalError(11, _config.BatchClass + "." + _config.DocumentClass + "." + _config.FolderClass + " for destination " + _config.DestinationName);
+                        OnGlobalError(GLOBAL_ERROR_FOLDER_CLASS_DOES_NOT_EXIST, _config.BatchClass + "." + _config.DocumentClass + "." + _config.FolderClass + " for destination " + _config.DestinationName);
                         return false;
                     }
                 }
@@ -60,7 +60,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
             {
                 // A lookup exception is reported with the same error 11 as a missing class, and
                 // the exception also goes to the log.
-                OnGlobalError(11, _config.BatchClass + "." + _config.DocumentClass + "." + _config.FolderClass + " for destination " + _config.DestinationName);
+                OnGlobalError(GLOBAL_ERROR_FOLDER_CLASS_DOES_NOT_EXIST, _config.BatchClass + "." + _config.DocumentClass + "." + _config.FolderClass + " for destination " + _config.DestinationName);
                 LogRegistry.GetLoggerInstance().LogError(this.GetType(), "Could not check folder class:" + _config.BatchClass + "." + _config.DocumentClass + "." + _config.FolderClass + " for destination " + _config.DestinationName, ex);
                 return false;
             }

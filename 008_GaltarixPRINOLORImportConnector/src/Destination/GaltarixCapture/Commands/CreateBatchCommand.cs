@@ -115,7 +115,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
         {
           foreach (Message msg in _messageList)
           {
-            OnMessageDelayError(msg, 124);
+            OnMessageDelayError(msg, MESSAGE_ERROR_CANNOT_CREATE_BATCH);
           }
           _logger.Error("Error creating batch for Batch Class " + _batchClassName + " for XmlAutoImport or generic Xml mapping mode. Delay the message(s)");
         }

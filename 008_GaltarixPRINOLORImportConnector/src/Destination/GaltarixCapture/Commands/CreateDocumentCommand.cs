@@ -108,13 +108,13 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
                 // message is delayed (code 126) so it can be tried later.
                 if (_config.FormType == _formType)
                 {
-                    base.OnMessageError(_message, 4);
+                    base.OnMessageError(_message, GLOBAL_ERROR_CANNOT_CREATE_DOCUMENT);
                     _logger.Error("Cannot create document for Form Type " + _formType);
 
                 }
                 else
                 {
-                    base.OnMessageDelayError(_message, 126);
+                    base.OnMessageDelayError(_message, MESSAGE_ERROR_CANNOT_CREATE_DOCUMENT);
                     _logger.Error("FormType " + _formType + " for XmlAutoImport or generic Xml mapping doesn't exist. Delay the message(s)");
                 }
             }

@@ -74,12 +74,12 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
                     // folder class.
                     if(_folderClassName == _config.FolderClass)
                     {
-                        OnMessageError(_message, 5);
+                        OnMessageError(_message, GLOBAL_ERROR_CANNOT_CREATE_FODLER);
                         _logger.Error("Cannot create folder for Folder class ");
                     }
                     else
                     {
-                        OnMessageDelayError(_message, 127);
+                        OnMessageDelayError(_message, MESSAGE_ERROR_CANNOT_CREATE_FOLDER);
                         _logger.Error("Folderclass "+ _folderClassName+ " for XmlAutoImport or generic Xml mapping doesn't exist. Delay the message.");
                     }       
                   

@@ -60,7 +60,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
 				_logger.LogInfo(GetType(), "optimized import of all attachments failed definitely");
 				//the message(s) are set to retry with the standard page import.
 				FinalizeMessages(Messages.eMessageStatus.Retry);
-				OnGlobalError(123);
+				OnGlobalError(MESSAGE_ERROR_CANNOT_IMPORT_IMAGES);
 				return false;
 			}
 
@@ -68,7 +68,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
 			// methods' false results are ignored, so the messages are still finalized as Valid.
 			if (_config.SaveOriginals2Disk && _config.DocumentImportOptionOriginal && !HandleOriginals(firstPageNames)) {
 				FinalizeMessages(Messages.eMessageStatus.Retry);
-				OnGlobalError(123);
+				OnGlobalError(MESSAGE_ERROR_CANNOT_IMPORT_IMAGES);
 				return false;
 			}
 

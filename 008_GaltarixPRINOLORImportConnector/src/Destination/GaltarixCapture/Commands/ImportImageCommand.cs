@@ -138,11 +138,11 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
                 }
                 else if (isLengthFileName)
                 {
-                    OnMessageError(_message, 137);
+                    OnMessageError(_message, MESSAGE_ERROR_LONG_FILENAME);
                 }
                 else
                 {
-                    OnMessageError(_message, 104);
+                    OnMessageError(_message, MESSAGE_ERROR_CANNOT_IMPORT_IMAGE);
                 }
             }
 
@@ -443,7 +443,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
                 _logger.Error(string.Format("Exception page not found. {0}", workFilePath));
                 // This also raises message error 104 here, and Execute raises it again after the
                 // failure.
-                OnMessageError(_message, 104);
+                OnMessageError(_message, MESSAGE_ERROR_CANNOT_IMPORT_IMAGE);
                 return false;
             }
 

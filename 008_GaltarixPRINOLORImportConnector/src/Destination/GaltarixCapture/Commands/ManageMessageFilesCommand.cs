@@ -69,7 +69,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Destination.GaltarixCapture.Commands
                 }
                 catch (System.Exception e)
                 {
-                    OnMessageError(_message, 105);
+                    OnMessageError(_message, MESSAGE_ERROR_CUSTOM_SCRIPT_FAILED);
                     LogRegistry.GetLoggerInstance().LogError(GetType(), "An exception occured in ManageMessageFiles script ... ", e);
                     return false;
                 }
