@@ -296,7 +296,7 @@ namespace Galtarix.PRINOLOR.ImportConnector
                         // polled and the loop only sleeps.
                         if (!RetryRecovery())
                         {
-                            MySleep((int)_connectionConfig.PollIntervalSeconds);
+                            MySleep(_connectionConfig.PollIntervalSeconds);
                             continue;
                         }
                         else
@@ -596,7 +596,7 @@ namespace Galtarix.PRINOLOR.ImportConnector
                         // The sleep is skipped only when both flags are set.
                         if (!SkipPollInterval || !_fetchNextNoWait)
                         {
-                            MySleep((int)_connectionConfig.PollIntervalSeconds);
+                            MySleep(_connectionConfig.PollIntervalSeconds);
                         }
                         System.GC.Collect();
                         if (doProcess)
@@ -860,7 +860,7 @@ namespace Galtarix.PRINOLOR.ImportConnector
             }
             catch (Exception ex)
             {
-                _logger.Error(((string)(this._connectionConfig.ConnectionName + ": Failed to retreive message header from MC.")), ex);
+                _logger.Error(this._connectionConfig.ConnectionName + ": Failed to retreive message header from MC.", ex);
             }
             LogRegistry.GetLoggerInstance().DebugExit(GetType(), "GetNextMessageHeader");
             return messageHeader;
