@@ -46,14 +46,11 @@ namespace Galtarix.PRINOLOR.ImportConnector.MessageSource.MC
             /// </summary>
             public int GetMessageAge(DateTime sinceTime)
             {
-                int interval = 0;
-                                
                 TimeSpan age = sinceTime - this.receivedTime;
                 // Round-tripping the age through its string form keeps the value; the whole-second
                 // cast truncates, so 59.9 s counts as 59. An entry stamped later than sinceTime
                 // yields a negative age.
-                interval = (int)TimeSpan.Parse(age.ToString()).TotalSeconds;
-                return interval;
+                return (int)TimeSpan.Parse(age.ToString()).TotalSeconds;
             }
 
             public MessageData Clone()
