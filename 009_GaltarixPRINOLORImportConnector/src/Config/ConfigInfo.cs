@@ -143,9 +143,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         {
             // A new encryptor keyed with the fixed key is created on every call, so encrypting and
             // decrypting always use the same key.
-            CombinedEncryption std1 = new CombinedEncryption();
-            std1.SetPassword(ENCRYPTION_KEY);
-            return std1.CombinedEncodeString(password);
+            CombinedEncryption encryption = new CombinedEncryption();
+            encryption.SetPassword(ENCRYPTION_KEY);
+            return encryption.CombinedEncodeString(password);
         }
 
         /// <summary>
@@ -155,9 +155,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         /// <returns></returns>
         public static string DecryptPassword(string password)
         {
-            CombinedEncryption std1 = new CombinedEncryption();
-            std1.SetPassword(ENCRYPTION_KEY);
-            return std1.CombinedDecodeString(password);
+            CombinedEncryption encryption = new CombinedEncryption();
+            encryption.SetPassword(ENCRYPTION_KEY);
+            return encryption.CombinedDecodeString(password);
         }
 
         #endregion
@@ -668,13 +668,13 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             // upgrade, clears and refills Helper.MaxFileLengthList, and resets
             // MergeSingelTiffPagesAfterVRS, so SaveConfig loads the file again once it has been
             // written, leaving that static state matching this save.
-            ConfigInfo _configInfo = Load();
+            ConfigInfo storedConfig = Load();
             bool isConfigurationEquals = false;
             try
             {
                 //Has configuration been altered?
                 //If the configuration has been altered, it should be altered only once.
-                if (Equals(this, _configInfo) && Equals(_configInfo, this))
+                if (Equals(this, storedConfig) && Equals(storedConfig, this))
                 {
                     isConfigurationEquals = true;
                 }

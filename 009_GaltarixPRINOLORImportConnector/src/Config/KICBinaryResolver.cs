@@ -21,10 +21,10 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         private static Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
         {
             LogRegistry.GetLoggerInstance().LogInfo(typeof(KICBinaryResolver), "Loading dll:" + args.Name);
-            string[] strArray = args.Name.Split(new char[] { ',' });
-            if (File.Exists(m_strTypeLibPath + @"\" + strArray[0] + ".dll"))
+            string[] assemblyNameParts = args.Name.Split(new char[] { ',' });
+            if (File.Exists(m_strTypeLibPath + @"\" + assemblyNameParts[0] + ".dll"))
             {
-                return Assembly.LoadFrom(m_strTypeLibPath + @"\" + strArray[0] + ".dll");
+                return Assembly.LoadFrom(m_strTypeLibPath + @"\" + assemblyNameParts[0] + ".dll");
             }
             return null;
         }
@@ -40,8 +40,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             {
                 RegistryKey key = Registry.LocalMachine.OpenSubKey(@"Software\Galtarix Image Products\Ascent Capture");
                 string[] subKeyNames = key.GetSubKeyNames();
-                RegistryKey key2 = key.OpenSubKey(subKeyNames[0]);
-                m_strTypeLibPath = (string) key2.GetValue("ExePath");
+                RegistryKey versionKey = key.OpenSubKey(subKeyNames[0]);
+                m_strTypeLibPath = (string) versionKey.GetValue("ExePath");
                 AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(KICBinaryResolver.MyResolveEventHandler);
             }
             catch (Exception exception)

@@ -389,9 +389,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                 XmlNodeList nodeList = doc.DocumentElement.SelectNodes("/" + doc.DocumentElement.Name + loc);
                 if (nodeList.Count > 0)
                 {
-                    foreach (var nodel in nodeList)
+                    foreach (var importNode in nodeList)
                     {
-                        foreach (XmlNode child in ((XmlNode)nodel).ChildNodes)
+                        foreach (XmlNode child in ((XmlNode)importNode).ChildNodes)
                         {
                             if (child.Name != "Id")
                                 updxpaths.Add(loc + "/" + child.Name);
@@ -408,10 +408,10 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         {
             //building colletion of elements 
             string xpath = "/ConnectionConfigurations/ConnectionConfig";
-            foreach (XmlNode testNode in doc.DocumentElement.SelectNodes("/" + doc.DocumentElement.Name + xpath))
+            foreach (XmlNode connectionNode in doc.DocumentElement.SelectNodes("/" + doc.DocumentElement.Name + xpath))
             {
                 string id = "";
-                foreach (XmlNode node in testNode.ChildNodes)
+                foreach (XmlNode node in connectionNode.ChildNodes)
                 {
 
                     if (node.Name == "Id")
@@ -421,9 +421,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                         // A list element with no children has no FirstChild and yields no paths,
                         // so it is skipped.
                         var searchList = Findxpaths(node.InnerXml, node.FirstChild.Name);
-                        foreach (var nodeList in searchList)
+                        foreach (var importPath in searchList)
                         {
-                            updpaths.Add(id + node.Name + nodeList);
+                            updpaths.Add(id + node.Name + importPath);
                         }
                     }
                 }
@@ -442,7 +442,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             XmlReaderSettings settings = new XmlReaderSettings();
             settings.ConformanceLevel = ConformanceLevel.Fragment;
             XmlReader reader = XmlReader.Create(new StringReader(strxml), settings);
-            string String = "";
+            string currentXpath = "";
             string sCur = "";
             while (reader.Read())
             {
@@ -451,21 +451,21 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                 // end tag.
                 if (sCur == "Id")
                 {
-                    String = String + reader.Value + "']";
+                    currentXpath = currentXpath + reader.Value + "']";
                     sCur = "";
                 }
                 if (reader.NodeType == XmlNodeType.Element)
                 {
                     sCur = reader.LocalName.ToString();
                     if (sCur == "Id")
-                        String = String + "[" + sCur + "='";
+                        currentXpath = currentXpath + "[" + sCur + "='";
                     else if (sCur == childname)
-                        String = String + "/" + sCur;
+                        currentXpath = currentXpath + "/" + sCur;
                 }
                 if ((reader.NodeType == XmlNodeType.EndElement) && (reader.LocalName.ToString() == childname))
                 {
-                    xpaths.Add(String);
-                    String = "";
+                    xpaths.Add(currentXpath);
+                    currentXpath = "";
                 }
             }
             return xpaths;

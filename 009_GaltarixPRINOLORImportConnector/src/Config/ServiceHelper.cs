@@ -174,12 +174,12 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             int bufferSize = 0x00000005; //need only a few bytes for ERROR_INSUFFICIENT_BUFFER
             var obj = new QueryServiceConfigStruct();
             IntPtr binaryPtr = Marshal.AllocCoTaskMem(0);
-            int bytesNeeded = QueryServiceConfig(
+            int queryResult = QueryServiceConfig(
                 hservice, binaryPtr, 0, ref bufferSize);
 
             // A failed first call normally sets bufferSize to the needed size. If it is still
             // zero, the failure was something else and the last Win32 error is thrown.
-            if (bytesNeeded == 0 && bufferSize == 0)
+            if (queryResult == 0 && bufferSize == 0)
             {
                 throw new Win32Exception(); //there was an error that was not ERROR_INSUFFICIENT_BUFFER
             }
@@ -188,8 +188,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             binaryPtr = Marshal.AllocCoTaskMem((int)bufferSize);
             // On success the string pointers in the struct point into binaryPtr, so the buffer
             // must stay allocated until the strings are copied out below.
-            bytesNeeded = QueryServiceConfig(hservice, binaryPtr, bufferSize, ref bufferSize);
-            if (bytesNeeded == 0)
+            queryResult = QueryServiceConfig(hservice, binaryPtr, bufferSize, ref bufferSize);
+            if (queryResult == 0)
             {
                 throw new Win32Exception(); //get error info from OS
             }

@@ -94,8 +94,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.Scripting
             CSharpC compiler = new CSharpC();
             string sourceCode = File.ReadAllText(path);
             string docPath = Path.GetDirectoryName(path);
-            IReRouteScript docScript = compiler.GetReRouteScriptInterface(sourceCode, docPath);
-            if (null == docScript)
+            IReRouteScript reRouteScript = compiler.GetReRouteScriptInterface(sourceCode, docPath);
+            if (null == reRouteScript)
             {
                 foreach (string error in compiler.CompileErrors)
                 {
@@ -105,7 +105,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Scripting
                 return null;
             }
 
-            return docScript;
+            return reRouteScript;
         }
     }
 

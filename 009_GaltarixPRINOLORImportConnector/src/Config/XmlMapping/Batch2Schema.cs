@@ -203,20 +203,20 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
                     tablesList = new List<XmlSchemaElement>();
                     tableOccs = 0;
                     Predicate<IndexFieldDefinition> predicate = null;
-                    TableDefinition tab2;
+                    TableDefinition currentTable;
                     foreach (TableDefinition tab in docClass.TableDefinitions)
                     {
-                        tab2 = tab;
+                        currentTable = tab;
                         IndexFieldDefinition[] fieldArray = docFields;
-                        // The predicate is created once, but it reads tab2, which is reassigned on
+                        // The predicate is created once, but it reads currentTable, which is reassigned on
                         // every pass. Each FindAll therefore filters by the current table's name.
                         if (predicate == null)
                         {
-                            predicate = indField => indField.TableName == tab2.Name;
+                            predicate = indField => indField.TableName == currentTable.Name;
                         }
-                        IndexFieldDefinition[] fArr;
-                        fArr = Array.FindAll(fieldArray, predicate);
-                        XmlSchemaElement seqElement = GenerateFieldsSequence("Row", sBatchName, fArr, ref batchOccs);
+                        IndexFieldDefinition[] rowFields;
+                        rowFields = Array.FindAll(fieldArray, predicate);
+                        XmlSchemaElement seqElement = GenerateFieldsSequence("Row", sBatchName, rowFields, ref batchOccs);
                         tablesList.Add(GenerateSeqElement(FieldName2XmlTagName(tab.Name), tab.Name, seqElement, batchOccs));
                         // Adds this table's row minOccurs (0 or 1). The sum is collapsed to 0 or 1
                         // after the loop. For example, tables with row occurrences 1, 0, 1 give 2,

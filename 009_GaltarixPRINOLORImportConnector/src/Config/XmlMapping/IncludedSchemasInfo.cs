@@ -159,7 +159,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
 			string sNewFileName = Path.GetFileName(sSchemaFilePath);
 			if (!IsFileNameAlreadyAdded(sNewFileName))
 				return sNewFileName;
-			bool foundUniqueName = false;
+			bool nameTaken = false;
 			int suffix = 1;
 			do 
 			{
@@ -170,8 +170,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
 				suffix++;
 				// The loop keeps going while the candidate is taken. It does not add the chosen
 				// name itself; callers must call AddSchemaPath2FileName to reserve it.
-				foundUniqueName = IsFileNameAlreadyAdded(sNewFileName);
-			} while (foundUniqueName);
+				nameTaken = IsFileNameAlreadyAdded(sNewFileName);
+			} while (nameTaken);
 			return sNewFileName;
 		}
 	}

@@ -403,9 +403,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages.Locking
 
             try
             {
-                string save = Encoding.UTF8.GetString(theData);
+                string lockFileXml = Encoding.UTF8.GetString(theData);
                 Serializer ser = new Serializer();
-                _mi = (MessageInfoEx)ser.Deserialize(save,typeof(MessageInfoEx));
+                _mi = (MessageInfoEx)ser.Deserialize(lockFileXml,typeof(MessageInfoEx));
             }
             catch (Exception)
             {

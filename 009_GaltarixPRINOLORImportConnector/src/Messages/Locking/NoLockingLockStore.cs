@@ -19,7 +19,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages.Locking
             return true;
         }
 
-        public bool LockMessage(string msg)
+        public bool LockMessage(string transferID)
         {
             return true;
         }
