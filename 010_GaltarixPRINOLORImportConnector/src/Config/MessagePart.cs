@@ -71,7 +71,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         protected bool convertToXML(string rootxml, string custType,PRINOLOR.ImportConnector.Messages.Attachment msg, out string xmlfile)
         {
             bool isConverted = false;
-            bool bMappingExeExists = true;
+            bool bNoMappingFound = true;
             bool bCustomTypeFound = false; ;
             xmlfile = null;
             Config.XmlMapping.XmlTypes xmlTyps = PRINOLOR.ImportConnector.Config.XmlMapping.XmlTypes.Load();
@@ -92,7 +92,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                         string mappingLocation = item.Path;
                         // Clearing this flag records that an entry matched, which keeps the throw
                         // at the end from firing.
-                        bMappingExeExists = false;
+                        bNoMappingFound = false;
 
                         string mappingFileName = System.IO.Path.Combine(mappingLocation, "Mapping.exe");
 
@@ -130,7 +130,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                     if (item.RootElement.Equals(rootxml))
                     {
                         string mappingLocation = item.Path;
-                        bMappingExeExists = false;
+                        bNoMappingFound = false;
 
                         string mappingFileName = System.IO.Path.Combine(mappingLocation, "Mapping.exe");
 
@@ -156,7 +156,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             }
 
             // Still true only when no entry matched either name.
-            if (bMappingExeExists)
+            if (bNoMappingFound)
             {
                 Config.Logging.LogRegistry.GetLoggerInstance().LogInfo(GetType(), "rootXmlType '{0}' not found", rootxml);
                 throw new Scripting.ScriptException(string.Format("rootXmlType '{0}' not found", rootxml));
