@@ -894,7 +894,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                     // example, ".PDF" and ".pdf" both map to ".pdf", and only the first length is
                     // kept.
                     if (!Helper.MaxFileLengthList.ContainsKey(fileDetailsObj.Extension.ToLower()))
-                        Helper.MaxFileLengthList.Add(fileDetailsObj.Extension.ToLower(), (float)fileDetailsObj.Length);
+                        Helper.MaxFileLengthList.Add(fileDetailsObj.Extension.ToLower(), fileDetailsObj.Length);
                 }
             }
             catch(Exception)

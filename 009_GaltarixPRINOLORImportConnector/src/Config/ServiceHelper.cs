@@ -185,7 +185,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             }
 
             //allocate a larger buffer for the output
-            binaryPtr = Marshal.AllocCoTaskMem((int)bufferSize);
+            binaryPtr = Marshal.AllocCoTaskMem(bufferSize);
             // On success the string pointers in the struct point into binaryPtr, so the buffer
             // must stay allocated until the strings are copied out below.
             queryResult = QueryServiceConfig(hservice, binaryPtr, bufferSize, ref bufferSize);

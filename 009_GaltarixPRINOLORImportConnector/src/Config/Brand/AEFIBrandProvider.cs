@@ -56,7 +56,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.Brand
 		{
 			RegistryUtil registry = new RegistryUtil(registryPath);
 			registry.SetRegValue(BrandProviderCommon.REGISTRY_LAST_ERROR_DESCRIPTION, description);
-			registry.SetRegValue(BrandProviderCommon.REGISTRY_LAST_ERROR, (object)error);
+			registry.SetRegValue(BrandProviderCommon.REGISTRY_LAST_ERROR, error);
 
 		}
 

@@ -295,7 +295,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
                 
                 // Required is compared to the string "1". Any other value, including null, makes
                 // the field optional.
-                fieldEl.MinOccurs = (decimal)(sRequired == "1" ? 1 : 0);
+                fieldEl.MinOccurs = sRequired == "1" ? 1 : 0;
                 minOccurs += (int)fieldEl.MinOccurs;
 
                 if (xmlType != null)
@@ -438,7 +438,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
                         continue;
                     }
 
-                    int intChar = (int)ch;
+                    int intChar = ch;
                     hexChar = String.Format("{0}{1:x4}", XmlNamesQuote, intChar);
                     sb.Append(hexChar);
                 }

@@ -286,7 +286,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages.Locking
             _lockedFile.Flush(true);
 
             Serializer ser = new Serializer();
-            string strMI = (string)ser.Serialize(_mi, typeof(MessageInfoEx));
+            string strMI = ser.Serialize(_mi, typeof(MessageInfoEx));
             byte[] newInfo = Encoding.UTF8.GetBytes(strMI);
             _lockedFile.Write(newInfo, 0, newInfo.Length);
             _lockedFile.Flush(true);
@@ -413,7 +413,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages.Locking
             }
 
             // Rewraps the deserialized object as a MessageInfoEx built from its MessageInfo part.
-            _mi = new MessageInfoEx((MessageInfo)_mi);
+            _mi = new MessageInfoEx(_mi);
 
             // A record with a bad last-modified date is marked invalid before throwing, so it is
             // not picked up again.
