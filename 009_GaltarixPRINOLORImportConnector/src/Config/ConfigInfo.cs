@@ -560,8 +560,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             int currentMax = 0;
             foreach (T item in list)
             {
-                object oItem = (object)item;
-                string curItem = oItem.ToString();
+                string curItem = item.ToString();
                 // An empty namePattern matches every item. A null namePattern makes StartsWith
                 // throw.
                 if (!(string.IsNullOrEmpty(curItem)) && curItem.StartsWith(namePattern))
@@ -774,7 +773,6 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                     doc.Load(_configPath);
                     // A file with no Version attribute throws here. The catch below logs it, and
                     // the file is left unchanged.
-                    string filever = doc.DocumentElement.Attributes["Version"].Value;
                     string fileversion = doc.DocumentElement.Attributes["Version"].Value;
                     float iver = 0.0f;
                     // The version text is parsed as a float with the invariant culture, and it is

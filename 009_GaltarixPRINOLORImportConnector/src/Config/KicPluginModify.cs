@@ -156,8 +156,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                     XmlNode objFieldElmt = objXmlpluginConfig.DocumentElement.SelectSingleNode(strConfigField + "/" + updateFieldPath);
                     if (objFieldElmt != null)
                     {
-                        string strNewPassword = updateString;
-                        objFieldElmt.InnerText = EncryptPassword(strNewPassword);
+                        objFieldElmt.InnerText = EncryptPassword(updateString);
                         objXmlpluginConfig.Save(configFilePath);
                         isValueUpdated = true;
                     }

@@ -44,8 +44,6 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         /// </summary>
         public bool Save(string filePath)
         {
-            bool status = true;
-
             if (string.IsNullOrEmpty(SourceSchema))
             {
                 throw new Exception("Source schema file not defined");
@@ -106,10 +104,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                 tw.Close();
             }
 
-            string directory = Path.GetDirectoryName(filePath);
-
-
-            return status;
+            return true;
         }
 
         /// <summary>

@@ -207,7 +207,6 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
                     foreach (TableDefinition tab in docClass.TableDefinitions)
                     {
                         currentTable = tab;
-                        IndexFieldDefinition[] fieldArray = docFields;
                         // The predicate is created once, but it reads currentTable, which is reassigned on
                         // every pass. Each FindAll therefore filters by the current table's name.
                         if (predicate == null)
@@ -215,7 +214,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
                             predicate = indField => indField.TableName == currentTable.Name;
                         }
                         IndexFieldDefinition[] rowFields;
-                        rowFields = Array.FindAll(fieldArray, predicate);
+                        rowFields = Array.FindAll(docFields, predicate);
                         XmlSchemaElement seqElement = GenerateFieldsSequence("Row", sBatchName, rowFields, ref batchOccs);
                         tablesList.Add(GenerateSeqElement(FieldName2XmlTagName(tab.Name), tab.Name, seqElement, batchOccs));
                         // Adds this table's row minOccurs (0 or 1). The sum is collapsed to 0 or 1

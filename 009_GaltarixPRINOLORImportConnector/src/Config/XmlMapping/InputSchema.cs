@@ -222,8 +222,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
                 // Every entry in Includes is cast to XmlSchemaExternal; the loop stops at the
                 // first match because changing the collection during enumeration would throw.
                 XmlSchemaExternal xmlSchemaExternal = (XmlSchemaExternal)objInc;
-                string str = xmlSchemaExternal.SchemaLocation;
-                if (str == DEFAULT_SCHEMA_FILENAME)
+                if (xmlSchemaExternal.SchemaLocation == DEFAULT_SCHEMA_FILENAME)
                 {
                     m_xmlSchema.Includes.Remove(xmlSchemaExternal);
                     break;

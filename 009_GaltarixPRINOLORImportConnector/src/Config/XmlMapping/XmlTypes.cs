@@ -325,7 +325,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
                 Validate(includedSchemasInfo, Path.Combine(sPath, XMLTYPES_SAMPLE_FILENAME));
 
                 // Add to the list
-                var addedXmlType = Add(Id, sSchemaFileName, sXmlSampleFileName, nameSpace, prefix, rootName, sPath, isEdiType);
+                Add(Id, sSchemaFileName, sXmlSampleFileName, nameSpace, prefix, rootName, sPath, isEdiType);
 
                 return true;
             }
