@@ -109,7 +109,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                         EDIMappingXmlExe mappingXmlExe = new EDIMappingXmlExe(msg.FilePath, xml,mappingFileName);
 
                         CmdLineExeHost cmdLineExe = new CmdLineExeHost(mappingXmlExe);
-                        int code2 = cmdLineExe.Execute(out string _errorMsg);
+                        cmdLineExe.Execute(out _);
                         xmlfile = xml;
                         AddXmlDocument(xml);
                         isConverted = true;
@@ -144,7 +144,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                         EDIMappingXmlExe mappingXmlExe = new EDIMappingXmlExe(msg.FilePath, xml, mappingFileName);
 
                         CmdLineExeHost cmdLineExe = new CmdLineExeHost(mappingXmlExe);
-                        int code2 = cmdLineExe.Execute(out string _errorMsg);
+                        cmdLineExe.Execute(out _);
                         xmlfile = xml;
                         AddXmlDocument(xml);
                         Config.Logging.LogRegistry.GetLoggerInstance().LogInfo(GetType(), "Edi file: {0} converted to xml {1}", msg.FilePath, xml);
