@@ -62,7 +62,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         public bool DocumentImportOptionEml;
         public bool DocumentImportOptionMSG;
         public string DocumentImportMessageHeader;
-        public int ImageQuality = 75;
+        public int ImageQuality = ConfigInfo.IMAGE_QUALITY_DEFAULT;
         public string ImportContentOption;
         public string ConversionImageFormatOption;
         public string ConversionScaleToOption;
@@ -214,7 +214,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             ImportContentOption = "ALL_BODY_FIRST";
             ConversionModeOption = "NO_IMAGE_CONVERSION";
             ConversionScaleToOption = "DISABLED";
-            ImageQuality = 75;
+            ImageQuality = ConfigInfo.IMAGE_QUALITY_DEFAULT;
             DoVRSPdfFiles = false;    
         }
 
@@ -249,7 +249,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             ImportContentOption = "ALL_BODY_FIRST";
             ConversionModeOption = "NO_IMAGE_CONVERSION";
             ConversionScaleToOption = "DISABLED";
-            ImageQuality = 75;
+            ImageQuality = ConfigInfo.IMAGE_QUALITY_DEFAULT;
         }
 
         /// <summary>

@@ -254,28 +254,28 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                 return fileObj.Extension.ToLower() == ".pdf";
             });
             if (pdfFileDetailsObj == null)
-                CalreMexMaxFileLength.Add(new FileDetails(".pdf", 259));
+                CalreMexMaxFileLength.Add(new FileDetails(".pdf", Helper.MaxFileLength_PDF));
 
             FileDetails tiffFileDetailsObj = CalreMexMaxFileLength.Find(delegate(FileDetails fileObj)
             {
                 return fileObj.Extension.ToLower() == ".tiff";
             });
             if (tiffFileDetailsObj == null)
-                CalreMexMaxFileLength.Add(new FileDetails(".tiff", 126));
+                CalreMexMaxFileLength.Add(new FileDetails(".tiff", Helper.MaxFileLength_Tiff));
 
             FileDetails tifFileDetailsObj = CalreMexMaxFileLength.Find(delegate(FileDetails fileObj)
             {
                 return fileObj.Extension.ToLower() == ".tif";
             });
             if (tifFileDetailsObj == null)
-                CalreMexMaxFileLength.Add(new FileDetails(".tif", 126));
+                CalreMexMaxFileLength.Add(new FileDetails(".tif", Helper.MaxFileLength_Tiff));
 
             FileDetails defaultFileDetailsObj = CalreMexMaxFileLength.Find(delegate(FileDetails fileObj)
             {
                 return fileObj.Extension.ToLower() == "default";
             });
             if (defaultFileDetailsObj == null)
-                CalreMexMaxFileLength.Add(new FileDetails("default", 259));
+                CalreMexMaxFileLength.Add(new FileDetails("default", Helper.MaxFileLength_default));
         }
 
         [XmlElement("CapturePassword")]
