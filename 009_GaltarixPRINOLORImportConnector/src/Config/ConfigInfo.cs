@@ -143,9 +143,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         {
             // A new encryptor keyed with the fixed key is created on every call, so encrypting and
             // decrypting always use the same key.
-            CombinedEncryption std1 = new CombinedEncryption();
-            std1.SetPassword(ENCRYPTION_KEY);
-            return std1.CombinedEncodeString(password);
+            CombinedEncryption encryption = new CombinedEncryption();
+            encryption.SetPassword(ENCRYPTION_KEY);
+            return encryption.CombinedEncodeString(password);
         }
 
         /// <summary>
@@ -155,9 +155,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         /// <returns></returns>
         public static string DecryptPassword(string password)
         {
-            CombinedEncryption std1 = new CombinedEncryption();
-            std1.SetPassword(ENCRYPTION_KEY);
-            return std1.CombinedDecodeString(password);
+            CombinedEncryption encryption = new CombinedEncryption();
+            encryption.SetPassword(ENCRYPTION_KEY);
+            return encryption.CombinedDecodeString(password);
         }
 
         #endregion
@@ -254,28 +254,28 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                 return fileObj.Extension.ToLower() == ".pdf";
             });
             if (pdfFileDetailsObj == null)
-                CalreMexMaxFileLength.Add(new FileDetails(".pdf", 259));
+                CalreMexMaxFileLength.Add(new FileDetails(".pdf", Helper.MaxFileLength_PDF));
 
             FileDetails tiffFileDetailsObj = CalreMexMaxFileLength.Find(delegate(FileDetails fileObj)
             {
                 return fileObj.Extension.ToLower() == ".tiff";
             });
             if (tiffFileDetailsObj == null)
-                CalreMexMaxFileLength.Add(new FileDetails(".tiff", 126));
+                CalreMexMaxFileLength.Add(new FileDetails(".tiff", Helper.MaxFileLength_Tiff));
 
             FileDetails tifFileDetailsObj = CalreMexMaxFileLength.Find(delegate(FileDetails fileObj)
             {
                 return fileObj.Extension.ToLower() == ".tif";
             });
             if (tifFileDetailsObj == null)
-                CalreMexMaxFileLength.Add(new FileDetails(".tif", 126));
+                CalreMexMaxFileLength.Add(new FileDetails(".tif", Helper.MaxFileLength_Tiff));
 
             FileDetails defaultFileDetailsObj = CalreMexMaxFileLength.Find(delegate(FileDetails fileObj)
             {
                 return fileObj.Extension.ToLower() == "default";
             });
             if (defaultFileDetailsObj == null)
-                CalreMexMaxFileLength.Add(new FileDetails("default", 259));
+                CalreMexMaxFileLength.Add(new FileDetails("default", Helper.MaxFileLength_default));
         }
 
         [XmlElement("CapturePassword")]
@@ -560,8 +560,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             int currentMax = 0;
             foreach (T item in list)
             {
-                object oItem = (object)item;
-                string curItem = oItem.ToString();
+                string curItem = item.ToString();
                 // An empty namePattern matches every item. A null namePattern makes StartsWith
                 // throw.
                 if (!(string.IsNullOrEmpty(curItem)) && curItem.StartsWith(namePattern))
@@ -668,13 +667,13 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             // upgrade, clears and refills Helper.MaxFileLengthList, and resets
             // MergeSingelTiffPagesAfterVRS, so SaveConfig loads the file again once it has been
             // written, leaving that static state matching this save.
-            ConfigInfo _configInfo = Load();
+            ConfigInfo storedConfig = Load();
             bool isConfigurationEquals = false;
             try
             {
                 //Has configuration been altered?
                 //If the configuration has been altered, it should be altered only once.
-                if (Equals(this, _configInfo) && Equals(_configInfo, this))
+                if (Equals(this, storedConfig) && Equals(storedConfig, this))
                 {
                     isConfigurationEquals = true;
                 }
@@ -774,7 +773,6 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                     doc.Load(_configPath);
                     // A file with no Version attribute throws here. The catch below logs it, and
                     // the file is left unchanged.
-                    string filever = doc.DocumentElement.Attributes["Version"].Value;
                     string fileversion = doc.DocumentElement.Attributes["Version"].Value;
                     float iver = 0.0f;
                     // The version text is parsed as a float with the invariant culture, and it is
@@ -894,7 +892,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                     // example, ".PDF" and ".pdf" both map to ".pdf", and only the first length is
                     // kept.
                     if (!Helper.MaxFileLengthList.ContainsKey(fileDetailsObj.Extension.ToLower()))
-                        Helper.MaxFileLengthList.Add(fileDetailsObj.Extension.ToLower(), (float)fileDetailsObj.Length);
+                        Helper.MaxFileLengthList.Add(fileDetailsObj.Extension.ToLower(), fileDetailsObj.Length);
                 }
             }
             catch(Exception)

@@ -203,20 +203,19 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
                     tablesList = new List<XmlSchemaElement>();
                     tableOccs = 0;
                     Predicate<IndexFieldDefinition> predicate = null;
-                    TableDefinition tab2;
+                    TableDefinition currentTable;
                     foreach (TableDefinition tab in docClass.TableDefinitions)
                     {
-                        tab2 = tab;
-                        IndexFieldDefinition[] fieldArray = docFields;
-                        // The predicate is created once, but it reads tab2, which is reassigned on
+                        currentTable = tab;
+                        // The predicate is created once, but it reads currentTable, which is reassigned on
                         // every pass. Each FindAll therefore filters by the current table's name.
                         if (predicate == null)
                         {
-                            predicate = indField => indField.TableName == tab2.Name;
+                            predicate = indField => indField.TableName == currentTable.Name;
                         }
-                        IndexFieldDefinition[] fArr;
-                        fArr = Array.FindAll(fieldArray, predicate);
-                        XmlSchemaElement seqElement = GenerateFieldsSequence("Row", sBatchName, fArr, ref batchOccs);
+                        IndexFieldDefinition[] rowFields;
+                        rowFields = Array.FindAll(docFields, predicate);
+                        XmlSchemaElement seqElement = GenerateFieldsSequence("Row", sBatchName, rowFields, ref batchOccs);
                         tablesList.Add(GenerateSeqElement(FieldName2XmlTagName(tab.Name), tab.Name, seqElement, batchOccs));
                         // Adds this table's row minOccurs (0 or 1). The sum is collapsed to 0 or 1
                         // after the loop. For example, tables with row occurrences 1, 0, 1 give 2,
@@ -295,7 +294,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
                 
                 // Required is compared to the string "1". Any other value, including null, makes
                 // the field optional.
-                fieldEl.MinOccurs = (decimal)(sRequired == "1" ? 1 : 0);
+                fieldEl.MinOccurs = sRequired == "1" ? 1 : 0;
                 minOccurs += (int)fieldEl.MinOccurs;
 
                 if (xmlType != null)
@@ -438,7 +437,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config.XmlMapping
                         continue;
                     }
 
-                    int intChar = (int)ch;
+                    int intChar = ch;
                     hexChar = String.Format("{0}{1:x4}", XmlNamesQuote, intChar);
                     sb.Append(hexChar);
                 }
