@@ -516,8 +516,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             }
             else
             {
-                string foo = string.Format(Resources.MessageWarnXmlTypesRemove, lResult.Count);
-                MessageBox.Show(foo, 
+                string warning = string.Format(Resources.MessageWarnXmlTypesRemove, lResult.Count);
+                MessageBox.Show(warning, 
                     BrandProviderRegistry.Instance().MESSAGEBOX_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             LogRegistry.GetLoggerInstance().DebugExit(GetType(), "RemoveXmlSchema");
@@ -567,8 +567,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             }
             else
             {
-                string foo = string.Format(Resources.MessageWarnXmlTypesRemove, lResult.Count);
-                MessageBox.Show(foo,
+                string warning = string.Format(Resources.MessageWarnXmlTypesRemove, lResult.Count);
+                MessageBox.Show(warning,
                     BrandProviderRegistry.Instance().MESSAGEBOX_TITLE, 
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
@@ -668,12 +668,12 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             LogRegistry.GetLoggerInstance().LogDebug(GetType(), "Connection={0}, {1}",connection.Id.ToString(), connection.ConnectionName);
 
 
-            frmEditConnector tmp =
+            frmEditConnector frmConnection =
                 (frmEditConnector)
                 Brand.BrandProviderRegistry.Instance().CreateNewEditConnectionForm(connection, _configuration);
             // Setting Owner ties the dialog to this form, so it stays in front of the main window.
-            tmp.Owner = this;
-            DialogResult res = tmp.ShowDialog();
+            frmConnection.Owner = this;
+            DialogResult res = frmConnection.ShowDialog();
 
             // The wait message is hidden after the dialog closes, whatever result the dialog
             // returned.
