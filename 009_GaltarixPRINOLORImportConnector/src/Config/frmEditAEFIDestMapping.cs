@@ -202,29 +202,29 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 
         private void cboService_SelectedIndexChanged(object sender, EventArgs e)
         {
-            bool t1Enabled = false;
-            bool t2Enabled = false;
+            bool recipientFilterEnabled = false;
+            bool subjectFilterEnabled = false;
             if (this.cboService.SelectedItem != null)
             {
                 ComboItem selectedItem = this.cboService.SelectedItem as ComboItem;
                 // A null SelectedItem is ruled out above, so a non-ComboItem item would make this
                 // cast null and the Key reads would throw; InitServiceCombo only adds ComboItem
                 // entries. Recipient filtering applies to EMAIL, FAX and "*" (ANY).
-                t1Enabled = ((selectedItem.Key == "EMAIL") || (selectedItem.Key == "FAX")) || (selectedItem.Key == "*");
+                recipientFilterEnabled = ((selectedItem.Key == "EMAIL") || (selectedItem.Key == "FAX")) || (selectedItem.Key == "*");
                 // Redundant with the line above for these two keys, so removing this branch alone
                 // changes nothing.
                 if ((selectedItem.Key == "FOLDER") || (selectedItem.Key == "WEB-SERVICE"))
                 {
-                    t1Enabled = false;
+                    recipientFilterEnabled = false;
                 }
                 // Subject stays enabled for every service except WEB-SERVICE, including FOLDER.
-                t2Enabled = selectedItem.Key != "WEB-SERVICE";
+                subjectFilterEnabled = selectedItem.Key != "WEB-SERVICE";
             }
             // With no selection both filters are disabled.
-            this.txtRecipientFilter.Enabled = t1Enabled;
-            this.lblRecipientFilter.Enabled = t1Enabled;
-            this.txtSubjectFilter.Enabled = t2Enabled;
-            this.lblSubjectFilter.Enabled = t2Enabled;
+            this.txtRecipientFilter.Enabled = recipientFilterEnabled;
+            this.lblRecipientFilter.Enabled = recipientFilterEnabled;
+            this.txtSubjectFilter.Enabled = subjectFilterEnabled;
+            this.lblSubjectFilter.Enabled = subjectFilterEnabled;
         }
 
         protected override void ChildGetConfig(ConnectionConfig.ConnectionDestinationMapping config)
