@@ -1508,16 +1508,16 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         /// </summary>
         private void SetSubFolderProcessing()
         {
-            bool checked_ = false;
+            bool subfolderTriggerMode = false;
             if (rbTriggerMode3.Checked)
-                checked_ = true;
-            if(checked_)
+                subfolderTriggerMode = true;
+            if(subfolderTriggerMode)
             {
                 this.chkIncludeWatched.Checked = false;
                 this.chkFolderImportProcessSubfolders.Checked = false;
             }
 
-            this.chkFolderImportProcessSubfolders.Enabled = !checked_;
+            this.chkFolderImportProcessSubfolders.Enabled = !subfolderTriggerMode;
             this.chkIncludeWatched.Enabled = chkFolderImportProcessSubfolders.Checked;
         }
 
