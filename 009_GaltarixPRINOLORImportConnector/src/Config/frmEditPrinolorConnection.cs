@@ -33,13 +33,13 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             : base(connection, configuration)
         {
             InitializeComponent();
-            SetupPop3GridView();
+            PlaceDefaultDestination();
             // This handler can only veto closing. Setting DialogResult to None keeps the modal
             // form open.
             this.btnSaveConnection.Click += new EventHandler(btnSaveConnection_Click);
         }
 
-        private void SetupPop3GridView()
+        private void PlaceDefaultDestination()
         {
             //Re-use the defult destination from KCF
             lblDefaultDestination.Parent = grpConnection;
