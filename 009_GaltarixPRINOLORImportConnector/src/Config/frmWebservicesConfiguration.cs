@@ -118,7 +118,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             }
             else
             {
-                string oldName = Brand.BrandProviderRegistry.Instance().GetWebserviceName();
+                string webserviceName = Brand.BrandProviderRegistry.Instance().GetWebserviceName();
                 var oldUrlType = _configuration.WebservicesConfiguration.UseSSL ? "https" : "http";
                 // Built from the stored settings, i.e. the reservation made the last time OK
                 // succeeded.
@@ -131,7 +131,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                 string current = string.Format("{0}://+:{1}/{2}/",
                         newUrlType,
                         config.Port,
-                        oldName);
+                        webserviceName);
 
                 try
                 {
