@@ -64,14 +64,14 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 
                             if (!valid)
                             {
-                                string msg3 = String.Format(Resources.MessageXmlmappingIncompatible,
+                                string message = String.Format(Resources.MessageXmlmappingIncompatible,
                                     BrandProviderRegistry.Instance().GetProductShortName());
-                                DialogResult result3 = MessageBox.Show(msg3,
+                                DialogResult answer = MessageBox.Show(message,
                                     BrandProviderRegistry.Instance().MESSAGEBOX_TITLE,
                                     MessageBoxButtons.OKCancel,
                                     MessageBoxIcon.Warning,
                                     MessageBoxDefaultButton.Button2);
-                                if (result3 == DialogResult.Cancel)
+                                if (answer == DialogResult.Cancel)
                                 {
                                     return false;
                                 }

@@ -58,7 +58,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                 }
 
                 // This is the check if the xslt version is right. If not, the checkbox must be cleared.
-                string sVersionMismatch = string.Empty;
+                string sMessage = string.Empty;
                 // This is an exact, case-sensitive string match. If the root element or its
                 // version attribute is missing, the version stays empty and fails any non-empty
                 // requirement.
@@ -67,8 +67,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                     string sMsg = bRendering
                                   ? Resources.MessageRenderingXsltWrongVersion
                                   : Resources.MessageXmlMappingXsltWrongVersion;
-                    sVersionMismatch = string.Format(sMsg, sStylesheetVersion, sReqXsltVersion);
-                    System.Windows.Forms.MessageBox.Show(sVersionMismatch,
+                    sMessage = string.Format(sMsg, sStylesheetVersion, sReqXsltVersion);
+                    System.Windows.Forms.MessageBox.Show(sMessage,
                                                          BrandProviderRegistry.Instance().MESSAGEBOX_TITLE,
                                                          MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
@@ -110,7 +110,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                     }
 
                     // if not all files contained in xslt are ok, set the checkbox to unchecked and notify the user with a message about failure
-                    sVersionMismatch = string.Empty;
+                    sMessage = string.Empty;
                     if (arrMissingFiles.Count > 0)
                     {
                         var sb = new StringBuilder();
@@ -120,8 +120,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                             sb.Append("\n\r");
                             sb.Append(sLinkedImageFileName);
                         }
-                        sVersionMismatch = sb.ToString();
-                        System.Windows.Forms.MessageBox.Show(sVersionMismatch,
+                        sMessage = sb.ToString();
+                        System.Windows.Forms.MessageBox.Show(sMessage,
                                                              BrandProviderRegistry.Instance().MESSAGEBOX_TITLE,
                                                              MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
@@ -130,8 +130,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                     // If there are more than one file name found in xslt, a flag must be set for linked images when generating the batch with KDF RenderablePageImportPlugIn
                     if (arrNames.Length > 1 && !bImportLinkedImages)
                     {
-                        sVersionMismatch = Resources.MessageXsltImportLinkedImages;
-                        System.Windows.Forms.MessageBox.Show(sVersionMismatch,
+                        sMessage = Resources.MessageXsltImportLinkedImages;
+                        System.Windows.Forms.MessageBox.Show(sMessage,
                                                              BrandProviderRegistry.Instance().MESSAGEBOX_TITLE,
                                                              MessageBoxButtons.OK, MessageBoxIcon.Error);
 
