@@ -489,7 +489,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                 else
                 {
                     // Show HTML help. 
-                    ConfigInfo.HtmlHelp(this.Handle, BrandProviderRegistry.Instance().GetHelpPath(), 15, 6);
+                    ConfigInfo.HtmlHelp(this.Handle, BrandProviderRegistry.Instance().GetHelpPath(), ConfigInfo.HELP_CONTEXT_ID, ConfigInfo.HELP_POP3_MAP_ID);
                 }
     }
 
