@@ -58,9 +58,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                         // Check the current startup type
                         var si = ServiceHelper.GetServiceInfo(serviceName);
 
-                        // Any start type other than 2 offers to switch the service to Automatic.
+                        // Any start type other than Automatic offers to switch the service to it.
                         // Answering No leaves it unchanged.
-                        if (si.startType != 2
+                        if (si.startType != (int)ServiceStartMode.Automatic
                             && DialogResult.Yes == MessageBox.Show(String.Format(Properties.Resources.MessageServiceStartupType,
                             serviceName), BrandProviderRegistry.Instance().MESSAGEBOX_TITLE, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                         {
