@@ -731,7 +731,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         {
             // Typing is blocked by KeyPress, but pasted text can still bring in such characters,
             // so they are replaced with '_' here.
-            CheckPathValue(txtSubFolderFilePrefix, pathConstraints + ":");
+            CheckPathValue(txtSubFolderFilePrefix, pathConstraints + subFolderConstraints);
         }
 
         public Boolean IsValidFilePath(string path)
@@ -781,7 +781,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         {
             // The prefix also rejects ':', because a drive separator is allowed only in the folder
             // location.
-            if(pathConstraints.IndexOf(e.KeyChar) >= 0 || @":".IndexOf(e.KeyChar) >= 0)
+            if(pathConstraints.IndexOf(e.KeyChar) >= 0 || subFolderConstraints.IndexOf(e.KeyChar) >= 0)
             {
                 e.Handled = true;
             }
