@@ -295,11 +295,11 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             txtConnectorName.Text = _connectionConfig.ConnectionName;
             // A stored interval outside 1 to 65535 makes the NumericUpDown setter throw
             // ArgumentOutOfRangeException.
-            numPollingInterval.Value = (decimal)_connectionConfig.PollIntervalSeconds;
+            numPollingInterval.Value = _connectionConfig.PollIntervalSeconds;
             // Stored in seconds and shown in minutes; saving multiplies by 60, so 7 is written
             // back as 420. The value must stay within 0 to 2592000, or the NumericUpDown setter
             // throws ArgumentOutOfRangeException.
-            numConfirmationTimeout.Value = (decimal)(_connectionConfig.ConfirmationTimeoutSeconds / 60);
+            numConfirmationTimeout.Value = _connectionConfig.ConfirmationTimeoutSeconds / 60;
 
             chkOperatingTime.Checked = _connectionConfig.UseOperatingTime;
             // Shows 24-hour hours and minutes with a spin control. Seconds are hidden but remain
