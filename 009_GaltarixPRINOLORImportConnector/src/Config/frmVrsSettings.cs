@@ -257,9 +257,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                     {
                         // create a combo box for a bool true/false
                         RepositoryItemImageComboBox boolTypeCombo = new RepositoryItemImageComboBox();
-                        DevExpress.XtraEditors.Controls.ImageComboBoxItem boolItem = new DevExpress.XtraEditors.Controls.ImageComboBoxItem("On", (Boolean)true);
+                        DevExpress.XtraEditors.Controls.ImageComboBoxItem boolItem = new DevExpress.XtraEditors.Controls.ImageComboBoxItem("On", true);
                         boolTypeCombo.Items.Add(boolItem);
-                        boolItem = new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Off", (Boolean)false);
+                        boolItem = new DevExpress.XtraEditors.Controls.ImageComboBoxItem("Off", false);
                         boolTypeCombo.Items.Add(boolItem);
                         // Combos re-check conditions as soon as their value changes. Spin rows
                         // rely on CellValueChanged instead.
