@@ -361,9 +361,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             {
                 // The view's Name is compared with GRID_DESTINATIONMAPPING, so these constants
                 // must stay equal to the Name properties set in the designer.
-                if (((DevExpress.XtraGrid.Views.Base.ColumnView)e.Column.View).Name == GRID_DESTINATIONMAPPING)
+                if (e.Column.View.Name == GRID_DESTINATIONMAPPING)
                 {
-                    ConnectionConfig.ConnectionDestinationMapping destiMapping = (ConnectionConfig.ConnectionDestinationMapping)((DevExpress.XtraGrid.Views.Base.ColumnView)e.Column.View).GetRow(e.RowHandle);
+                    ConnectionConfig.ConnectionDestinationMapping destiMapping = (ConnectionConfig.ConnectionDestinationMapping)e.Column.View.GetRow(e.RowHandle);
                     if (destiMapping != null)
                     {
                         DestinationConfig destinationConfig = this.GetDestinationConfig(destiMapping.DestinationId);
@@ -379,9 +379,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             }
             else if (e.Column.FieldName == "XmlTypeUnbounded" && e.IsGetData)
             {
-                if (((DevExpress.XtraGrid.Views.Base.ColumnView)e.Column.View).Name == GRID_DESTINATIONMAPPING) 
+                if (e.Column.View.Name == GRID_DESTINATIONMAPPING) 
                 {
-                    ConnectionConfig.ConnectionDestinationMapping destiMapping = (ConnectionConfig.ConnectionDestinationMapping)((DevExpress.XtraGrid.Views.Base.ColumnView)e.Column.View).GetRow(e.RowHandle);
+                    ConnectionConfig.ConnectionDestinationMapping destiMapping = (ConnectionConfig.ConnectionDestinationMapping)e.Column.View.GetRow(e.RowHandle);
                     if (destiMapping != null)
                     {
                         DestinationConfig destiConfig = this._configuration.GetDestination(destiMapping.DestinationId);
