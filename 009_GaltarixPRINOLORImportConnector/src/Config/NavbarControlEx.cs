@@ -265,8 +265,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                         capR = new Rectangle(inflatedRect.Left + 23, inflatedRect.Top, inflatedRect.Width - 23, inflatedRect.Height);
                         sFormat.Alignment = StringAlignment.Near;
                     }
-                    DevExpress.Utils.Drawing.ObjectState a = e.ObjectInfo.State;
-                    switch (a)
+                    switch (e.ObjectInfo.State)
                     {
                         case DevExpress.Utils.Drawing.ObjectState.Hot :
                             e.Handled = true;
