@@ -65,11 +65,9 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                             serviceName), BrandProviderRegistry.Instance().MESSAGEBOX_TITLE, MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                         {
                             // Make it "Automatic" start
-                            ServiceStartMode startMode = ServiceStartMode.Automatic;
-
                             try
                             {
-                                ServiceHelper.ChangeStartMode(serviceName, startMode);
+                                ServiceHelper.ChangeStartMode(serviceName, ServiceStartMode.Automatic);
                             }
                             catch (Exception)
                             {
