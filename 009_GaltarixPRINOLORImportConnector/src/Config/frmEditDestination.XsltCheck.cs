@@ -97,9 +97,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                         // set currend directory to xsltfile location
                         System.IO.Directory.SetCurrentDirectory(sXsltFilePath);
                         // Check if file exists
-                        foreach (string sName in arrNames)
+                        foreach (string sFileName in arrNames)
                         {
-                            string sFileName = sName;
                             if (!System.IO.File.Exists(sFileName))
                             {
                                 arrMissingFiles.Add(sFileName);
