@@ -201,7 +201,6 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         private void SetKCSAEFDiff()
         {
             // import connector instance parameter should not be visible in case of prinolor
-            // [CAPTURE-59958]
             if (BrandProviderRegistry.IsPRINOLOR)
             {
                 // Height shrinks by the hidden group's height, then controls move up in dependent
@@ -307,7 +306,6 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
                 return;
             }
 
-            //Workaround for CAPTURE-59958
             if (_changeDetector.GetDirty())
             {
                 _logger.Info(string.Format("Changes in the credentials detected by Dirty flag"));
@@ -321,7 +319,6 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             _configuration.CaptureCacheImportPoolSize = (int)numCacheImport.Value;
             _configuration.CaptureUseUtcTime = chkUseUtcTime.Checked;
             _configuration.InstanceConfiguration.Count = (int)numInstanceCount.Value;
-            //CAPTURE-1061 - keep the nomenclature
             _configuration.CustomLogFilePath = txtLogPath.Text.Trim();
             // The configuration is saved before the log level, so if SaveLogLevel throws, the
             // configuration is already written.
@@ -479,7 +476,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             {
                 return true;// empty is valid
             }
-            //CAPTURE-1065 - No UNC support
+            // No UNC support
             if (pathToValidate.StartsWith(@"\\") || pathToValidate.StartsWith(@"//"))
             {
                 WaitForm.HideMessage();
@@ -553,7 +550,6 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         {
             if (m.Msg == WM_CLOSE)
             {
-                //Workaround for CAPTURE-59958
                 //The dirty flag set in the window creates an error when the window with the orange X is closed
                 if (_changeDetector.PromptSaveIfDirty())
                 {
@@ -568,7 +564,6 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             base.WndProc(ref m);
         }
 
-        //CAPTURE-1061
         private void btnBrowseLogPath_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog folder = new FolderBrowserDialog();
