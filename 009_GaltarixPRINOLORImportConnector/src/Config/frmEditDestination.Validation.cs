@@ -218,35 +218,35 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 
 			// Starts at -1 so a failed parse never leaves a plausible limit behind. An empty box
 			// means no limit and becomes 0.
-			double res = -1;
-			bool bRes = true;
+			double convertingSize = -1;
+			bool convertingSizeValid = true;
 			try
 			{
 				if (txtBx_SkipConverting_FileSize.Text.Trim() == string.Empty)
 				{
-					res = 0;
+					convertingSize = 0;
 				}
 				else
 				{
-				res = System.Double.Parse(txtBx_SkipConverting_FileSize.Text.Trim());
+				convertingSize = System.Double.Parse(txtBx_SkipConverting_FileSize.Text.Trim());
 
-				if (res < 0)
+				if (convertingSize < 0)
 				{
-					bRes = false;
+					convertingSizeValid = false;
 				}
 
-				res = (int)res;
+				convertingSize = (int)convertingSize;
 				}
 				// Writes the normalized number back into the text box as well as the config, so
 				// the dialog shows the value that is actually saved.
-				newConfig.SkipConvertingFileSize = txtBx_SkipConverting_FileSize.Text = res.ToString();
+				newConfig.SkipConvertingFileSize = txtBx_SkipConverting_FileSize.Text = convertingSize.ToString();
 			}
 			catch (System.Exception)
 			{
-				bRes = false;
+				convertingSizeValid = false;
 			}
 
-			if (!bRes)
+			if (!convertingSizeValid)
 			{
 				WaitForm.HideMessage();
 				System.Windows.Forms.MessageBox.Show(Resources.ErrorSkipConvertingFile_Size, BrandProviderRegistry.Instance().MESSAGEBOX_TITLE, MessageBoxButtons.OK);
@@ -256,38 +256,38 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 
 			}
 
-			double res1 = -1;
-			bool bRes1 = true;
+			double importingSize = -1;
+			bool importingSizeValid = true;
 			try
 			{
 				if (txtBx_SkipImporting_FileSize.Text.Trim() == string.Empty)
 				{
-					res1 = 0;
+					importingSize = 0;
 				}
 				else
 				{
 
-				res1 = System.Double.Parse(txtBx_SkipImporting_FileSize.Text.Trim());
+				importingSize = System.Double.Parse(txtBx_SkipImporting_FileSize.Text.Trim());
 
-				if (res1 < 0)
+				if (importingSize < 0)
 				{
-					bRes1 = false;
+					importingSizeValid = false;
 				}
 
 				// Same truncation as the conversion limit: "3.9" is saved as "3". Parsing uses the
 				// current culture, so the decimal separator depends on the user's locale.
-				res1 = (int)res1;
+				importingSize = (int)importingSize;
 				}
 				// The normalized value replaces the text box contents, keeping the screen and the
 				// saved config in step.
-				newConfig.IgnoreFileSize = txtBx_SkipImporting_FileSize.Text = res1.ToString();
+				newConfig.IgnoreFileSize = txtBx_SkipImporting_FileSize.Text = importingSize.ToString();
 			}
 			catch (System.Exception)
 			{
-				bRes1 = false;
+				importingSizeValid = false;
 			}
 
-			if (!bRes1)
+			if (!importingSizeValid)
 			{
 				WaitForm.HideMessage();
 				System.Windows.Forms.MessageBox.Show(Resources.ErrorSkipImportFile_Size, BrandProviderRegistry.Instance().MESSAGEBOX_TITLE, MessageBoxButtons.OK);
