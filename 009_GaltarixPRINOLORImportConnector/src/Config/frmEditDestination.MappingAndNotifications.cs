@@ -625,25 +625,25 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             }
             
             //Get complex node
-            XmlNode node2 = xsltDoc.SelectSingleNode("/xsl:stylesheet/xsl:variable[@name=\"altova:bEmbedImages\"]", nsmgr);
-            if (node2 != null)
+            XmlNode embedImagesNode = xsltDoc.SelectSingleNode("/xsl:stylesheet/xsl:variable[@name=\"altova:bEmbedImages\"]", nsmgr);
+            if (embedImagesNode != null)
             {
-                var attr2 = node2.Attributes["select"];
-                if (attr2 != null)
+                var selectAttr = embedImagesNode.Attributes["select"];
+                if (selectAttr != null)
                 {
                     // Any select text containing "true" counts as embedded images; xsltVersion
                     // keeps its incoming value if there is no version attribute.
-                    embededImages = attr2.Value.Contains("true");
+                    embededImages = selectAttr.Value.Contains("true");
                 }
             }
             //get version
-            XmlNode node3 = xsltDoc.SelectSingleNode("/xsl:stylesheet", nsmgr);
-            if (node3 != null)
+            XmlNode stylesheetNode = xsltDoc.SelectSingleNode("/xsl:stylesheet", nsmgr);
+            if (stylesheetNode != null)
             {
-                var attr3 = node3.Attributes["version"];
-                if (attr3 != null)
+                var versionAttr = stylesheetNode.Attributes["version"];
+                if (versionAttr != null)
                 {
-                    xsltVersion = attr3.Value;
+                    xsltVersion = versionAttr.Value;
                 }
             }
             
