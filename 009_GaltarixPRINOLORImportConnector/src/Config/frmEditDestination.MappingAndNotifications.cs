@@ -64,14 +64,14 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 
                             if (!valid)
                             {
-                                string msg3 = String.Format(Resources.MessageXmlmappingIncompatible,
+                                string message = String.Format(Resources.MessageXmlmappingIncompatible,
                                     BrandProviderRegistry.Instance().GetProductShortName());
-                                DialogResult result3 = MessageBox.Show(msg3,
+                                DialogResult answer = MessageBox.Show(message,
                                     BrandProviderRegistry.Instance().MESSAGEBOX_TITLE,
                                     MessageBoxButtons.OKCancel,
                                     MessageBoxIcon.Warning,
                                     MessageBoxDefaultButton.Button2);
-                                if (result3 == DialogResult.Cancel)
+                                if (answer == DialogResult.Cancel)
                                 {
                                     return false;
                                 }
@@ -625,25 +625,25 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             }
             
             //Get complex node
-            XmlNode node2 = xsltDoc.SelectSingleNode("/xsl:stylesheet/xsl:variable[@name=\"altova:bEmbedImages\"]", nsmgr);
-            if (node2 != null)
+            XmlNode embedImagesNode = xsltDoc.SelectSingleNode("/xsl:stylesheet/xsl:variable[@name=\"altova:bEmbedImages\"]", nsmgr);
+            if (embedImagesNode != null)
             {
-                var attr2 = node2.Attributes["select"];
-                if (attr2 != null)
+                var selectAttr = embedImagesNode.Attributes["select"];
+                if (selectAttr != null)
                 {
                     // Any select text containing "true" counts as embedded images; xsltVersion
                     // keeps its incoming value if there is no version attribute.
-                    embededImages = attr2.Value.Contains("true");
+                    embededImages = selectAttr.Value.Contains("true");
                 }
             }
             //get version
-            XmlNode node3 = xsltDoc.SelectSingleNode("/xsl:stylesheet", nsmgr);
-            if (node3 != null)
+            XmlNode stylesheetNode = xsltDoc.SelectSingleNode("/xsl:stylesheet", nsmgr);
+            if (stylesheetNode != null)
             {
-                var attr3 = node3.Attributes["version"];
-                if (attr3 != null)
+                var versionAttr = stylesheetNode.Attributes["version"];
+                if (versionAttr != null)
                 {
-                    xsltVersion = attr3.Value;
+                    xsltVersion = versionAttr.Value;
                 }
             }
             
@@ -731,7 +731,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         {
             // Typing is blocked by KeyPress, but pasted text can still bring in such characters,
             // so they are replaced with '_' here.
-            CheckPathValue(txtSubFolderFilePrefix, pathConstraints + ":");
+            CheckPathValue(txtSubFolderFilePrefix, pathConstraints + subFolderConstraints);
         }
 
         public Boolean IsValidFilePath(string path)
@@ -781,7 +781,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
         {
             // The prefix also rejects ':', because a drive separator is allowed only in the folder
             // location.
-            if(pathConstraints.IndexOf(e.KeyChar) >= 0 || @":".IndexOf(e.KeyChar) >= 0)
+            if(pathConstraints.IndexOf(e.KeyChar) >= 0 || subFolderConstraints.IndexOf(e.KeyChar) >= 0)
             {
                 e.Handled = true;
             }
