@@ -40,7 +40,7 @@ internal static class Env
 	public static string Locks => Path.Combine(Root, "locks");
 	public static string Bin => AppDomain.CurrentDomain.BaseDirectory;
 	// The connector runs in its own output folder, beside its exe.config and appDefault.config.
-	public static string ConnectorBin => Path.GetFullPath(Path.Combine(Bin, "../../../../../008_GaltarixPRINOLORImportConnector/bin/Debug/net48"));
+	public static string ConnectorBin => Path.GetFullPath(Path.Combine(Bin, "../../../../../Galtarix.Prinolor.CalreMex/bin/Debug/net48"));
 
 	static Env()
 	{

@@ -8,8 +8,8 @@ ROOT=$(pwd)
 CONF=${1:-$ROOT/.connector}
 export MONO_REGISTRY_PATH=${MONO_REGISTRY_PATH:-$ROOT/.registry}
 mkdir -p "$CONF/XmlTypes" "$CONF/Schemas"
-cp 009_GaltarixPRINOLORImportConnector/samples/*.xml 009_GaltarixPRINOLORImportConnector/samples/*.xsd 009_GaltarixPRINOLORImportConnector/samples/log4net.config 009_GaltarixPRINOLORImportConnector/samples/RenderDefault.xslt "$CONF/"
-CONNECTOR=$ROOT/008_GaltarixPRINOLORImportConnector/bin/Debug/net48/Galtarix.Prinolor.CalreMex.exe
+cp Galtarix.PRINOLOR.ImportConnector.Config/samples/*.xml Galtarix.PRINOLOR.ImportConnector.Config/samples/*.xsd Galtarix.PRINOLOR.ImportConnector.Config/samples/log4net.config Galtarix.PRINOLOR.ImportConnector.Config/samples/RenderDefault.xslt "$CONF/"
+CONNECTOR=$ROOT/Galtarix.Prinolor.CalreMex/bin/Debug/net48/Galtarix.Prinolor.CalreMex.exe
 csharp -e '
 var conf = "'"$CONF"'";
 var lm = Microsoft.Win32.Registry.LocalMachine;
