@@ -15,7 +15,7 @@ using Xunit;
 
 namespace ObreVel.Tests;
 
-public class ObreVelTests : IDisposable
+public partial class ObreVelTests : IDisposable
 {
 	private const string W = "xmlns:w='http://schemas.openxmlformats.org/wordprocessingml/2006/main'";
 	private const string Rel = "<Relationships xmlns='http://schemas.openxmlformats.org/package/2006/relationships'><Relationship Id='rId1' Type='t' Target='{0}'/></Relationships>";

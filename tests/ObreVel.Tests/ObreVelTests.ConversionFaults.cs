@@ -11,64 +11,13 @@ using Xunit;
 
 namespace ObreVel.Tests;
 
-// Conversion and resize faults of Converter.cs and PdfResizer.cs, run through ObreVel's entry point as ObreVelTests does.
-public class ConversionFaultTests : IDisposable
+// Conversion and resize faults of Converter.cs and PdfResizer.cs, run through ObreVel's entry point.
+public partial class ObreVelTests
 {
 	private const string R = "xmlns:r='http://schemas.openxmlformats.org/officeDocument/2006/relationships'";
 	private const string Rels = "<Relationships xmlns='http://schemas.openxmlformats.org/package/2006/relationships'>{0}</Relationships>";
-	private readonly string _dir = Path.Combine(Path.GetTempPath(), "obrevel_b_" + Guid.NewGuid().ToString("N"));
 
-	public ConversionFaultTests()
-	{
-		Directory.CreateDirectory(_dir);
-		Ini("");
-	}
-
-	public void Dispose() => Directory.Delete(_dir, true);
-
-	private string P(string name) => Path.Combine(_dir, name);
-
-	private void Ini(string extra) => File.WriteAllText(P("test.ini"), "[GENERAL]\nEnableSharedMemory=false\n" + extra);
-
-	private int Run(params string[] args) =>
-		(int)typeof(Converter).Assembly.EntryPoint.Invoke(null, new object[] { args.Concat(new[] { "-inifile", P("test.ini"), "-logfile", P("run.log") }).ToArray() });
-
-	private static string Rel(string id, string target) => $"<Relationship Id='{id}' Type='t' Target='{target}'/>";
-
-	private string Zip(string name, params string[] parts)
-	{
-		using (var zip = new ZipArchive(File.Create(P(name)), ZipArchiveMode.Create))
-			for (int i = 0; i < parts.Length; i += 2)
-				using (var writer = new StreamWriter(zip.CreateEntry(parts[i]).Open()))
-					writer.Write(parts[i + 1]);
-		return P(name);
-	}
-
-	private string MakePdf(string name, string text)
-	{
-		File.WriteAllText(P(name + ".txt"), text);
-		Assert.Equal(0, Run("-s", P(name + ".txt"), "-t", P(name)));
-		return P(name);
-	}
-
-	private static string PdfText(string file)
-	{
-		var text = new StringBuilder();
-		foreach (PdfPage page in PdfReader.Open(file, PdfDocumentOpenMode.Import).Pages)
-			Collect(ContentReader.ReadContent(page), text);
-		return text.ToString();
-	}
-
-	private static void Collect(CObject item, StringBuilder text)
-	{
-		if (item is CString s)
-			text.Append(s.Value);
-		else if (item is COperator op)
-			Collect(op.Operands, text);
-		else if (item is CSequence sequence)
-			foreach (CObject child in sequence)
-				Collect(child, text);
-	}
+	private static string Relationship(string id, string target) => $"<Relationship Id='{id}' Type='t' Target='{target}'/>";
 
 	// A PDF whose catalog /OpenAction is set, resized by PdfResizer (Datalogics stand-in).
 	private bool ResizedByDatalogics(Func<PdfDocument, PdfItem> openAction)
@@ -94,7 +43,7 @@ public class ConversionFaultTests : IDisposable
 	public void Excel_ConfiguredPrintAreaIsApplied()
 	{
 		Zip("a.xlsx", "xl/workbook.xml", $"<workbook {R}><sheets><sheet name='Data' r:id='rId1'/></sheets></workbook>",
-			"xl/_rels/workbook.xml.rels", string.Format(Rels, Rel("rId1", "worksheets/sheet1.xml")),
+			"xl/_rels/workbook.xml.rels", string.Format(Rels, Relationship("rId1", "worksheets/sheet1.xml")),
 			"xl/worksheets/sheet1.xml", "<worksheet><sheetData><row r='1'><c r='A1' t='inlineStr'><is><t>Item</t></is></c><c r='B1'><v>42</v></c></row></sheetData></worksheet>");
 		Ini("[EXCEL2PDF]\nPrintArea=A1:A1\n");
 		Assert.Equal(0, Run("-s", P("a.xlsx"), "-t", P("area.pdf")));
@@ -106,11 +55,11 @@ public class ConversionFaultTests : IDisposable
 	public void Excel_OleObjectsOfEverySheetAreKept()
 	{
 		Zip("ole.xlsx", "xl/workbook.xml", $"<workbook {R}><sheets><sheet name='One' r:id='rId1'/><sheet name='Two' r:id='rId2'/></sheets></workbook>",
-			"xl/_rels/workbook.xml.rels", string.Format(Rels, Rel("rId1", "worksheets/sheet1.xml") + Rel("rId2", "worksheets/sheet2.xml")),
+			"xl/_rels/workbook.xml.rels", string.Format(Rels, Relationship("rId1", "worksheets/sheet1.xml") + Relationship("rId2", "worksheets/sheet2.xml")),
 			"xl/worksheets/sheet1.xml", "<worksheet><sheetData/></worksheet>",
 			"xl/worksheets/sheet2.xml", "<worksheet><sheetData/></worksheet>",
-			"xl/worksheets/_rels/sheet1.xml.rels", string.Format(Rels, Rel("rId1", "../embeddings/oleObject1.bin")),
-			"xl/worksheets/_rels/sheet2.xml.rels", string.Format(Rels, Rel("rId1", "../embeddings/oleObject2.bin")),
+			"xl/worksheets/_rels/sheet1.xml.rels", string.Format(Rels, Relationship("rId1", "../embeddings/oleObject1.bin")),
+			"xl/worksheets/_rels/sheet2.xml.rels", string.Format(Rels, Relationship("rId1", "../embeddings/oleObject2.bin")),
 			"xl/embeddings/oleObject1.bin", "first object",
 			"xl/embeddings/oleObject2.bin", "second object");
 		Assert.Equal(0, Run("-s", P("ole.xlsx"), "-t", P("ole.pdf"), "-unzip", "true"));
@@ -122,9 +71,9 @@ public class ConversionFaultTests : IDisposable
 	{
 		string frame = "<graphicFrame><graphic><graphicData><oleObj r:id='{0}'/></graphicData></graphic></graphicFrame>";
 		Zip("ole.pptx", "ppt/presentation.xml", $"<presentation {R}><sldIdLst><sldId r:id='rId1'/></sldIdLst></presentation>",
-			"ppt/_rels/presentation.xml.rels", string.Format(Rels, Rel("rId1", "slides/slide1.xml")),
+			"ppt/_rels/presentation.xml.rels", string.Format(Rels, Relationship("rId1", "slides/slide1.xml")),
 			"ppt/slides/slide1.xml", $"<sld {R}><cSld><spTree>" + string.Format(frame, "rId1") + string.Format(frame, "rId2") + "</spTree></cSld></sld>",
-			"ppt/slides/_rels/slide1.xml.rels", string.Format(Rels, Rel("rId1", "../embeddings/a.bin") + Rel("rId2", "../embeddings/b.bin")),
+			"ppt/slides/_rels/slide1.xml.rels", string.Format(Rels, Relationship("rId1", "../embeddings/a.bin") + Relationship("rId2", "../embeddings/b.bin")),
 			"ppt/embeddings/a.bin", "first frame",
 			"ppt/embeddings/b.bin", "second frame");
 		Assert.Equal(0, Run("-s", P("ole.pptx"), "-t", P("deck.pdf"), "-unzip", "true"));
