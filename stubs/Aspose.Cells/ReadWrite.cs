@@ -25,8 +25,7 @@ namespace Aspose.Cells
         public static void Read(Workbook book, byte[] data, string path, LoadOptions options)
         {
             var parts = Package.Read(data);
-            if (options != null && (options.LoadFormat == LoadFormat.Csv || options.LoadFormat == LoadFormat.TabDelimited)) Text(book, data, path);
-            else if (parts != null && parts.ContainsKey("xl/workbook.xml")) Xlsx(book, parts);
+            if (parts != null && parts.ContainsKey("xl/workbook.xml")) Xlsx(book, parts);
             else if (parts != null && parts.ContainsKey("content.xml")) Ods(book, Package.Xml(parts, "content.xml"));
             else if (Binary.IsCompound(data) && ReadBiff(book, data)) { }
             else if (parts != null || Binary.IsCompound(data))

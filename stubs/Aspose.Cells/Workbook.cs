@@ -32,18 +32,9 @@ namespace Aspose.Cells
     public enum FileFormatType { Unknown, Doc, Docx, Xlsx, Xls, Ppt, Pptx, Pdf, Csv }
     public enum PaperSizeType { PaperLetter, PaperLegal, PaperA3, PaperA4, PaperA5, PaperB4, PaperB5, PaperExecutive, PaperTabloid, PaperLedger }
 
-    /// <summary>Auto (the default) finds the format from the content; a text format reads the file as text.</summary>
+    /// <summary>Load options: the format is found from the content.</summary>
     public class LoadOptions
     {
-        public LoadOptions() { }
-        public LoadOptions(LoadFormat loadFormat) { LoadFormat = loadFormat; }
-        public LoadFormat LoadFormat { get; set; }
-    }
-
-    public class TxtLoadOptions : LoadOptions
-    {
-        public TxtLoadOptions() { }
-        public TxtLoadOptions(LoadFormat loadFormat) : base(loadFormat) { }
     }
 
     public class AutoFitterOptions
