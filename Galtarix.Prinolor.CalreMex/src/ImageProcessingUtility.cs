@@ -1,4 +1,5 @@
 using System.Runtime.InteropServices;
+using System.Text;
 
 namespace Galtarix.PRINOLOR.ImportConnector
 {
@@ -21,8 +22,8 @@ namespace Galtarix.PRINOLOR.ImportConnector
                                         int nCompressionQuality,
                                         int nNameType);
         /// <summary>
-        /// pOutFileBuf is passed as a plain string with its length in nOutFileBufLen; nNumPages is
-        /// passed by reference.
+        /// The native code writes the output file name into pOutFileBuf, whose capacity is passed in
+        /// nOutFileBufLen; nNumPages is passed by reference.
         /// </summary>
         [DllImport("ImgConv.dll", CallingConvention = CallingConvention.StdCall)]
         private static extern int ImgConvSameNameEx(string szInFilename,
@@ -31,7 +32,7 @@ namespace Galtarix.PRINOLOR.ImportConnector
                                         int nCompressionQuality,
                                 int nRotType,
                                 ref int nNumPages,
-                                string pOutFileBuf,
+                                StringBuilder pOutFileBuf,
                                 int nOutFileBufLen,
                                 int nNameType);
 
@@ -113,7 +114,7 @@ namespace Galtarix.PRINOLOR.ImportConnector
                                             eImgConvCompression nCompressionQuality,
                                             eRotType nRotType,
                                             ref int nNumPages,
-                                            string pOutFileBuf,
+                                            StringBuilder pOutFileBuf,
                                             int nOutFileBufLen,
                                             eImgConvNameType nNameType)
         {

@@ -169,4 +169,12 @@ public class PublishedMetadataTests : IDisposable
 		Assert.NotEqual("s3cr\u00e9t", other.CombinedDecodeString(coded));
 		Assert.Equal("", new CombinedEncryption().CombinedEncodeString("x"));
 	}
+
+	[Fact]
+	public void StoreString_KeepsACipherUnitThatIsNoCharacter()
+	{
+		// Under this password the ninth unit of the cipher is 0xDE70, a low surrogate on its own.
+		var helper = new Galtarix.PrideNia.HelperClass { Password = "secret" };
+		Assert.Equal('\uDE70', helper.StoreString("0123456789:;<=>?", Galtarix.PrideNia.HelperClass.cm_strPasswordEncryptionKey)[8]);
+	}
 }

@@ -154,4 +154,11 @@ public partial class ObreVelTests
 		Assert.NotEqual(100.0, dest.Elements.GetReal(2));
 		Assert.NotEqual(700.0, dest.Elements.GetReal(3));
 	}
+
+	[Fact]
+	public void Pdf_MetadataOfAnUnreadablePdfFails()
+	{
+		File.WriteAllText(P("bad.pdf"), "not a PDF");
+		Assert.Equal((int)ErrorCodes.EC_PDF, Run("-s", P("bad.pdf"), "-t", P("meta.xml"), "-type", "METADATA"));
+	}
 }

@@ -188,7 +188,11 @@ namespace Galtarix.PrideNia
                     encryptedbyteArray[i] = this.EncryptByte(encryptedbyteArray[i]);
                 }
 
-                cipherstring = System.Text.Encoding.Unicode.GetString(encryptedbyteArray);
+                // Each byte pair is one UTF-16 unit, kept as it is even where it is no valid character.
+                for (i = 0; i < encryptedbyteArray.Length; i += 2)
+                {
+                    cipherstring += (char)(encryptedbyteArray[i] | encryptedbyteArray[i + 1] << 8);
+                }
             }
 
             return cipherstring;

@@ -101,7 +101,7 @@ namespace ObreVel
             }
         }
 
-        private void ExtractPdfMetadata(ConversionData conversionData)
+        private bool ExtractPdfMetadata(ConversionData conversionData)
         {
             try
             {
@@ -141,7 +141,9 @@ namespace ObreVel
             catch (Exception e)
             {
                 Helper.SetError(ErrorCodes.EC_PDF, "Extracting metadata from input PDF failed with exception " + e.Message);
+                return false;
             }
+            return true;
         }
 
         public bool SplitPdfPages(ConversionData conversionData)
@@ -198,8 +200,7 @@ namespace ObreVel
 
                 if (conversionData.type == ConvertTo.METADATA)
                 {
-                    ExtractPdfMetadata(conversionData);
-                    fSuccess = true;
+                    fSuccess = ExtractPdfMetadata(conversionData);
                 }
 
                 else if (conversionData.type == ConvertTo.SPLITPAGES)
