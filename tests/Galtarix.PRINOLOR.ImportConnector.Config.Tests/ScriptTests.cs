@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using Galtarix.PRINOLOR.ImportConnector.Messages;
 using Galtarix.PRINOLOR.ImportConnector.Scripting;
 using Xunit;
@@ -67,5 +68,19 @@ public class ScriptTests : IDisposable
 		Assert.Null(ScriptFactory.CreateBatchNaming(path, out string errors));
 		Assert.Contains("Line 2", errors);
 		Assert.Contains("CS1525", errors);
+	}
+
+	[Fact]
+	public async Task EdiMappingExe_WritingMuchToStderr_RunsToItsEnd()
+	{
+		// The Mapping.exe of an EDI XML type, run as convertToXML runs it; 200 KB on stderr fill that pipe.
+		string exe = Write("Mapping.exe", "#!/bin/sh\nhead -c 204800 /dev/zero | tr '\\0' w >&2\necho '<Order/>' > \"$2\"\necho converted\n");
+		System.Diagnostics.Process.Start("chmod", "+x " + exe).WaitForExit();
+		string output = null;
+		Task run = Task.Run(() => new CmdLineExeHost(new EDIMappingXmlExe(Write("order.edi", "UNH+1+ORDERS'"), Path.Combine(_dir, "out.xml"), exe)).Execute(out output));
+
+		Assert.True(await Task.WhenAny(run, Task.Delay(TimeSpan.FromSeconds(30))) == run, "the mapping program did not finish");
+		Assert.Equal("converted\n", output);
+		Assert.Equal("<Order/>\n", File.ReadAllText(Path.Combine(_dir, "out.xml")));
 	}
 }

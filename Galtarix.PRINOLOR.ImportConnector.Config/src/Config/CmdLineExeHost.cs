@@ -51,9 +51,11 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             {
                 proc = Process.Start(processStartInfo);
 
-                // Attach to stdout and stderr
+                // Attach to stdout and stderr; stderr is read while stdout is, so that neither
+                // pipe can fill up and stop the program.
+                var errorTask = proc.StandardError.ReadToEndAsync();
                 outputValue = proc.StandardOutput.ReadToEnd();
-                errorOut = proc.StandardError.ReadToEnd();                
+                errorOut = errorTask.GetAwaiter().GetResult();
                 // Falls back to stdout so the message thrown below still carries text for programs
                 // that report failures only on stdout.
                 if (errorOut.Length == 0) errorOut = outputValue;
