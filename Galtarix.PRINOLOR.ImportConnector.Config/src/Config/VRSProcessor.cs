@@ -270,8 +270,8 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
 
             // Logged inside the lock, so the value cannot belong to another call.
             _logger.Debug(string.Format("VRS Result: {0}", _resultXml));
-          }
             return (lastVRSError);
+          }
         }
 
         ~VRSProcessor()
