@@ -585,6 +585,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages.Locking
 				{
 					LogRegistry.GetLoggerInstanceEx().LogError(GetType(), "Unsuccessfuly lock store path access after retries. ", ex, EventLogID.TCM_AEF_LOCK_STORE_ERROR);
 					LockStoreFactory.SwitchLockStoreOff(GetOwnerId());
+					return true;
 				}
 				LogRegistry.GetLoggerInstanceEx().LogWarning(GetType(), "Successfuly lock store path access, but after retries. ", EventLogID.TCM_AEF_KC_PLUGIN_GENERAL_WARNING);
 				return true;
@@ -602,6 +603,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Messages.Locking
 				{
 					LogRegistry.GetLoggerInstanceEx().LogError(GetType(), "Creation of lock file unsuccessful after retries.", ex, EventLogID.TCM_AEF_LOCK_STORE_ERROR);
 					LockStoreFactory.SwitchLockStoreOff(GetOwnerId());
+					return true;
 				}
 				LogRegistry.GetLoggerInstanceEx().LogWarning(GetType(), "Lock file created successfully, but after retries. ", EventLogID.TCM_AEF_KC_PLUGIN_GENERAL_WARNING);
 				return true;
