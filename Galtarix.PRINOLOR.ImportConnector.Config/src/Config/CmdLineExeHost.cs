@@ -98,7 +98,7 @@ namespace Galtarix.PRINOLOR.ImportConnector.Config
             if (_cmdLineExe.IsAdminRequired() && !IsCurrentUserAdmin()) processStartInfo.Verb = "runas";
             processStartInfo.WindowStyle = ProcessWindowStyle.Normal;
             processStartInfo.CreateNoWindow = false;
-            processStartInfo.UseShellExecute = false;
+            processStartInfo.UseShellExecute = true;   // the shell honours the verb "runas"
             processStartInfo.RedirectStandardOutput = false;
 
             // Start the process.
