@@ -251,12 +251,14 @@ namespace Galtarix.PRINOLOR.ImportConnector
             _logger.Info(string.Format("Instance={0} pipe server is starting ", instanceNumber));
             try
             {
-                var sid = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
-                var account = sid.Translate(typeof(NTAccount)) as NTAccount;
-                _logger.Info(string.Format("NTAccount for pipe server is {0} {1}",sid.Value,account.ToString()));
+                // Only the account the master runs under (it starts this process) may open the pipe.
+                var account = new NTAccount(WindowsIdentity.GetCurrent().Name);
+                _logger.Info(string.Format("NTAccount for pipe server is {0}",account.ToString()));
                 var pipeRule = new PipeAccessRule(account, PipeAccessRights.ReadWrite, AccessControlType.Allow);
                 var pipeSecurity = new PipeSecurity();
-                pipeSecurity.AddAccessRule(pipeRule);
+                // Mono cannot map an account name to its SID; the rule is used on Windows only.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    pipeSecurity.AddAccessRule(pipeRule);
 
                 String pipeName = "KICPIPE" + instanceNumber.ToString("D4");
                 _logger.Info(pipeName);
