@@ -489,9 +489,9 @@ namespace Galtarix.PRINOLOR.ImportConnector
                                         subdivisions = null;
                                         break;
                                     case eMessageScriptCode.DESTINATIONCHANGE:
-                                        // If no configured destination has the changed name, proc
-                                        // stays unchanged and the message goes to the original
-                                        // destination.
+                                        // If no configured destination has the changed name, or its
+                                        // processor cannot be created, proc stays unchanged and the
+                                        // message goes to the original destination.
                                         if (msgHeader.changedDestinationName != String.Empty)
                                         {
                                             _logger.Info(String.Format("Destination changed to {0}, messageID:{1}", msgHeader.changedDestinationName, msgHeader.MessageId.ToString()));
@@ -506,7 +506,7 @@ namespace Galtarix.PRINOLOR.ImportConnector
                                                     // Reuses the pool processor for that destination, or
                                                     // builds one so its scripts and queue exist before
                                                     // the message is queued.
-                                                    proc = CreateProcessorAndAddToPool(proc, tmpDestination);
+                                                    proc = CreateProcessorAndAddToPool(proc, tmpDestination) ?? proc;
                                                     break;
                                                 }
                                             }
@@ -529,7 +529,7 @@ namespace Galtarix.PRINOLOR.ImportConnector
                                                     // is not kept.
                                                     msgHeader.BodyAttachments.Clear();
                                                     msgHeader.Fields.Clear();
-                                                    proc = CreateProcessorAndAddToPool(proc, tmpDestination);
+                                                    proc = CreateProcessorAndAddToPool(proc, tmpDestination) ?? proc;
                                                     RetreiveMessageContent(proc, msgHeader);
                                                     break;
                                                 }
@@ -706,10 +706,9 @@ namespace Galtarix.PRINOLOR.ImportConnector
             if (tmpProcessor == null)
             {
                 _logger.Info(String.Format("Message Processor not found for the destination {0}.Creating..", dest.DestinationName));
-                CreateProcessor(dest, ((GaltarixCaptureMessageProcessor)proc).GetConnectionConfig(), dest.Id, out tmpProcessor);
-                // The result of CreateProcessor is not checked, so a null can be added to the pool
-                // and returned.
-                _messageProcessorPool.Add(tmpProcessor);
+                // A processor that cannot be created is not pooled, and null is returned.
+                if (CreateProcessor(dest, ((GaltarixCaptureMessageProcessor)proc).GetConnectionConfig(), dest.Id, out tmpProcessor))
+                    _messageProcessorPool.Add(tmpProcessor);
             }
             return tmpProcessor;
         }

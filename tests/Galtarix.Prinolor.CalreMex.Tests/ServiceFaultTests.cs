@@ -103,4 +103,38 @@ public class ServiceFaultTests
 			key.SetValue("ConfigPath", Env.Conf);
 		}
 	}
+
+	// MessageMonitor: r1's reroute script sends it to a destination whose document script cannot load; r1 stays with its
+	// own destination (Held, two messages a batch), and the connection goes on to r2, which fills the batch.
+	[Fact]
+	public void Tcsrv_AChangeToADestinationThatCannotLoadKeepsTheMessagesDestination()
+	{
+		string config = Path.Combine(Env.Conf, "PRINOLORConnector2.xml"), sample = File.ReadAllText(config);
+		string messages = Path.Combine(Env.Root, "reroute"), script = Path.Combine(Env.Root, "reroute.cs");
+		File.WriteAllText(script, "using Galtarix.PRINOLOR.ImportConnector.Messages;\n public class Route : Galtarix.PRINOLOR.ImportConnector.Config.ReRoutingScript {" +
+			" public override eMessageScriptCode ReRoute(Message message, object extension) { if (message.MessageId != \"r1\") return eMessageScriptCode.Continue;" +
+			" ChangeDestination(message, \"Broken\"); return eMessageScriptCode.DESTINATIONCHANGE; } }");
+		File.WriteAllText(config, sample.Replace("<DestinationName>Held</DestinationName>", "<DestinationName>Held</DestinationName><reRouteScriptPath>" + script + "</reRouteScriptPath>")
+			.Replace("</DestinationConfigurations>", "<DestinationConfig><Id>6</Id><DestinationName>Broken</DestinationName><BatchSize>1</BatchSize><DocumentScriptPath>missing.cs</DocumentScriptPath></DestinationConfig></DestinationConfigurations>"));
+		ConnectorTests.AddMessage(messages, "r1", "SMS", "666", "Moved");
+		ConnectorTests.AddMessage(messages, "r2", "SMS", "666", "Stays");
+		var server = Env.Start(Path.Combine(Env.Bin, "PrinolorServer.exe"), Env.Port + " \"" + messages + "\"", Env.Root);
+		var connector = Env.Start(Path.Combine(Env.ConnectorBin, "Galtarix.Prinolor.CalreMex.exe"), "TCSRV Reroute", Env.ConnectorBin);
+		string confirmations = Path.Combine(messages, "confirmations.txt");
+		try
+		{
+			Env.WaitFor(() => File.Exists(confirmations) && File.ReadAllLines(confirmations).Length >= 2, 60);
+		}
+		finally
+		{
+			File.WriteAllText(Path.Combine(Env.Root, "Reroute.stop"), "");
+			if (!connector.WaitForExit(60000)) connector.Kill();
+			server.StandardInput.WriteLine("stop");
+			if (!server.WaitForExit(10000)) server.Kill();
+			File.WriteAllText(config, sample);
+		}
+		string lines = File.Exists(confirmations) ? File.ReadAllText(confirmations) : "";
+		Assert.Contains("CAPTURE/r1\tAT_NEXT_NODE", lines);
+		Assert.Contains("CAPTURE/r2\tAT_NEXT_NODE", lines);
+	}
 }
