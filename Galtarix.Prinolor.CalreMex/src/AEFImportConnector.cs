@@ -873,6 +873,10 @@ namespace Galtarix.PRINOLOR.ImportConnector
                         EventLogID.TCM_AEF_CANNOT_STOP_WEBSERVICES_ERROR);
                 }
             }
+            //-- close the instance pipe, which also ends a pipe thread still waiting for its master
+            if (pipeServer != null)
+                pipeServer.Close();
+
             //-- stopping license thread
 
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Pipes;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using Galtarix.PRINOLOR.ImportConnector;
@@ -136,5 +137,28 @@ public class ServiceFaultTests
 		string lines = File.Exists(confirmations) ? File.ReadAllText(confirmations) : "";
 		Assert.Contains("CAPTURE/r1\tAT_NEXT_NODE", lines);
 		Assert.Contains("CAPTURE/r2\tAT_NEXT_NODE", lines);
+	}
+
+	// AEFImportConnector: a worker stopped before a master connected closes its pipe, so that the pipe thread, a foreground
+	// thread, ends and the process can exit. (The worker here stops at startup: its only connection is inactive.)
+	[Fact]
+	public void StopInstance_ClosesThePipeNoMasterHasConnectedTo()
+	{
+		string config = Path.Combine(Env.Conf, "PRINOLORConnector2.xml"), sample = File.ReadAllText(config);
+		var connector = new AEFImportConnector(9) { StartupMode = AEFImportConnector.EMode.Instance };
+		File.WriteAllText(config, sample.Replace("<IsActive>true</IsActive>", "<IsActive>false</IsActive>"));
+		try
+		{
+			connector.StartInstance();
+		}
+		finally
+		{
+			File.WriteAllText(config, sample);
+		}
+		FieldInfo pipe = typeof(AEFImportConnector).GetField("pipeServer", BindingFlags.NonPublic | BindingFlags.Instance);
+		Assert.True(Env.WaitFor(() => pipe.GetValue(connector) != null, 10));
+		connector.StopInstance();
+		using var master = new NamedPipeClientStream(".", "KICPIPE0009");
+		Assert.Throws<TimeoutException>(() => master.Connect(1000));
 	}
 }
