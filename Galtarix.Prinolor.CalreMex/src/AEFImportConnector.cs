@@ -874,7 +874,8 @@ namespace Galtarix.PRINOLOR.ImportConnector
                 }
             }
             //-- close the instance pipe, which also ends a pipe thread still waiting for its master
-            if (pipeServer != null)
+            //   (under TCSRV that thread is a background thread and ends with the process)
+            if (pipeServer != null && StartupMode != EMode.TCSRV)
                 pipeServer.Close();
 
             //-- stopping license thread
